@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Casepush_new1 : MonoBehaviour
+{
+    public float force;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+
+    void OnCollisionEnter(Collision collider)
+    {
+        if (collider.gameObject.tag == "Bomb1" && Case_new1.doorTouched && Case_new1.screentouched)
+        {
+            collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+            collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Security;
+using UnityEngine;
+using UnityEngine.EventSystems;
+public class CrimeFan2 : MonoBehaviour
+{
+
+    bool fanTouched = false;
+    int speed;
+    public GameObject fx;
+    public GameObject pusher;
+
+    public AudioSource au;
+
+    public static bool fanON1;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        fan.fanSpeed = 2;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit Hit;
+                if (Physics.Raycast(ray, out Hit))
+                {
+                    if (Hit.collider.CompareTag("Fan2"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            return;
+                        au.enabled = true;
+                        fan.fanSpeed = 15f;
+                        fanON1 = true;
+                        fx.SetActive(true);
+                       
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+                    }
+                    if (Hit.collider.CompareTag("Fan2"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            return;
+                        au.enabled = true;
+                        fan.fanSpeed = 15f;
+                        fanON1 = true;
+                        fx.SetActive(true);
+                        pusher.SetActive(true);
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+                    }
+
+
+
+                    if (Hit.collider.CompareTag("Fan2") && fanTouched)
+                    {
+                        au.enabled = false;
+                        StopCoroutine("AutoCloseAnim");
+                        fanTouched = false;
+                        fanON1 = false;
+                        fx.SetActive(false);
+                        pusher.SetActive(false);
+                        fan.fanSpeed = Mathf.Lerp(2, 0, Time.deltaTime);
+                        StartCoroutine("Wait2", 1);
+                    }
+
+                }
+            }
+        }
+    }
+
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        fanTouched = true;
+    }
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        fanTouched = false;
+    }
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3.0f);
+        au.enabled = false;
+        fanTouched = false;
+        fanON1 = false;
+        fx.SetActive(false);
+        pusher.SetActive(false);
+        fan.fanSpeed = Mathf.Lerp(2, 0, Time.deltaTime);
+    }
+}

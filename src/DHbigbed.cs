@@ -1,0 +1,107 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class DHbigbed : MonoBehaviour
+{
+
+    public bool doorTouched = false;
+
+    public Animator anim;
+    public AudioSource au;
+
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+
+    }
+
+    void Update()
+    {
+
+
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit))
+                {
+                    if (hit.collider.CompareTag("Bed"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                            
+                        }
+
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        anim.SetBool("Isbed", true);
+
+                        StartCoroutine("Wait", 1);
+
+                        StartCoroutine("AutoCloseAnim");
+                    }
+
+                    if (hit.collider.CompareTag("Bed") && doorTouched)
+                    {
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        StopCoroutine("AutoCloseAnim");
+                        doorTouched = false;
+                        anim.SetBool("Isbed", false);
+
+                        StartCoroutine("Wait2", 1);
+                    }
+
+
+
+                }//rays
+            }//phase began{
+
+        }
+
+        if (blast.hasHouseExploded)
+        {
+            anim.enabled = false;
+        }
+        else
+        {
+            anim.enabled = true;
+        }
+
+    }//update
+
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = true;
+    }
+
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = false;
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+        au.enabled = false;
+        doorTouched = false;
+        anim.SetBool("Isbed", false);
+    }
+
+    IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(0.5f);
+        au.enabled = false;
+
+    }
+
+}

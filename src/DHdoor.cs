@@ -1,0 +1,106 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+
+public class DHdoor : MonoBehaviour
+{
+    public static bool doorTouched = false;
+    public static bool screentouched = false;
+    public Animator anim;
+    public AudioSource chairSfx;
+
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+
+    }
+
+    void Update()
+    {
+
+
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit))
+                {
+                    if (hit.collider.CompareTag("door"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+
+                        }
+
+                        chairSfx.enabled = true;
+                        anim.SetBool("Isdoor", true);
+
+                        StartCoroutine("Wait", 1);
+
+                        StartCoroutine("AutoCloseAnim");
+                        StartCoroutine("soundFx");
+                        screentouched = true;
+                    }
+
+                    if (hit.collider.CompareTag("door") && doorTouched)
+                    {
+                        chairSfx.enabled = true;
+                        StartCoroutine("soundFx");
+                        StopCoroutine("AutoCloseAnim");
+                        doorTouched = false;
+                        anim.SetBool("Isdoor", false);
+                        StartCoroutine("Wait2", 1);
+                    }
+
+
+
+                }//rays
+            }//phase began{
+
+        }
+        if (blast.hasHouseExploded)
+        {
+            anim.enabled = false;
+        }
+        else
+        {
+            anim.enabled = true;
+        }
+
+    }//update
+
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = true;
+    }
+
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = false;
+        screentouched = false;
+    }
+
+    IEnumerator soundFx()
+    {
+        yield return new WaitForSeconds(0.5f);
+        chairSfx.enabled = false;
+    }
+
+IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+        doorTouched = false;
+        anim.SetBool("Isdoor", false);
+        chairSfx.enabled = false;
+    }
+
+}

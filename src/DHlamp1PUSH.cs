@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class DHlamp1PUSH : MonoBehaviour
+{
+    public float force;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+
+    void OnCollisionStay(Collision collider)
+    {
+        if (collider.gameObject.tag == "Bomb1" && DHlamp1.doorTouched == true && DHlamp1.screentouched == true)
+        {
+            collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+
+            collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+        }
+    }
+}

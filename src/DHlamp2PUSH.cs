@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class DHlamp2PUSH : MonoBehaviour
+{
+    public float force;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+
+    void OnCollisionStay(Collision collider)
+    {
+        if (collider.gameObject.tag == "Bomb1" && DHlamp2.doorTouched == true && DHlamp2.screentouched == true)
+        {
+            collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+
+            collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class DHsingleBed1 : MonoBehaviour {
+    public Animator anim;
+    public bool doorTouched;
+    public AudioSource au; 
+
+    // Use this for initialization
+    void Start () {
+        blast.hasHouseExploded = false;
+    }
+
+	// Update is called once per frame
+	void Update () {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit))
+                {
+
+                    if (hit.collider.CompareTag("Bed1"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        StartCoroutine("AutoCloseAnim");
+                        anim.SetBool("Isbedup", true);
+                        StartCoroutine("Wait", 1);
+                    }
+
+                    if (hit.collider.CompareTag("Bed1") && doorTouched == true)
+                    {
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        doorTouched = false;
+                        StopCoroutine("AutoCloseAnim");
+                        anim.SetBool("Isbedup", false);
+                        StartCoroutine("Wait2", 1);
+                    }
+                }
+            }
+        }
+        if (blast.hasHouseExploded == true)
+        {
+            anim.enabled = false;
+        }
+        else
+        {
+            anim.enabled = true;
+        }
+    }
+
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = true;
+    }
+
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = false;
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+        doorTouched = false;
+        anim.SetBool("Isbedup", false);
+    }
+
+    IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(1f);
+        au.enabled = false;
+
+    }
+
+}

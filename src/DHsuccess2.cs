@@ -1,0 +1,23 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class DHsuccess2 : MonoBehaviour {
+
+	void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Bomb1")
+        {
+            DuplexHouseManager.instance.bombsSafeCount++;
+            GetComponent<BoxCollider>().enabled = false;
+            StartCoroutine("wait");
+            Debug.Log(DuplexHouseManager.instance.bombsSafeCount);
+        }
+    }
+
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(1);
+        GetComponent<BoxCollider>().enabled = true;
+    }
+}

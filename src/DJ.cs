@@ -1,0 +1,93 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class DJ : MonoBehaviour
+{
+    public static bool doorTouched;
+    public static bool screentouched;
+    public Animator anim;
+    public GameObject RedZone;
+    public AudioSource Character;
+    public GameObject Sight;
+    public static bool OFF;
+
+    // Use this for initialization
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit = new RaycastHit();
+
+                if (Physics.Raycast(ray, out hit))
+                {
+                    if (hit.collider.CompareTag("DJ"))
+
+
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            return;
+
+                        doorTouched = true;
+                        StartCoroutine("offsfx");
+                        screentouched = true;
+                        anim.SetBool("DJ", true);
+                        StartCoroutine("Wait2", 1);
+                        RedZone.SetActive(false);
+                        Character.enabled = true;
+                        Sight.SetActive(false);
+                        OFF = true;
+                    }
+
+                }
+
+            }
+
+            if (Input.touchCount > 0)
+            {
+                if (Input.GetTouch(0).phase == TouchPhase.Ended)
+                {
+                    StartCoroutine("WaitScreen");
+                }
+
+            }
+        }
+
+    }
+
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(4.5f);
+        anim.SetBool("DJ", false);
+        RedZone.SetActive(true);
+        Sight.SetActive(true);
+        OFF = false;
+    }
+
+    IEnumerator WaitScreen()
+    {
+        yield return new WaitForSeconds(0.5f);
+        screentouched = false;
+        doorTouched = false;
+    }
+
+    IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(1f);
+        Character.enabled = false;
+        doorTouched = false;
+    }
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class Fan_control2 : MonoBehaviour {
+
+private bool fanTouched;
+private int speed;
+	public GameObject fx;
+	public GameObject pusher;
+	public static bool fanON2;
+
+
+	// Use this for initialization
+	void Start () {
+
+		fan2.fspeed = 2f;
+	}
+
+	// Update is called once per frame
+	void Update () {
+		if (Input.touchCount > 0) {
+			if (Input.GetTouch (0).phase == TouchPhase.Began) {
+				Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
+				RaycastHit hit;
+				if (Physics.Raycast (ray, out hit)) {
+					if (hit.collider.CompareTag ("Fan2")) {
+						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null) {
+							return;
+						}
+						fan2.fspeed = 15f;
+						fanON2 = true;
+						fx.SetActive (true);
+						pusher.SetActive (true);
+						StartCoroutine ("Wait", 1);
+						StartCoroutine ("AutoCloseAnim");
+					} 
+					if (hit.collider.CompareTag ("Fan2") && fanTouched == true) {
+					
+						StopCoroutine ("AutoCloseAnim");
+						fanTouched = false;
+						fanON2 = false;
+						fx.SetActive (false);
+						pusher.SetActive (false);
+						fan2.fspeed = Mathf.Lerp (2, 0, Time.deltaTime );
+						StartCoroutine ("Wait2", 1);
+					}
+
+				}
+			}
+		}
+	}
+
+
+	IEnumerator Wait()
+	{
+		yield return new WaitForSeconds (.02f);
+		fanTouched = true;
+
+	}
+	IEnumerator Wait2()
+	{
+		yield return new WaitForSeconds (.02f);
+		fanTouched = false;
+
+	}
+
+	IEnumerator AutoCloseAnim()
+	{
+		yield return new WaitForSeconds (3);
+		fanTouched = false;
+		fanON2 = false;
+		fx.SetActive (false);
+		pusher.SetActive (false);
+		fan2.fspeed = Mathf.Lerp (2, 0, Time.deltaTime );
+	}
+}

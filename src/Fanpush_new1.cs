@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Fanpush_new1 : MonoBehaviour
+{
+
+    public float force;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+
+    void OnTriggerEnter(Collider collider)
+    {
+        if (collider.gameObject.tag == "Bomb1" )
+            {
+            collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+            collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+
+        }
+    }
+
+}

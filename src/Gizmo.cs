@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Gizmo : MonoBehaviour {
+    public float gizmoSize = 0.75f;
+    public Color gizmoColor = Color.yellow;
+
+    void OnDrawGizmos()
+    {
+        Gizmos.color = Color.white;
+        Gizmos.DrawWireSphere(transform.position, gizmoSize);
+    }
+}

@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class L23ChaR2 : MonoBehaviour
+{
+    public bool humnTouched;
+    public Animator anim;
+    public GameObject redZone;
+    public AudioSource Character;
+    public GameObject Sight;
+
+    void Start()
+    {
+        redZone.SetActive(true);
+
+    }
+
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+
+
+                if (Physics.Raycast(ray, out hit) && hit.collider.CompareTag("Char2"))
+                {
+                    if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                    {
+                        return;
+                    }
+                    else
+                    {
+                        anim.SetBool("sitting", true);
+                        humnTouched = true;
+                        Debug.Log("sitting touched");
+                        redZone.SetActive(false);
+                        Character.enabled = true;
+                        Sight.SetActive(false);
+                        StartCoroutine("AutoCloseAnim");
+                        StartCoroutine("AutoCloseSFX");
+                    }
+
+                }
+            }
+
+        }
+
+    }
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+        anim.SetBool("sitting", false);
+        humnTouched = false;
+        redZone.SetActive(true);
+        Sight.SetActive(true);
+    }
+    IEnumerator AutoCloseSFX()
+    {
+        yield return new WaitForSeconds(2.5f);
+        Character.enabled = false;
+    }
+}

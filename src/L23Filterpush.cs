@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class L23Filterpush : MonoBehaviour
+{ 
+    public float force ;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+
+
+    void OnCollisionEnter(Collision collider)
+    {
+        if (collider.gameObject.tag == "Bomb1" && L23Filter.doorTouched == true && L23Filter.screentouched ==true)
+        {
+            collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+            collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+
+        }
+    }
+
+        
+
+
+    
+}

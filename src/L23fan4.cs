@@ -1,0 +1,101 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+
+public class L23fan4 : MonoBehaviour
+{
+
+    private bool fanTouched;
+    private int speed;
+    public GameObject fx;
+    public GameObject pusher;
+    public static bool fanON4;
+    public AudioSource au;
+
+    void Start()
+    {
+        fan.fanSpeed = 2f;
+
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
+                {
+                    if (hit.collider.CompareTag("Fan4") && L23smallTable2.turned == true)
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+                        au.enabled=true;
+                        fan.fanSpeed = 15;
+                        fanON4 = true;
+                        fx.SetActive(true);
+                        pusher.SetActive(true);
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+                    }
+                    if (hit.collider.CompareTag("Fan4") && fanTouched == true)
+                    {
+                        au.enabled=false;
+                        StopCoroutine("AutoCloseAnim");
+                        fanTouched = false;
+                        fanON4 = false;
+                        fx.SetActive(false);
+                        pusher.SetActive(false); fan.fanSpeed = Mathf.Lerp(2, 0, Time.deltaTime);
+                        StartCoroutine("Wait2", 1);
+                    }
+
+                    if (L23smallTable2.turned == false)
+                    {
+                        au.enabled=false;
+                        StopCoroutine("AutoCloseAnim");
+                        fanTouched = false;
+                        fanON4 = false;
+                        fx.SetActive(false);
+                        pusher.SetActive(false);
+                        fan.fanSpeed = Mathf.Lerp(2, 0, Time.deltaTime);
+                        StartCoroutine("Wait2", 1);
+                    }
+                }
+
+            }
+        }
+    }
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        fanTouched = true;
+
+    }
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        fanTouched = false;
+
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+        au.enabled=false;
+        fanTouched = false;
+        fanON4 = false;
+        fx.SetActive(false);
+        pusher.SetActive(false);
+        fan.fanSpeed = Mathf.Lerp(2, 0, Time.deltaTime);
+    }
+}

@@ -1,0 +1,133 @@
+using System.Collections;
+using UnityEngine.EventSystems;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+public class L24Box : MonoBehaviour
+{
+
+    public float speed;
+
+    public static bool BoxMoved;
+    public static bool doorTouched = false;
+    public Animator anim;
+    public static bool screentouched;
+    public AudioSource sfx;
+
+
+
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit))
+                {
+
+
+
+                    if (hit.collider.CompareTag("Box"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+                        BoxMoved = true;
+                        sfx.enabled = true;
+                        StartCoroutine("offsfx");
+                        screentouched = true;
+
+                        anim.SetBool("trolley", true);
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+
+                    }
+
+
+
+                    if (hit.collider.CompareTag("Box") && doorTouched == true)
+                    {
+                        sfx.enabled = true;
+                        StartCoroutine("offsfx");
+                        Debug.Log("chair closed");
+                        BoxMoved = false;
+                        StopCoroutine("AutoCloseAnim");
+                        doorTouched = false;
+                        anim.SetBool("trolley", false);
+                        StartCoroutine("Wait2", 1);
+
+                    }
+
+
+
+                }
+            }
+
+
+        }
+
+        if (Input.touchCount > 0)
+        {
+
+            if (Input.GetTouch(0).phase == TouchPhase.Canceled)
+            {
+                StartCoroutine("WaitScreen");
+            }
+
+        }
+
+    }
+
+
+
+
+    IEnumerator Wait()
+    {
+
+        yield return new WaitForSeconds(0.05f);
+        doorTouched = true;
+
+    }
+
+    IEnumerator Wait2()
+    {
+
+        yield return new WaitForSeconds(0.05f);
+        doorTouched = false;
+
+    }
+
+    IEnumerator WaitScreen()
+    {
+
+        yield return new WaitForSeconds(0.5f);
+        screentouched = false;
+
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+
+        doorTouched = false;
+        BoxMoved = false;
+        anim.SetBool("trolley", false);
+
+    }
+    IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(0.5f);
+        sfx.enabled = false;
+
+    }
+}

@@ -1,0 +1,70 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+public class L24Nurse1 : MonoBehaviour
+{
+
+    public bool humnTouched;
+
+    public Animator anim;
+    public GameObject redZone;
+    // Use this for initialization
+    void Start()
+    {
+        redZone.SetActive(true);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit))
+                {
+
+
+
+                    if (hit.collider.CompareTag("Nurse"))
+                    {
+
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+
+                        anim.SetBool("Nurse", true);
+                        humnTouched = true;
+                        Debug.Log("Nurse touched");
+                        redZone.SetActive(false);
+                        StartCoroutine("AutoCloseAnim");
+
+                    }
+                }
+            }
+
+
+        }
+
+    }
+
+
+
+
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3.5f);
+        anim.SetBool("Nurse", false);
+        humnTouched = false;
+        redZone.SetActive(true);
+
+    }
+    
+}

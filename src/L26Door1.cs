@@ -1,0 +1,103 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class L26Door1 : MonoBehaviour
+{
+    public float speed;
+    public static bool touchedd;
+    public static bool doorTouched;
+    public Animator anim;
+    public static bool screentouched;
+    public AudioSource sfx;
+
+    // Start is called before the first frame update
+    private void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+    // Update is called once per frame
+    private void Update()
+    {
+        if ( Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
+                {
+                    if (hit.collider.CompareTag("dr1"))
+                    {
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+
+                        touchedd = true;
+                        sfx.enabled = true;
+                        StartCoroutine("offsfx");
+                        screentouched = true;
+                        anim.SetBool("door", true);
+
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+                    }
+
+                    if (hit.collider.CompareTag("dr1") && doorTouched == true)
+                    {
+                        sfx.enabled = true;
+                        StartCoroutine("offsfx");
+                        Debug.Log("chair closed");
+
+                        StopCoroutine("AutoCloseAnim");
+                        doorTouched = false;
+                        anim.SetBool("door", false);
+                        StartCoroutine("Wait2", 1);
+                    }
+                }
+            }
+        }
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+                StartCoroutine("WaitScreen");
+            }
+        }
+    }
+
+    private IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.05f);
+        doorTouched = true;
+    }
+
+    private IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.05f);
+        doorTouched = false;
+    }
+
+    private IEnumerator WaitScreen()
+    {
+        yield return new WaitForSeconds(0.5f);
+        screentouched = false;
+    }
+
+    private IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3);
+        doorTouched = false;
+        anim.SetBool("door", false);
+    }
+
+    private IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(0.5f);
+        sfx.enabled = false;
+        touchedd = false;
+    }
+}

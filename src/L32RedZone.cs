@@ -1,0 +1,24 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class L32RedZone : MonoBehaviour {
+
+    public static bool inRedZone;
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Bomb1") {
+            inRedZone = true;
+            Debug.Log("bomb is in redzone");
+        }
+    }
+
+    IEnumerator OFF()
+    {
+        yield return new WaitForSeconds(0.5f);
+        inRedZone = false;
+    }
+
+    
+}

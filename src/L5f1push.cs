@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class L5f1push : MonoBehaviour {
+	public float force;
+	public Vector3 dir;
+	public RigidbodyConstraints wayToBlock;
+
+
+	void OnTriggerEnter(Collider collider){      
+		if (collider.gameObject.tag == "Bomb1") {
+			collider.gameObject.GetComponent<Rigidbody> ().AddForce (dir * force);
+			collider.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+			collider.gameObject.GetComponent<Rigidbody> ().constraints = wayToBlock;
+		}
+	}
+
+}

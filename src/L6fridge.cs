@@ -1,0 +1,125 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+
+public class L6fridge : MonoBehaviour
+{
+	public float speed;
+
+    public static bool touchedd;
+     public static bool doorTouched;
+    public Animator anim;
+        public static bool screentouched;
+    public AudioSource sfx;
+
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+
+                //raycast
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
+                {
+                    //touch fridge
+                    if (hit.collider.CompareTag("Fridge"))
+                    {
+
+                       if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        { return; }
+
+                       touchedd=true;
+
+                       sfx.enabled=true;
+                        StartCoroutine("offsfx");
+                        screentouched=true;
+
+                        anim.SetBool("fridge", true);
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+
+                    }
+
+
+                    //touch fridge again
+
+                    if (hit.collider.CompareTag("Fridge") && doorTouched == true)
+                    {
+                         sfx.enabled=true;
+                        StartCoroutine("offsfx");
+                        Debug.Log("chair closed");
+                        
+                        StopCoroutine("AutoCloseAnim");
+                        doorTouched = false;
+
+                        anim.SetBool("fridge", false);
+                        StartCoroutine("Wait2", 1);
+                    }
+                }
+
+            }
+        }
+        if (Input.touchCount > 0)
+        {
+        if (Input.GetTouch(0).phase == TouchPhase.Ended)
+        {
+                StartCoroutine("WaitScreen");
+                
+        }
+        }
+    }
+
+        IEnumerator Wait()
+        {
+        yield return new WaitForSeconds(0.05f);
+
+            doorTouched = true;
+        }
+        
+        IEnumerator Wait2()
+        {
+        yield return new WaitForSeconds(0.05f);
+
+            doorTouched = false;
+
+            
+        }
+
+        IEnumerator WaitScreen()
+        {
+            yield return new WaitForSeconds(0.5f);
+            screentouched = false;
+        
+        }
+
+    IEnumerator AutoCloseAnim ()
+	{
+        //auto close door
+		yield return new WaitForSeconds(2f);
+
+        doorTouched = false;
+        anim.SetBool("fridge", false);
+
+    }
+
+  IEnumerator offsfx ()
+	{
+		yield return new WaitForSeconds(0.5f);
+
+        touchedd=false;
+
+		sfx.enabled=false;
+	}
+}

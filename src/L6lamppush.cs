@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class L6lamppush : MonoBehaviour
+{
+
+    public float force;
+	public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+
+	void OnCollisionStay (Collision collider)
+	{
+		if(collider.gameObject.tag=="Bomb1" && L6lamp.doorTouched==true && L6lamp.screentouched==true){	
+  			
+            collider.gameObject.GetComponent<Rigidbody> ().AddForce(dir * force);
+			
+			collider.gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+			collider.gameObject.GetComponent<Rigidbody> ().constraints = wayToBlock;
+			
+
+		}
+	}
+}

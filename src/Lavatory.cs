@@ -1,0 +1,90 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class Lavatory : MonoBehaviour {
+    public Animator anim;
+    public static bool doorTouched = false;
+    public static bool screentouched = false;
+    public AudioSource chairSfx;
+    // Use this for initialization
+    void Start () {
+        blast.hasHouseExploded = false;
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit))
+                {
+
+                    if (hit.collider.CompareTag("lavatory"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+                        chairSfx.enabled = true;
+                        anim.SetBool("Islavatory", true);
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+                        StartCoroutine("soundFx");
+                        screentouched = true;
+                    }
+
+                    if (hit.collider.CompareTag("lavatory") && doorTouched == true)
+                    {
+                        chairSfx.enabled = true;
+                        StartCoroutine("soundFx");
+                        StopCoroutine("AutoCloseAnim");
+                        doorTouched = false;
+                        anim.SetBool("Islavatory", false);
+                        StartCoroutine("Wait2", 1);
+                    }
+                }
+            }
+        }
+        if (blast.hasHouseExploded == true)
+        {
+            anim.enabled = false;
+        }
+        else
+        {
+            anim.enabled = true;
+        }
+    }
+ 
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = true;
+    }
+
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = false;
+        screentouched = false;
+    }
+
+    IEnumerator soundFx()
+    {
+        yield return new WaitForSeconds(0.5f);
+        chairSfx.enabled = false;
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(2f);
+        doorTouched = false;
+        anim.SetBool("Islavatory", false);
+        chairSfx.enabled = false;
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Lnew1_Success : MonoBehaviour
+{
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Bomb1")
+        {
+            Lnew1_Manager.instance.bombsSafeCount++;
+            GetComponent<BoxCollider>().enabled = false;
+            StartCoroutine("wait");
+            Debug.Log(Lnew1_Manager.instance.bombsSafeCount);
+        }
+    }
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(.5f);
+        GetComponent<BoxCollider>().enabled = true;
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Lnew1_Unlock : MonoBehaviour
+{
+    public string LvlUnlckdname;
+
+    void Start()
+    {
+        GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, LvlUnlckdname);
+        PlayerPrefs.SetInt(LvlUnlckdname, 1);
+        PlayerPrefs.Save();
+    }
+}

@@ -1,0 +1,62 @@
+using UnityEngine;
+
+public class Lnew2_Blast : MonoBehaviour
+{
+    public static bool hasHouseExploded;
+    public GameObject fx;
+    public static bool hasExploded = false;
+    public static bool blastSound;
+
+    public float blastRadius = 7f;
+    public float blastForce = 700;
+
+    void Start()
+    {
+        hasExploded = false;
+        hasHouseExploded = false;
+        CameraShake.shakeAmount = 0f;
+        CameraShake.shakeDuration = 0f;
+    }
+    void FixedUpdate()
+    {
+        if (Lnew2_manager.countdown <= 0 && hasExploded == false && Lnew2_manager.instance.bombsSafeCount!= 6)
+        {
+            GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
+            foreach (GameObject obj in bomb)
+            {
+                ExplodeBomb();
+                fx = Instantiate(fx, transform.position, Quaternion.identity);
+                Debug.Log("bomb and House exploded");
+
+            }
+        }
+        if (hasExploded == false && case_touch11.caseTouched == false && caseChecklvl11.Casebombsucess == true)
+        {
+            case_touch11.instance.enabled= false;
+        }
+    }
+
+    void OnCollisionEnter(Collision collision)
+    {
+        if (collision.gameObject.tag == "Bomb1")
+        {
+            ExplodeBomb();
+            fx = Instantiate(fx, transform.position, Quaternion.identity);
+      
+            }
+
+
+        }
+
+    public void ExplodeBomb()
+    {
+        blastSound =true;
+        CameraShake.shakeAmount = 0.4f;
+        CameraShake.shakeDuration = 0.15f;
+        hasExploded = true;
+        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
+             foreach (GameObject obj in bomb)
+                  Destroy(obj);
+      
+    }
+    }

@@ -1,0 +1,23 @@
+using UnityEngine;
+using System.Collections;
+
+public class Lnew2_Success : MonoBehaviour {
+	
+
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Bomb1") 
+		{
+			Lnew2_manager.instance.bombsSafeCount++;
+			GetComponent<BoxCollider>().enabled = false;
+			StartCoroutine("wait");
+			
+			Debug.Log (Lnew2_manager.instance.bombsSafeCount);
+		}
+	}
+	IEnumerator wait()
+	{
+		yield return new WaitForSeconds (0.5f);
+		GetComponent<BoxCollider>().enabled = true;
+	}
+}

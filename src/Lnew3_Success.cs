@@ -1,0 +1,22 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Lnew3_Success : MonoBehaviour {
+
+	void OnTriggerEnter (Collider other){
+
+        if (other.gameObject.tag == "Bomb1"){
+            Lnew3_Manager.instance.bombsSafeCount++;
+            GetComponent<BoxCollider>().enabled = false;
+            StartCoroutine("wait");
+
+            Debug.Log(Lnew3_Manager.instance.bombsSafeCount);
+        }
+    }
+
+    IEnumerator wait() {
+        yield return new WaitForSeconds(0.5f);
+        this.GetComponent<BoxCollider>().enabled = true;
+    }
+}

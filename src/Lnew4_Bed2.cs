@@ -1,0 +1,97 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class Lnew4_Bed2 : MonoBehaviour {
+
+public static bool doorTouched = false;
+public static bool screentouched = false;
+public Animator anim;
+public AudioSource au;
+
+void Start () {
+	blast.hasHouseExploded = false;
+}
+
+void Update () {
+
+	if (Input.touchCount > 0 ) {
+
+		if (Input.GetTouch (0).phase == TouchPhase.Began) {
+
+			Ray raycast = Camera.main.ScreenPointToRay (Input.GetTouch(0).position);
+			RaycastHit Hit;
+
+			if (Physics.Raycast (raycast, out Hit)) {
+
+				if (Hit.collider.CompareTag("bean2")) {
+					if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null){
+						return;
+					}
+
+
+					au.enabled = true;
+					
+					StartCoroutine("offsfx");
+
+					screentouched = true;
+
+					anim.SetBool ("Isdbed", true); 
+					StartCoroutine ("Wait", 1);
+					StartCoroutine ("AutoCloseAnim");
+				}
+
+				if (Hit.collider.CompareTag("bean2") && doorTouched == true) {
+					StopCoroutine ("AutoCloseAnim");
+					doorTouched = false;
+
+					anim.SetBool ("Isdbed", false);
+					StartCoroutine ("Wait2", 1);	
+				}
+			}
+		}
+	}
+
+	if (Input.touchCount > 0 ) {
+
+		if (Input.GetTouch (0).phase == TouchPhase.Ended) {
+			StartCoroutine ("WaitScreen");
+		}
+	}
+
+		if (blast.hasHouseExploded == true) {
+			anim.enabled = false;
+		}
+
+		else{
+			anim.enabled = true;
+		}
+	}
+
+	IEnumerator Wait(){
+		yield return new WaitForSeconds(0.01f);
+		doorTouched = true;
+	}
+
+IEnumerator Wait2(){
+		yield return new WaitForSeconds(0.01f);
+		doorTouched = false;
+
+	}
+
+	IEnumerator WaitScreen(){
+		yield return new WaitForSeconds(0.5f);
+		screentouched = false;
+	}
+	IEnumerator AutoCloseAnim(){
+		yield return new WaitForSeconds(2.5f);
+		doorTouched = false;
+		anim.SetBool ("Isdbed", false);
+	}
+
+	IEnumerator offsfx(){
+		yield return new WaitForSeconds(0.5f);
+		au.enabled = false;
+	}
+}

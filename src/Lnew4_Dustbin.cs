@@ -1,0 +1,93 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Lnew4_Dustbin : MonoBehaviour {
+	public float speed;
+	public static bool touchedd;
+	public static bool doorTouched;
+	public Animator anim;
+	public static bool screentouched;
+	public AudioSource sfx;
+	void Start()
+	{
+		blast.hasHouseExploded = false;
+    }
+	
+	void  Update ()
+	{
+		if (Input.touchCount > 0)
+		{
+			if (Input.GetTouch(0).phase == TouchPhase.Began)
+			{
+				Ray r = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+				RaycastHit hit;
+
+				if (Physics.Raycast (r, out hit)) {
+					if (hit.collider.CompareTag ("bin")) {
+						
+						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null) {
+							return;
+						}
+
+						touchedd = true;
+						sfx.enabled=true;
+						StartCoroutine ("offsfx");
+						screentouched = true;
+						anim.SetBool ("bin", true);
+						StartCoroutine ("Wait", 1);
+						StartCoroutine ("AutoCloseAnim");
+
+					
+				
+					}
+					if (hit.collider.CompareTag("bin")&& doorTouched)
+					{
+						sfx.enabled=true;
+						StartCoroutine ("offsfx");
+						Debug.Log("chair closed");
+						StopCoroutine("AutoCloseAnim");
+						doorTouched = false;
+						anim.SetBool ("bin", false);
+						StartCoroutine ("Wait2", 1);
+					}
+				}
+            }
+		}
+				if (Input.touchCount > 0)
+				{
+					if (Input.GetTouch(0).phase == TouchPhase.Ended )
+					{
+						StartCoroutine ("WaitScreen");
+					
+				}
+			}
+	}
+	IEnumerator  Wait (){
+		yield return new WaitForSeconds (0.05f);
+		doorTouched = true;
+	}
+	IEnumerator  Wait2 (){
+		yield return new WaitForSeconds (0.05f);
+		doorTouched = false;
+	}
+	IEnumerator WaitScreen (){
+		yield return new WaitForSeconds (0.5f);
+		screentouched = false;
+	}
+	IEnumerator  AutoCloseAnim (){
+		yield return new WaitForSeconds (2);
+		doorTouched = false; 
+		anim.SetBool ("bin", false);
+	}
+	IEnumerator offsfx()
+	{
+		yield return new WaitForSeconds (0.5f);
+		sfx.enabled=false;
+        touchedd = false;
+    }
+
+}

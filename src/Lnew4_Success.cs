@@ -1,0 +1,24 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Lnew4_Success : MonoBehaviour
+{
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Bomb1")
+        {
+            Lnew4_Manager.instance.bombsSafeCount += 1;
+            GetComponent<BoxCollider>().enabled = false;
+            StartCoroutine("wait");
+            Debug.Log(Lnew4_Manager.instance.bombsSafeCount);
+        }
+
+    }
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(0.5f);
+        GetComponent<BoxCollider>().enabled = true;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using GameAnalyticsSDK;
+
+public class Lnew4_Unlock : MonoBehaviour
+{
+
+    public string LvlUnlckdname;
+
+    void Start()
+    {
+        GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, LvlUnlckdname);
+        PlayerPrefs.SetInt(LvlUnlckdname, 1);
+        PlayerPrefs.Save();
+    }
+}

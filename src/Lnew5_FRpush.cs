@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Lnew5_FRpush : MonoBehaviour
+{
+
+    public float force;
+    public Vector3 dir;
+
+    public RigidbodyConstraints wayToBlock;
+
+
+    void OnCollisionStay(Collision collider)
+    {
+
+            if (collider.gameObject.tag == "Bomb1" && Lnew5_FileRack.doorTouched && Lnew5_FileRack.screentouched)
+            {
+
+                collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+
+                collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+                collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+
+
+
+            }
+        
+
+    }
+
+}

@@ -1,0 +1,31 @@
+using System.Collections;
+using UnityEngine;
+
+public class Lnew5_Mat : MonoBehaviour
+{
+    public float force;
+
+    public Vector3 dir;
+
+    public RigidbodyConstraints wayToBlock;
+
+    public AudioSource au;
+
+    private void OnTriggerEnter(Collider collider)
+    {
+        if (collider.gameObject.tag == "Bomb1")
+        {
+            au.enabled = true;
+            StartCoroutine("wait");
+            collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+            collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+        }
+    }
+
+    private IEnumerator wait()
+    {
+        yield return new WaitForSeconds(2f);
+        au.enabled = false;
+    }
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+using DarkTonic.MasterAudio;
+
+public class Lnew6_Blast : MonoBehaviour
+{
+	public static bool hasHouseExploded;
+	public GameObject fx;
+    public static bool blastSound;
+    public float blastRadius = 7f;
+	public float blastForce = 700f;
+
+	public static bool hasExploded = false;
+	// Start is called before the first frame update
+	void Start()
+	{
+		hasExploded = false;
+		hasHouseExploded = false;
+		CameraShake.shakeAmount = 0;
+		CameraShake.shakeDuration = 0f;
+	}
+
+	void FixedUpdate()
+	{
+		if (Lnew6_Manager.countdown <= 0 && hasExploded == false && Lnew6_Manager.instance.bombsSafeCount != 6)
+		{
+			GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
+			foreach (GameObject target in gameObjects)
+			{
+				ExplodeBomb();
+				fx = Instantiate(fx, transform.position, Quaternion.identity);
+				Debug.Log("bomb and House exploded");
+			}
+		}
+
+		if (hasExploded == false && case_touch11.caseTouched == false && caseChecklvl11.Casebombsucess == true)
+		{
+			case_touch11.instance.enabled = false;
+		}
+
+		
+	}
+    
+	private void OnCollisionEnter(Collision collision)
+	{
+		if (collision.gameObject.tag == "Bomb1")
+		{
+			ExplodeBomb();
+			fx = Instantiate(fx, transform.position, Quaternion.identity);
+		}
+	}
+	public void ExplodeBomb()
+	{
+		blastSound = true;
+		CameraShake.shakeAmount = 0.4f;
+		CameraShake.shakeDuration = 0.15f;
+		hasExploded = true;
+		GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
+		foreach (GameObject target in gameObjects)
+		{
+			Destroy(target);
+		}
+	}
+}

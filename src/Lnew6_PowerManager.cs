@@ -1,0 +1,254 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SocialPlatforms;
+
+public class Lnew6_PowerManager : MonoBehaviour
+{
+	[Header ("Universal")]
+	public GameObject PSuccess;
+	public GameObject PFailed;
+	public GameObject ShopM;
+	public GameObject [] gameElements;
+
+
+	public float MainCamOrthoSize;
+	public float DummyCamOrthoSize;
+
+	public GameObject ActButton;
+	public GameObject DeaButton;
+
+
+	public Animator CamAnim;
+	public GameObject MainCam;
+
+	public AudioSource au;
+	public AmplifyColorEffect am1;
+
+	public GameObject splash;
+
+	public GameObject eyeUI;
+	public Text eyeUIText;
+
+	private bool paused;
+
+	[Header ("UI")]
+    public GameObject hintB;
+    public GameObject retryB;
+    public GameObject pauseB;
+    public GameObject worldSpace;
+
+	[Header ("TIMO")]
+	public GameObject activated;
+
+	public static int rikasYouHaveCount;
+	public Text rikasYouHaveText;
+	public Button buy;
+
+	private static System.Action<bool> dec;
+	private static System.Action<bool> ded;
+
+	[Header ("Third Eye PowerUp")]
+	public int haveThirdEye = 1;
+	void Start()
+    {	
+    	rikasYouHaveCount = PlayerPrefs.GetInt ("TimoSaved");
+    	rikasYouHaveText.text = " " + rikasYouHaveCount;
+    	eyeUIText.text = " " + rikasYouHaveCount;
+    }
+
+    void OnApplicationPause(bool _bool)
+    {
+    	if (_bool == true) 
+    	{ 
+    		paused = true;
+    		Debug.Log ("<color>Red</color>Paused");
+        }
+        else
+       	{
+       		paused = false; 
+    		Debug.Log ("<color>Red</color>UnPaused");
+       }
+   }
+	void Update () 
+	{
+		if (rikasYouHaveCount <= 0)
+		{
+			rikasYouHaveCount = 0;
+			rikasYouHaveText.text = " " + rikasYouHaveCount;
+    		eyeUIText.text = " " + rikasYouHaveCount;
+			ActButton.SetActive(false);
+		}
+		if (rikasYouHaveCount >= 1)
+        {
+            eyeUI.SetActive(true);
+       	}
+       	if (rikasYouHaveCount < 1)
+       	{
+            eyeUI.SetActive(false);
+       	}
+   		if (rikasYouHaveCount >= 1 && Time.timeScale == 1)
+   		{
+   			ActButton.SetActive(true);
+   		}
+   		if (rikasYouHaveCount >= 1 && Time.timeScale == 0)
+   		{
+   			ActButton.SetActive(false);
+   		}  
+   	
+	}
+    public void ActivateThirdEye()
+    {
+    	for (int i = 0; i < gameElements.Length; i++) 
+    	{
+    		gameElements[i].SetActive(true);
+    	}
+        haveThirdEye -= 1;
+    	splash.SetActive(true);
+    	ActButton.SetActive(false);
+    	au.enabled = true;
+    	CamAnim.enabled = true;
+    	CamAnim.SetBool("Iscam",true);
+
+        hintB.SetActive(false);
+        retryB.SetActive(false);
+        pauseB.SetActive(false);
+
+    	Time.timeScale = 0;
+    	StartCoroutine("wait");
+    	rikasYouHaveCount -= 1;
+    	rikasYouHaveText.text = " " + rikasYouHaveCount;
+    	eyeUIText.text = " " + rikasYouHaveCount;
+    	
+		PlayerPrefs.SetInt ("TimoSaved", rikasYouHaveCount);
+
+
+		if (Social.localUser.authenticated)
+		{
+			Social.ReportProgress ("ACHIEVEMENT_ID_THIRD_EYE_USED", 100.0, (bool success) =>
+			{
+			});
+		}
+
+    }
+    public void DeActivateThirdEye()
+    {
+        DeaButton.SetActive(false);
+    	au.enabled = true;
+    	splash.SetActive(true);
+    	StartCoroutine("wait2");
+    	CamAnim.SetBool("Iscam",false);
+    	
+    }
+    IEnumerator wait()
+    {
+    	yield return new WaitForSecondsRealtime (1.0f);
+    	DeaButton.SetActive(true);
+    	StartCoroutine("Sounds");
+    	splash.SetActive(false);
+    	am1.BlendAmount = 0.9f;
+        worldSpace.SetActive(true);
+           
+    }
+    IEnumerator wait2()
+    {
+    	yield return new WaitForSecondsRealtime (0.5f);
+    	MainCam.SetActive(true);
+    	CamAnim.enabled = false;
+    	am1.BlendAmount = 0.3f;
+    	MainCam.GetComponent<Camera>().orthographicSize = MainCamOrthoSize;
+    	StartCoroutine("Sounds");
+    	Time.timeScale = 1;
+    	
+    	splash.SetActive(false);
+    	ActButton.SetActive(true);
+        hintB.SetActive(true);
+        retryB.SetActive(true);
+        pauseB.SetActive(true);
+        worldSpace.SetActive(false);
+           
+    }
+    IEnumerator Sounds()
+    {
+    	yield return new WaitForSecondsRealtime (1.0f);
+    	au.enabled = false;
+    }
+    public void BuyTIMO()
+    {
+    	if (rotateCollectible.rikasCollected >= 15)
+    	{
+        	Debug.Log("<color=green>purchaseDone </color>");
+
+		        Lnew6_Manager.instance.realTime += 5;
+		        Lnew6_Manager.instance.delayBlue += 5;
+		        activated.SetActive(true);
+		        rotateCollectible.rikasCollected -= 15;
+		        PlayerPrefs.SetInt ("RikaSaved", rotateCollectible.rikasCollected);
+		        PlayerPrefs.Save();
+		        PSuccess.SetActive(true);
+		        ShopM.SetActive(false);
+		        buy.interactable = false;
+
+			if (Social.localUser.authenticated)
+			{
+				Social.ReportProgress ("ACHIEVEMENT_ID_TIMO_BOUGHT", 100.0, (bool success) =>
+				{
+				});
+			}
+
+			ShopManager.rikaS_Count += 15;
+			PlayerPrefs.SetInt ("RikaSpent", ShopManager.rikaS_Count);
+	        PlayerPrefs.Save();
+        }
+        else
+    	{
+        	Debug.Log("<color=red> Not Enough Rikas </color>");
+        	PFailed.SetActive(true);
+        	ShopM.SetActive(false);
+        }
+    }
+    public void BuyTHIRDEYE()
+    {
+    	if (rotateCollectible.rikasCollected >= 20)
+    	{
+        	Debug.Log("<color=green>purchaseDoneThirdEYE </color>");
+
+		        rotateCollectible.rikasCollected -= 20;
+
+		        rikasYouHaveCount += 1;
+		        rikasYouHaveText.text = " " + rikasYouHaveCount;
+		        eyeUIText.text = " " + rikasYouHaveCount;
+
+
+		        PlayerPrefs.SetInt("TimoSaved", rikasYouHaveCount);
+
+
+		        PlayerPrefs.SetInt ("RikaSaved", rotateCollectible.rikasCollected);
+		        PlayerPrefs.Save();
+		        PSuccess.SetActive(true);
+		        ShopM.SetActive(false);
+
+			ShopManager.rikaS_Count += 20;
+			PlayerPrefs.SetInt ("RikaSpent", ShopManager.rikaS_Count);
+	        PlayerPrefs.Save();
+        }
+    	else
+    	{
+        	Debug.Log("<color=red> Not Enough Rikas </color>");
+        	PFailed.SetActive(true);
+        	ShopM.SetActive(false);
+    	}
+	}
+
+    public void PurchaseSuccess()
+    {
+    	PSuccess.SetActive(false);
+    	ShopM.SetActive(true);
+    }
+    public void PurchaseFailed()
+    {
+    	PFailed.SetActive(false);
+    	ShopM.SetActive(true);
+    }
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class Lnew7_Rate : MonoBehaviour
+{
+    public static bool Lnew7;
+    public static bool IsLnew7;
+    private void Start()
+    {
+        Lnew7 = true;
+        IsLnew7 = true;
+        rate1.lvl1 = false;
+        rate2.lvl2 = false;
+        rate3.lvl3 = false;
+        rate4.lvl4 = false;
+        rate5.lvl5 = false;
+        rate6.lvl6 = false;
+        rate7.lvl7 = false;
+        rate8.lvl8 = false;
+        rate9.lvl9 = false;
+        rate10.lvl10 = false;
+        rate11.lvl11 = false;
+        rate12.lvl12 = false;
+        rate13.lvl13 = false;
+        rate14.lvl14 = false;
+        rate15.lvl15 = false;
+        rate17.lvl17 = false;
+        rate16.lvl16 = false;
+        rate18.lvl18 = false;
+        rate19.lvl19 = false;
+        RateLvl23.lvl23 = false;
+        RateLvl24.lvl24 = false;
+        RateLvl4.lvl4 = false;
+        RateL5.lvl5 = false;
+        RateL6.lvl6 = false;
+        RateLvl26.lvl26 = false;
+        RateLvl27.lvl27 = false;
+        Rate_32.lvl32 = false;
+        Lnew1_Rate.Lnew1 = false;
+        Lnew2_Rate.Lnew2 = false;
+        Lnew3_Rate.Lnew3 = false;
+        Lnew4_Rate.Lnew4 = false;
+        Lnew5_Rate.Lnew5 = false;
+        Lnew6_Rate.Lnew6 = false;
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Lnew7_Succes : MonoBehaviour
+{
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Bomb1")
+		{
+			Lnew7_Manager.instance.bombsSafeCount++;
+			GetComponent<BoxCollider>().enabled = false;
+			StartCoroutine("wait");
+			Debug.Log(Lnew7_Manager.instance.bombsSafeCount);
+
+		}
+	}
+
+	IEnumerator wait()
+	{
+
+		yield return new WaitForSeconds(0.5f);
+		GetComponent<BoxCollider>().enabled = true;
+	}
+}

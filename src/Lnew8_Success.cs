@@ -1,0 +1,29 @@
+/*
+ * Counts bombs that reach this spot. Each "Bomb1" that enters the trigger adds one to
+ * Lnew8_Manager.instance.bombsSafeCount. The BoxCollider then switches off for 0.5 scaled seconds,
+ * so the same contact is not counted again right away.
+ */
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Lnew8_Success : MonoBehaviour
+{
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Bomb1")
+        {
+            Lnew8_Manager.instance.bombsSafeCount ++;
+            GetComponent<BoxCollider>().enabled = false;
+            StartCoroutine("wait");
+            Debug.Log(Lnew8_Manager.instance.bombsSafeCount);
+        }
+    }
+
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(0.5f);
+        gameObject.GetComponent<BoxCollider>().enabled = true;
+
+    }
+}

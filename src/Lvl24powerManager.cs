@@ -1,0 +1,223 @@
+using UnityEngine;
+using System;
+using System.Collections;
+using UnityEngine.UI;
+public class Lvl24powerManager : MonoBehaviour
+{
+	
+    [Header("Universal")]
+    public GameObject PSuccess;
+    public GameObject PFailed;
+    public GameObject ShopM;
+    public GameObject[] gameElements;
+    public float MainCamOrthoSize;
+    public float DummyCamOrthoSize;
+    public GameObject ActButton;
+    public GameObject DeaButton;
+    public Animator CamAnim;
+    public GameObject MainCam;
+    public AudioSource au;
+    public AmplifyColorEffect am1;
+    public GameObject splash;
+    public GameObject eyeUI;
+    public Text eyeUIText;
+    bool paused;
+	
+	
+    [Header("UI")]
+    public GameObject hintB;
+    public GameObject retryB;
+    public GameObject pauseB;
+    public GameObject worldSpace;
+
+    [Header("Third Eye PowerUp")]
+    public int haveThirdEye = 1;
+
+    [Header("TIMO")]
+    public GameObject activated;
+    public static int rikasYouHaveCount;
+    public Text rikasYouHaveText;
+    public Button buy;
+    static Action<bool> drd;
+    static Action<bool> dre;
+    void Start()
+    {
+        rikasYouHaveCount = PlayerPrefs.GetInt("TimoSaved");
+        rikasYouHaveText.text =" "+ rikasYouHaveCount;
+        eyeUIText.text =" "+ rikasYouHaveCount;
+    }
+    void OnApplicationPause(bool _bool)
+    {
+        if (_bool)
+        {
+            paused = true;
+            Debug.Log("<color>Red</color>Paused");
+        }
+        else
+        {
+            paused = false;
+            Debug.Log("<color>Red</color>UnPaused");
+
+        }
+    }
+
+    void Update()
+    {
+        if (rikasYouHaveCount <= 0)
+        {
+            rikasYouHaveCount = 0;
+            rikasYouHaveText.text = " " +rikasYouHaveCount;
+            eyeUIText.text = " " + rikasYouHaveCount;
+            ActButton.SetActive(false);
+        }
+        if (rikasYouHaveCount >= 1)
+        {
+            eyeUI.SetActive(true);
+        }
+        if (rikasYouHaveCount < 1)
+        {
+            eyeUI.SetActive(false);
+        }
+        if (rikasYouHaveCount >= 1 && Time.timeScale == 1)
+        {
+            ActButton.SetActive(true);
+        }
+        if (rikasYouHaveCount >= 1 && Time.timeScale == 0)
+        {
+            ActButton.SetActive(false);
+        }
+    }
+    public void ActivateThirdEye()
+    {
+        for (int i = 0; i < gameElements.Length; i++)
+        {
+            gameElements[i].SetActive(true);
+        }
+        hintB.SetActive(false);
+        retryB.SetActive(false);
+        pauseB.SetActive(false);
+        haveThirdEye -= 1;
+        splash.SetActive(true);
+        ActButton.SetActive(false);
+        au.enabled = true;
+        CamAnim.enabled = true;
+        CamAnim.SetBool("Iscam", true);
+        Time.timeScale = 0f;
+        StartCoroutine("wait");
+		
+        rikasYouHaveCount -= 1;
+        rikasYouHaveText.text =" "+ rikasYouHaveCount;
+        eyeUIText.text =" "+ rikasYouHaveCount;
+        PlayerPrefs.SetInt("TimoSaved", rikasYouHaveCount);
+     if (Social.localUser.authenticated)
+        {
+            Social.ReportProgress("YOUR_ACHIEVEMENT_ID_THIRD_EYE", 100.0, (bool success) => { });
+        }
+    }
+    public void DeActivateThirdEye()
+    {
+        DeaButton.SetActive(false);
+        au.enabled = true;
+        splash.SetActive(true);
+        StartCoroutine("wait2");
+        CamAnim.SetBool("Iscam", false);
+        
+    }
+	
+    IEnumerator wait()
+    {
+        yield return new WaitForSecondsRealtime(1f);
+        DeaButton.SetActive(true);
+        StartCoroutine("Sounds");
+        splash.SetActive(false);
+        worldSpace.SetActive(true);
+    }
+    IEnumerator wait2()
+    {
+        yield return new WaitForSecondsRealtime(.5f);
+        MainCam.SetActive(true);
+        CamAnim.enabled = false;
+        am1.BlendAmount = 0.3f;
+        MainCam.GetComponent<Camera>().orthographicSize = MainCamOrthoSize;
+        StartCoroutine("Sounds");
+        Time.timeScale = 1;
+        splash.SetActive(false);
+        ActButton.SetActive(true);
+        hintB.SetActive(true);
+        retryB.SetActive(true);
+        pauseB.SetActive(true);
+        worldSpace.SetActive(false);
+    }
+    IEnumerator Sounds()
+    {
+        yield return new WaitForSecondsRealtime(1f);
+        au.enabled = false;
+    }
+    public void BuyTIMO()
+    {
+        if (rotateCollectible.rikasCollected >= 15)
+        {
+            Debug.Log("<color=green>purchaseDone </color>");
+            L24Manager.instance.realTime +=5;
+            L24Manager.instance.delayBlue += 5;
+            activated.SetActive(true);
+            rotateCollectible.rikasCollected -= 15;
+            PlayerPrefs.SetInt("RikaSaved", rotateCollectible.rikasCollected);
+            PlayerPrefs.Save();
+            PSuccess.SetActive(true);
+            ShopM.SetActive(false);
+            buy.interactable = false;
+            if (Social.localUser.authenticated)
+            {
+                Social.ReportProgress("YOUR_ACHIEVEMENT_ID_TIMO", 100.0, (bool success) => { });
+            }
+            ShopManager.rikaS_Count += 15;
+            PlayerPrefs.SetInt("RikaSpent", ShopManager.rikaS_Count);
+            PlayerPrefs.Save();
+
+        }
+        else
+        {
+            Debug.Log("<color=red> Not Enough Rikas </color>");
+            PFailed.SetActive(true);
+            ShopM.SetActive(false);
+        }
+    }
+	
+    public void BuyTHIRDEYE()
+    {
+        if (rotateCollectible.rikasCollected >= 20)
+        {
+            Debug.Log("<color=green>purchaseDoneThirdEYE </color>");
+            rotateCollectible.rikasCollected -= 20;
+            rikasYouHaveCount += 1;
+            rikasYouHaveText.text = " " +rikasYouHaveCount;
+            eyeUIText.text = " " + rikasYouHaveCount;
+            PlayerPrefs.SetInt("TimoSaved", rikasYouHaveCount);
+            PlayerPrefs.SetInt("RikaSaved", rotateCollectible.rikasCollected);
+            PlayerPrefs.Save();
+            PSuccess.SetActive(true);
+            ShopM.SetActive(false);
+            ShopManager.rikaS_Count += 20;
+            PlayerPrefs.SetInt("RikaSpent", ShopManager.rikaS_Count);
+            PlayerPrefs.Save();
+
+        }
+        else
+        {
+            Debug.Log("<color=red> Not Enough Rikas </color>");
+            PFailed.SetActive(true);
+            ShopM.SetActive(false);
+        }
+    }
+    public void PurchaseSuccess()
+    {
+        PSuccess.SetActive(false);
+        ShopM.SetActive(true);
+    }
+    public void PurchaseFailed()
+    {
+        PFailed.SetActive(false);
+        ShopM.SetActive(true);
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Lvl27success : MonoBehaviour {
+
+	private void OnTriggerEnter (Collider other)
+    {
+
+		  if (other.gameObject.tag == "Bomb1")
+            {
+
+            
+
+            Lvl27Manager.instance.bombsSafeCount += 1;
+            GetComponent<BoxCollider>().enabled = false;
+
+            StartCoroutine("wait");
+
+            Debug.Log(Lvl27Manager.instance.bombsSafeCount);
+        }
+
+    }
+
+
+
+
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(1);
+        GetComponent<BoxCollider>().enabled = true;
+    }
+
+
+
+
+
+
+
+
+}

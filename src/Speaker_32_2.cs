@@ -1,0 +1,107 @@
+using UnityEngine;
+using System.Collections;
+
+public class Speaker_32_2 : MonoBehaviour
+{
+
+
+    private bool fanTouched;
+
+    private int speed;
+    public GameObject fx;
+    public GameObject pusher;
+    public static bool fanON1;
+
+    public AudioSource au;
+
+
+    // Use this for initialization
+    void Start()
+    {
+      
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit))
+                {
+
+                    if (hit.collider.CompareTag("st2"))
+                    {
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+                       au.enabled = true;
+                      
+                        fanON1 = true;
+                       
+                        fx.SetActive(true);
+                        pusher.SetActive(true);
+
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+
+
+                    }
+
+                    if (hit.collider.CompareTag("st2")  && fanTouched)
+                    {
+                        au.enabled = false;
+                       
+                        StopCoroutine("AutoCloseAnim");
+                        fanTouched = false;
+                        fanON1 = false;
+                        fx.SetActive(false);
+                        pusher.SetActive(false);
+                        StartCoroutine("Wait2", 1);
+                    }
+
+                }
+
+            }
+
+        }
+
+    }
+
+    IEnumerator Wait()
+    {
+
+        yield return new WaitForSeconds(0.02f);
+
+        fanTouched = true;
+    }
+
+    IEnumerator Wait2()
+    {
+
+        yield return new WaitForSeconds(0.02f);
+
+        fanTouched = false;
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+
+        au.enabled = false;
+        fanTouched = false;
+       
+        fanON1 = false;
+        fx.SetActive(false);
+        pusher.SetActive(false);
+    }
+
+
+
+}

@@ -1,0 +1,89 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class Spider_touch : MonoBehaviour
+{
+    public static bool doorTouched;
+    public static bool screentouched;
+
+
+
+    public GameObject RedZone;
+    public GameObject Sight;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray touchpos = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+
+                if (Physics.Raycast(touchpos, out RaycastHit hitcollider))
+                {
+                    if (hitcollider.collider.CompareTag("spider"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || (EventSystem.current.currentSelectedGameObject != null))
+                        {
+
+                            return;
+
+                        }
+                        doorTouched = true;
+                        StartCoroutine("offsfx");
+                        screentouched = true;
+
+                        StartCoroutine("Wait2", 1);
+
+                        RedZone.SetActive(false);
+                        Sight.SetActive(false);
+
+
+
+                    }
+                }
+                if (Input.touchCount > 0)
+                {
+                    if (Input.GetTouch(0).phase == TouchPhase.Ended)
+                    {
+                        StartCoroutine("WaitScreen");
+
+                    }
+                }
+            }
+        }
+    }
+
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(3.5f);
+
+        RedZone.SetActive(true);
+        Sight.SetActive(true);
+    }
+    IEnumerator WaitScreen()
+    {
+        yield return new WaitForSeconds(0.5f);
+        screentouched = false;
+        doorTouched = false;
+    }
+
+    IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(1f);
+
+        doorTouched = false;
+    }
+
+
+}

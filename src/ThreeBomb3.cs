@@ -1,0 +1,88 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class ThreeBomb3 : MonoBehaviour
+{
+    public float force = 0.0f;
+    public bool isMoving = false;
+    public Vector3 direction;
+    public bool onGround = false;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        StartCoroutine("wait", 1);
+    }
+
+    void FixedUpdate()
+    {
+        if (isMoving)
+        {
+            GetComponent<Rigidbody>().AddForce(direction * force);
+        }
+        else
+        {
+            force = 0;
+        }
+    }
+
+    void OnCollisionEnter(Collision collision)
+    {
+        if (collision.gameObject.tag == "Player")
+        {
+            isMoving = false;
+        }
+        if (collision.gameObject.tag == "Chair")
+        {
+            force = 0f;
+        }
+        if (collision.gameObject.tag == "BookRack")
+        {
+            force = 0;
+        }
+        if (collision.gameObject.tag == "Carpet")
+        {
+            force = 0;
+        }
+        if (collision.gameObject.tag == "lamp")
+        {
+            force = 0;
+        }
+        if (collision.gameObject.tag == "cprd")
+        {
+            force = 0;
+        }
+    }
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Case")
+        {
+            force = 0f;
+        }
+        if (other.gameObject.tag == "Carpet")
+        {
+            force = 0;
+        }
+        if (other.gameObject.tag == "Pusher")
+        {
+            force = 0;
+        }
+        if (other.gameObject.tag == "lamp")
+        {
+            force = 0;
+        }
+        if (other.gameObject.tag == "Fan")
+        {
+            force = 0;
+        }
+    }
+
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(1f);
+        force = 0.07f;
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class UnlockLevel22 : MonoBehaviour
+{
+    public string LvlUnlckdname;
+    void Start()
+    {
+        GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, LvlUnlckdname);
+        PlayerPrefs.SetInt(LvlUnlckdname, 1);
+        PlayerPrefs.Save();
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using GameAnalyticsSDK;
+
+public class UnlockLvl26 : MonoBehaviour {
+    public string LvlUnlckdname;
+    void Start () {
+
+        GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, LvlUnlckdname);
+        PlayerPrefs.SetInt(LvlUnlckdname, 1);
+        PlayerPrefs.Save();
+    }
+}

@@ -1,0 +1,104 @@
+/*
+ * Reacts to a tap on a collider tagged Char2 by playing the sitting animation, hiding redZone and
+ * Sight, and turning on the Character audio. Two timers undo this: the audio goes off after 2.5 s,
+ * and the rest is restored after 3.5 s, which also clears humnTouched. Taps that land over UI are
+ * ignored.
+ */
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class archard1 : MonoBehaviour
+{
+    #region VARIABLES
+
+    public bool humnTouched = false;
+    public Animator anim;
+    public GameObject redZone;
+    public AudioSource Character;
+    public GameObject Sight;
+    #endregion
+    // Start is called before the first frame update
+
+    #region START
+    void Start()
+    {
+        // redZone starts shown, and only a tap hides it.
+        redZone.SetActive(true);
+
+    }
+    #endregion
+
+
+    #region UPDATE
+    void Update()
+    {
+        
+
+
+        if (Input.touchCount > 0) 
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit))
+                {
+                    
+                    if (hit.collider.CompareTag("Char2"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() ||
+
+                        EventSystem.current.currentSelectedGameObject != null) 
+                        {
+                           return; 
+                        }
+                        anim.SetBool("sitting", true);
+                        humnTouched = true;
+                         Debug.Log("sitting touched");
+                        redZone.SetActive(false);
+                        Character.enabled = true;
+                        Sight.SetActive(false);
+                        // Each tap starts its own pair of timers. After taps at 0 s and 2 s, the
+                        // first pair restores everything at 3.5 s and the second pair repeats it
+                        // at 5.5 s.
+                        StartCoroutine("AutoCloseAnim");
+                        StartCoroutine("AutoCloseSFX");
+                    }
+
+                }
+
+            }
+
+        }
+
+      
+
+    }
+    #endregion
+
+    #region FUNCTION
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3.5f);
+        anim.SetBool("sitting", false);
+         Debug.Log("sitting touched");
+        humnTouched = false;
+        redZone.SetActive(true);
+        Sight.SetActive(true);
+    }
+
+    /// <summary>
+    /// Runs a second shorter than AutoCloseAnim, so the audio stops a second before the pose and
+    /// zones reset.
+    /// </summary>
+    IEnumerator AutoCloseSFX()
+    {
+        yield return new WaitForSeconds(2.5f);
+        Character.enabled = false;
+    }
+    #endregion
+}

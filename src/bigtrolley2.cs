@@ -1,0 +1,80 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using System.Collections;
+
+public class bigtrolley2 : MonoBehaviour {
+	public static bool doorTouched;
+	public Animator anim;
+	public AudioSource chairSfx;
+	// Use this for initialization
+	void Start () {
+		blast.hasHouseExploded = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.touchCount > 0)
+		{
+			if (Input.GetTouch (0).phase == TouchPhase.Began)
+			{
+				Ray ray=Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
+				RaycastHit hit; 
+				if (Physics.Raycast(ray,out hit)){
+					if (hit.collider.CompareTag ("bt2"))
+					{
+						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject!=null) {
+							return;
+						}
+						chairSfx.enabled = true;
+						anim.SetBool ("Isbt2",true);
+						StartCoroutine ("Wait",1);
+						StartCoroutine ("AutoCloseAnim");
+					    StartCoroutine("soundFx");
+						
+						
+					}
+
+					if (hit.collider.CompareTag ("bt2") && doorTouched) {
+						chairSfx.enabled = true;
+						StartCoroutine("soundFx");
+						StopCoroutine ("AutoCloseAnim");
+						doorTouched = false;
+						anim.SetBool ("Isbt2", false);
+						StartCoroutine ("Wait2", 1);
+					}
+				}
+			}
+		}
+		if (blast.hasHouseExploded) {
+			anim.enabled = false;
+		} else {
+			anim.enabled = true;
+		}
+	}
+	IEnumerator Wait()
+	{
+		yield return new WaitForSeconds (0.02f);
+		doorTouched = true;
+		
+	}
+	
+	IEnumerator Wait2()
+	{
+		yield return new WaitForSeconds (0.02f);
+		doorTouched = false;
+	}
+	IEnumerator soundFx()
+	{
+		yield return new WaitForSeconds (0.5f);
+		chairSfx.enabled = false;
+	}
+
+IEnumerator AutoCloseAnim()
+{
+	yield return new WaitForSeconds (3.5f);
+	doorTouched = false;
+	anim.SetBool ("Isbt2",false);
+	chairSfx.enabled = false;
+	
+}
+}

@@ -1,0 +1,82 @@
+using UnityEngine;
+using System.Collections;
+
+public class brack_touch : MonoBehaviour {
+	public static brack_touch instance;
+    public static bool caseTouched = false;
+    public AudioSource au;
+
+    public Animator anim;
+    void Start()
+    {
+	
+		instance = this;
+    }
+    void Update()
+    {
+        if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
+        {
+            Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+            RaycastHit hit;
+            if (Physics.Raycast(ray, out hit))
+            {
+                if (hit.collider.CompareTag("Sofa"))
+                {
+                    if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                    {
+                        return;
+                       
+                    }
+
+                    au.enabled = true;
+                    StartCoroutine("offsfx");
+
+
+                   anim.SetBool("brack", true);
+                   StartCoroutine("Wait", 1);
+
+                    StartCoroutine("AutoCloseAnim");
+
+                }
+
+          
+                if (hit.collider.CompareTag("Sofa") && caseTouched == true) { 
+ au.enabled = true;
+                    StartCoroutine("offsfx");
+         
+                    StopCoroutine("AutoCloseAnim");
+                    caseTouched = false;
+            anim.SetBool("brack", false);
+            StartCoroutine("Wait2", 1);
+
+
+                }
+            }
+        }
+
+    }
+
+    IEnumerator Wait()
+    { 
+       yield return new WaitForSeconds(.02f);
+        caseTouched = true; 
+    }
+
+     IEnumerator Wait2()
+    { 
+       yield return new WaitForSeconds(.02f);
+        caseTouched = false; 
+    }
+     IEnumerator AutoCloseAnim()
+    { 
+       yield return new WaitForSeconds(3f);
+        caseTouched = false;
+            anim.SetBool("brack", false);
+    }
+
+     IEnumerator offsfx()
+    { 
+       yield return new WaitForSeconds(1f);
+        au.enabled = false;
+    }
+}

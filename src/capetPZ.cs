@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class capetPZ : MonoBehaviour {
+
+    public bool doorTouched;
+    private bool carpetPush;
+    public Vector3 dir;
+    public float cforce;
+    void OnTriggerEnter(Collider collision)
+    {
+        if (collision.gameObject.tag == "Bomb1")
+        {
+
+            collision.gameObject.GetComponent<Rigidbody>().AddForce(dir * cforce);
+            collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+			collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX;
+        }
+    }
+
+ 
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class cof2_push : MonoBehaviour
+{
+    public float force;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+
+    private void OnCollisionStay(Collision collider)
+    {
+        if (collider.gameObject.tag == "Bomb1")
+        {
+
+            if (cof2_touch.doorTouched && cof2_touch.screentouched)
+            {
+                collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+                collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+                collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class cof2_touch : MonoBehaviour
+{
+    public static bool doorTouched;
+    public static bool screentouched;
+    public Animator anim;
+    public AudioSource chairSfx;
+    // Start is called before the first frame update
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
+                {
+
+
+                    if (hit.collider.CompareTag("d2"))
+                    {
+                                 if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+            return;             
+                        chairSfx.enabled = true;
+                        anim.SetBool("coffin", true);
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+                        StartCoroutine("soundFx");
+                        screentouched = true;
+                    }
+
+                    if (hit.collider.CompareTag("d2"))
+                    {
+
+
+
+                        if (doorTouched == true)
+                        {
+                            chairSfx.enabled = true;
+                            StartCoroutine("soundFx");
+                            StopCoroutine("AutoCloseAnim");
+                            doorTouched = false;
+                            anim.SetBool("coffin", false);
+                            StartCoroutine("Wait2", 1);
+                        }
+                    }
+                }
+
+            }
+
+        }
+
+        if (blast.hasHouseExploded == true)
+        {
+            anim.enabled = false;
+        }
+        else
+        {
+            anim.enabled = true;
+        }
+
+    }
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = true;
+
+    }
+
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = false;
+        screentouched = false;
+
+    }
+    IEnumerator soundFx()
+    {
+        yield return new WaitForSeconds(0.5f);
+        chairSfx.enabled = false;
+
+    }
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3.5f);
+        doorTouched = false;
+        anim.SetBool("coffin", false);
+        chairSfx.enabled = false;
+    }
+}

@@ -1,0 +1,93 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class fanlib1 : MonoBehaviour
+{
+    bool fanTouched = false;
+    int speed = 0;
+    public GameObject fx;
+    public GameObject pusher;
+
+    public static bool  fanON1 = false;
+
+    public AudioSource au;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        fan.fanSpeed = 2f;
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
+                {
+                    if (hit.collider.CompareTag("Fan"))
+                    {
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject()
+                            || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+
+                        au.enabled = true;
+                        fan.fanSpeed = 15f;
+                        fanON1 = true;
+                        fx.SetActive(true);
+                        pusher.SetActive(true);
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+                    }
+                    if (hit.collider.CompareTag("Fan") && fanTouched == true)
+                    {
+                        au.enabled = false;
+                        StopCoroutine("AutoCloseAnim");
+                        fanTouched = false;
+                        fanON1 = false;
+                        fx.SetActive(false);
+                        pusher.SetActive(false);
+                        
+                        fan.fanSpeed = Mathf.Lerp(2f, 0f, Time.deltaTime);
+
+                        StartCoroutine("Wait2", 1);
+
+                    }
+                }
+            }
+        }
+    }
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.02f);
+        fanTouched = true;
+    }
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        fanTouched = false;
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+
+        au.enabled = false;
+        fanTouched = false;
+        fanON1 = false;
+        fx.SetActive(false);
+        pusher.SetActive(false);
+        fan.fanSpeed = Mathf.Lerp(2f, 0f, Time.deltaTime);
+
+
+    }
+
+
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;	
+
+public class fpush3 : MonoBehaviour {
+
+		public float force;
+		public Vector3 dir;
+		public RigidbodyConstraints wayToBlock;
+
+		
+		void OnCollisionStay(Collision collider) {
+
+			
+			 if (collider.gameObject.tag == "Bomb1" && Fridge3.doorTouched&& Fridge3.screentouched) {
+
+
+				  
+			collider.gameObject.GetComponent<Rigidbody>().AddForce (dir * force);
+			collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+			collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+			}
+
+		}
+
+
+	}

@@ -1,0 +1,112 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class gf3 : MonoBehaviour
+{
+
+    public float MsToWait;
+    public GameObject Collect;
+
+
+    public Text ChestTimer;
+
+    private Button Chestbutton;
+
+    private ulong lastClick;
+
+    public static gf3 instance = null;
+
+    void Start()
+    {
+        Chestbutton = GetComponent<Button>();
+
+        lastClick = System.UInt64.Parse(PlayerPrefs.GetString("GSave3"));
+
+        if (!IsChestReady())
+        {
+            Chestbutton.interactable = false;
+        }
+
+        if (PlayerPrefs.GetInt("day3Collected") == 1)
+        {
+            Chestbutton.interactable = true;
+            ChestTimer.text = "Collected";
+            Collect.SetActive(false);
+        }
+    }
+
+    void Update()
+    {
+       
+
+        if (!Chestbutton.IsInteractable())
+        {
+            if (((int)PlayerPrefs.GetInt("day3Collected")) == 1)
+            { 
+                if (IsChestReady())
+                {
+                    Chestbutton.interactable = true;
+                }
+                else
+                {
+                    var diff = ((ulong)System.DateTime.Now.Ticks - lastClick);
+                    var ms = diff / (ulong)System.TimeSpan.TicksPerMillisecond;
+
+                    var sMin = (MsToWait - ms) / 1000;//1000 = 1 sec 
+
+
+                    string str = string.Empty;
+                    str += ((int)sMin / 3600).ToString() + "h ";
+                    sMin -= ((int)(sMin / 3600) * 3600);
+
+
+
+                    str += ((int)sMin / 60).ToString("00") + "m ";
+                    str += (sMin % 60).ToString("00") + "s ";
+
+
+
+                    ChestTimer.text = str;
+                }
+            }
+        }
+
+    }
+
+    public void ChestClick()
+    {
+
+        if (PlayerPrefs.GetInt("day3Started") != 1)
+        {
+            PlayerPrefs.SetInt("day3Started", 1);
+            lastClick = (ulong)System.DateTime.Now.Ticks;
+            PlayerPrefs.SetString("GSave3", lastClick.ToString());
+            Chestbutton.interactable = false;
+        }
+
+        
+    }
+    
+    
+    private bool IsChestReady()
+    {
+        var diff = ((ulong)System.DateTime.Now.Ticks - lastClick);
+        var ms = diff / (ulong)System.TimeSpan.TicksPerMillisecond;
+
+        var sMin = (MsToWait - ms) / 1000;//1000 = 1 sec
+        if (sMin < 0 && PlayerPrefs.GetInt("day3Collected") != 1)
+        {
+            PlayerPrefs.SetInt("day3Collected", 1);
+            ChestTimer.text = "Collected";
+
+            rotateCollectible.rikasCollected = rotateCollectible.rikasCollected + 2;
+            PlayerPrefs.SetInt("RikaSaved", rotateCollectible.rikasCollected);
+            PlayerPrefs.Save();
+            PlayerPrefs.SetInt("day3", 1);
+            Collect.SetActive(true);
+            return true;
+
+        }
+        return false;
+    }
+}

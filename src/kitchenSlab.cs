@@ -1,0 +1,112 @@
+using UnityEngine;
+using System.Collections;
+
+public class kitchenSlab : MonoBehaviour {
+    public float speed;
+    public static bool touchedd = false;
+    public static bool doorTouched;
+    public Animator anim;
+      public static bool screentouched;
+    public AudioSource sfx;
+    // Use this for initialization
+    void Start () {
+        blast.hasHouseExploded = false;
+    }
+    
+    // Update is called once per frame
+    void Update() {
+
+        if (Input.touchCount > 0) {
+            if (Input.GetTouch(0).phase == TouchPhase.Began) {
+
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+
+                RaycastHit hit;
+
+                if (Physics.Raycast(ray, out hit)) {
+
+                    if (hit.collider.CompareTag("speaker"))
+                    {
+						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject () || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+						{
+															
+							return;	
+						}				
+                        touchedd = true;
+                        sfx.enabled = true;
+                        StartCoroutine("offsfx");
+                        screentouched = true;                        
+                        anim.SetBool("slab", true);
+
+                        StartCoroutine("Wait", 1);
+
+					StartCoroutine("AutoCloseAnim");
+                    
+                    }
+
+                    if (hit.collider.CompareTag("speaker") && doorTouched) {
+
+                        sfx.enabled = true;
+                        StartCoroutine("offsfx");
+
+                        Debug.Log("chair closed");
+                        StopCoroutine("AutoCloseAnim");
+
+                        doorTouched = false;                        
+                        anim.SetBool("slab", false);
+
+                        StartCoroutine("Wait2", 1);
+
+                       
+
+                    }
+                   
+                }
+                
+            }
+        }
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+              
+                StartCoroutine("WaitScreen");
+
+
+            }
+        }
+    }
+
+    IEnumerator Wait()
+    {
+
+        yield return new WaitForSeconds(0.05f);
+        doorTouched = true;
+    }
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.05f);
+
+        doorTouched = false;
+    }
+    IEnumerator WaitScreen()
+    {
+
+        yield return new WaitForSeconds(0.5f);
+        screentouched = false;
+    }
+
+    IEnumerator AutoCloseAnim() {
+
+        yield return new WaitForSeconds(3f);
+
+        doorTouched = false;
+        anim.SetBool("slab", false);
+    }
+    IEnumerator offsfx() {
+        yield return new WaitForSeconds(0.5f);
+        sfx.enabled = false;
+        touchedd = false;
+    }
+
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.EventSystems;
+
+public class lamp2 : MonoBehaviour
+{
+
+    public static bool doorTouched;
+    public static bool screentouched;
+    public Animator anim;
+    public AudioSource au;
+
+    // Use this for initialization
+    void Start()
+    {
+        blast.hasHouseExploded = false;//variable from bombblast
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (Input.touchCount > 0)
+        {
+            //Detect player touch on screen
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
+                {
+
+                    if (hit.collider.CompareTag("Table"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || (EventSystem.current.currentSelectedGameObject != null))
+                        {
+                            return;
+                        }
+                        au.enabled = true;
+                        doorTouched = true;
+                        StartCoroutine("offsfx");
+                        screentouched = true;
+                        anim.SetBool("Islamp", true);
+                        StartCoroutine("Wait2", 1);
+
+                    }
+                }
+            }
+         
+        }
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+                StartCoroutine("WaitScreen");
+             
+            }
+        }
+   
+    }
+    IEnumerator Wait2()
+    {
+        yield return new WaitForSeconds(0.02f);
+        anim.SetBool("Islamp", false);
+    }
+    IEnumerator WaitScreen()
+    {
+        yield return new WaitForSeconds(0.5f);
+        screentouched = false;
+        doorTouched = false;
+    }
+      IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(1.0f);
+        au.enabled = false;
+        doorTouched = false;
+    }
+}

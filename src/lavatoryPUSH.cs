@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class lavatoryPUSH : MonoBehaviour {
+    public float force;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+
+    void OnCollisionStay(Collision collider)
+    {
+        if (collider.gameObject.tag == "Bomb1" && Lavatory.doorTouched == true && Lavatory.screentouched == true)
+        {
+            collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+
+            collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+        }
+    }
+}

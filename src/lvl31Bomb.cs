@@ -1,0 +1,181 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class lvl31Bomb : MonoBehaviour
+{
+    public float force;
+    public bool isMoving;
+    public Vector3 direction;
+
+    public static lvl31Bomb instance = null;
+    public bool onGround;
+    void Awake()
+    {
+        instance = this;
+    }
+
+    private void Start()
+    {
+        StartCoroutine("wait", 1);
+
+        Lvl31Manager.countdown =Lvl31Manager.instance.delay;
+
+    }
+
+    private void FixedUpdate()
+    {
+       
+                if (onGround == true)
+                {
+                    Lvl31Manager.countdown -= Time.deltaTime;
+
+                }
+
+        if(Lvl31Manager.instance.bombsSafeCount==6)
+        {
+            onGround = false;
+        }
+        if (!case_touch.caseTouched && caseCheck.Casebombsucess == true)
+        {
+        }
+        
+
+
+        if (isMoving)
+        {
+            GetComponent<Rigidbody>().AddForce(direction * force);
+        }
+        else
+        {
+            force = 0;
+        }
+    }
+
+
+
+
+    private void OnCollisionEnter(Collision collision)
+    {
+        if (collision.gameObject.tag == "lavatory")
+        {
+
+            isMoving = false;
+        }
+        if (collision.gameObject.tag == "sink")
+        {
+
+            force = 0;
+        }
+        if (collision.gameObject.tag == "BookRack")
+        {
+
+            force = 0;
+        }
+        if (collision.gameObject.tag == "Table")
+        {
+
+            force = 0;
+        }
+
+        if (collision.gameObject.tag == "lamp")
+        {
+
+            force = 0;
+        }
+        if (collision.gameObject.tag == "bucket")
+        {
+
+            force = 0;
+        }
+        if (collision.gameObject.tag == "rack")
+        {
+
+            force = 0;
+        }
+    }
+
+
+    private void OnTriggerEnter(Collider other)
+    {
+
+       
+            if (other.gameObject.tag == "b6")
+            {
+                force = 0;
+            }
+            if (other.gameObject.tag == "b5")
+            {
+                force = 0;
+            }
+            if (other.gameObject.tag == "lavatory")
+            {
+
+                force = 0;
+            }
+            if (other.gameObject.tag == "Pusher")
+            {
+
+                force = 0;
+            }
+
+            if (other.gameObject.tag == "lamp")
+            {
+
+                force = 0;
+            }
+            if (other.gameObject.tag == "Fan")
+            {
+
+                force = 0;
+            }
+        
+        if (other.gameObject.tag == "lavatory")
+        {
+            
+            isMoving = false;
+        }
+        if (other.gameObject.tag == "sink")
+        {
+
+            force = 0;
+        }
+        if (other.gameObject.tag == "BookRack")
+        {
+
+            force = 0;
+        }
+
+        if (other.gameObject.tag == "Table")
+        {
+
+            force = 0;
+        }
+
+        if (other.gameObject.tag == "lamp")
+        {
+
+            force = 0;
+        }
+        if (other.gameObject.tag == "bucket")
+        {
+
+            force = 0;
+        }
+        if (other.gameObject.tag == "rack")
+        {
+
+            force = 0;
+        }
+    }
+
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(1);
+      
+        onGround = true;
+        force = 0.04f;
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class pumpkin1_push : MonoBehaviour
+{
+	public float force;
+	public Vector3 dir;
+	public RigidbodyConstraints wayToBlock;
+			
+	
+		void OnCollisionStay(Collision collider)
+	{
+
+		if (collider.gameObject.tag == "Bomb1" && pumpkin1_touch.doorTouched == true && pumpkin1_touch.screentouched == true) {	
+			
+				collider.gameObject.GetComponent<Rigidbody>().AddForce(dir* force);
+				collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+				collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+				}
+		}
+		
+
+	
+}

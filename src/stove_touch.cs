@@ -1,0 +1,134 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+
+public class stove_touch : MonoBehaviour
+
+{
+    public static bool doorTouched;
+    public Animator anim;
+    public static bool screentouched;
+    public AudioSource au;
+
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+
+    void Update()
+
+    {
+
+
+        if (Input.touchCount > 0)
+
+        {
+
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+
+            {
+
+                Ray raycast = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+
+                RaycastHit raycastHit;
+
+                if (Physics.Raycast(raycast, out raycastHit))
+
+                {
+
+                    if (raycastHit.collider.CompareTag("stove"))
+
+                    {
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        screentouched = true;
+                        anim.SetBool("fridge", true);
+                        StartCoroutine("Wait", 1);
+                        StartCoroutine("AutoCloseAnim");
+                    }
+
+                    if (raycastHit.collider.CompareTag("stove") && doorTouched == true)
+
+                    {
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        doorTouched = false;
+                        anim.SetBool("fridge", false);
+                        StartCoroutine("Wait2", 1);
+                        StopCoroutine("AutoCloseAnim");
+                    }
+                }
+
+            }
+
+        }
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+                StartCoroutine("WaitScreen");
+            }
+        }
+        if (blast.hasHouseExploded == true)
+
+        {
+
+            anim.enabled = false;
+
+        }
+
+        else
+
+        {
+
+            anim.enabled = true;
+
+        }
+
+    }
+
+    IEnumerator Wait()
+
+    {
+
+        yield return new WaitForSeconds(0.02f);
+
+        doorTouched = true;
+
+    }
+
+
+    IEnumerator Wait2()
+
+    {
+
+        yield return new WaitForSeconds(0.02f);
+
+        doorTouched = false;
+
+    }
+
+    IEnumerator WaitScreen()
+
+    {
+
+        yield return new WaitForSeconds(1f);
+
+        screentouched = false;
+
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+        doorTouched = false;
+        anim.SetBool("fridge", false);
+    }
+    IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(1f);
+        au.enabled = false;
+    }
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using System.Collections;
+
+public class student : MonoBehaviour {
+	public bool humnTouched;
+	public Animator anim;
+	
+	public GameObject redZone;
+    public AudioSource Character;
+    public GameObject Sight;
+	// Use this for initialization
+	void Start () {
+		redZone.SetActive (true);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.touchCount > 0)
+		{
+			if (Input.GetTouch (0).phase == TouchPhase.Began)
+			{
+				Ray ray=Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
+				RaycastHit hit; 
+				if (Physics.Raycast(ray,out hit) && hit.collider.CompareTag ("student"))
+				{
+					if(EventSystem.current.IsPointerOverGameObject() || 
+						   EventSystem.current.currentSelectedGameObject != null)
+					{ 
+						return;
+					}
+					anim.SetBool ("Isstudent", true);
+					humnTouched=true;
+					Debug.Log ("guard touched");
+					redZone.SetActive (false);
+                    Character.enabled = true;
+                    Sight.SetActive(false);
+                    StartCoroutine("AutoCloseAnim");
+                    StartCoroutine("AutoCloseSFX");
+                }
+			}
+		}
+		
+	}
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(6f);
+        anim.SetBool("Isstudent", false);
+        humnTouched = false;
+        redZone.SetActive(true);
+        Sight.SetActive(true);
+    }
+    IEnumerator AutoCloseSFX()
+    {
+        yield return new WaitForSeconds(2.5f);
+        Character.enabled = false;
+    }
+}

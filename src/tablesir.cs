@@ -1,0 +1,101 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class tablesir : MonoBehaviour
+{
+    public bool doorTouched;
+    public Animator anim;
+    public AudioSource au;
+
+    private void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                //perform raycast
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
+                {
+                    if (hit.collider.CompareTag("Bench"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        {
+                            return;
+                        }
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        StartCoroutine("AutoCloseAnim");
+                        anim.SetBool("Ismini", true);
+                        StartCoroutine("Wait", 1);
+
+                    }
+
+                    //switch back
+                    if (hit.collider.CompareTag("Bench") && doorTouched)
+                    {
+                        au.enabled = true;
+                        StartCoroutine("offsfx");
+                        doorTouched = false;
+                        StopCoroutine("AutoCloseAnim");
+                        anim.SetBool("Ismini", false);
+                        StartCoroutine("Wait2", 1);
+
+                    }
+
+                }
+            }
+        }
+
+        if (blast.hasHouseExploded)
+        {
+            anim.enabled = false;
+        }
+
+        else
+        {
+            anim.enabled = true;
+        }
+    }
+
+    IEnumerator Wait()
+    {
+
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = true;
+
+    }
+    IEnumerator Wait2()
+    {
+
+        yield return new WaitForSeconds(0.02f);
+        doorTouched = false;
+
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+        doorTouched = false;
+        anim.SetBool("Ismini", false);
+
+    }
+
+    IEnumerator offsfx()
+    {
+        yield return new WaitForSeconds(1f);
+        au.enabled = false;
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class toool_touch_way : MonoBehaviour
+{
+
+    public float force;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+    void OnCollisionStay(Collision collider)
+    {
+        if (collider.gameObject.tag == "Bomb1")
+        {
+            if (toool_touch.doorTouched)
+            {
+                if (toool_touch.screentouched == true)
+                {
+                    collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+                    collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+                    collider.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,119 @@
+/*
+ * Toggles a vent route by tap. A hit on a Vent-tagged collider, not over UI, activates the fx and
+ * way objects and starts a three-second auto-close; a later tap while doorTouched is set hides
+ * them at once. doorTouched is static, so it is shared by every instance of this class and
+ * readable from other scripts.
+ */
+using System.Collections;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class ventsTouch : MonoBehaviour
+{
+    public static bool doorTouched = false;
+    public GameObject fx;
+    public GameObject way;
+
+    void Start()
+    {
+        blast.hasHouseExploded = false;
+    }
+
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            {
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
+                {
+
+                    if (hit.collider.CompareTag("Vent"))
+                    {
+                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            return;
+
+
+
+
+                        fx.SetActive(true);
+                        way.SetActive(true);
+
+
+                        StartCoroutine("AutoCloseAnim");
+
+
+                        // The flag turns true 0.02 s later, so the close check below fails on the
+                        // opening tap.
+                        StartCoroutine("Wait", 1);
+
+
+
+
+
+
+                    }
+
+
+                    if (hit.collider.CompareTag("Vent") && (doorTouched == true))
+
+
+                    {
+
+
+                        fx.SetActive(false);
+                        way.SetActive(false);
+
+                        // Stopping by name ends every AutoCloseAnim this component started,
+                        // including the one the block above just started on this same tap.
+                        StopCoroutine("AutoCloseAnim");
+
+                        StartCoroutine("Wait2", 1);
+
+
+
+
+
+
+                    }
+                }
+
+            }
+        }
+
+    }
+
+    IEnumerator Wait()
+    {
+
+        yield return new WaitForSeconds(0.02f);
+
+        doorTouched = true;
+
+
+    }
+
+    IEnumerator Wait2()
+
+    {
+
+        yield return new WaitForSeconds(0.02f);
+
+        doorTouched = false;
+
+    }
+
+    IEnumerator AutoCloseAnim()
+    {
+        yield return new WaitForSeconds(3f);
+
+        doorTouched = false;
+
+        fx.SetActive(false);
+        way.SetActive(false);
+
+
+    }
+}

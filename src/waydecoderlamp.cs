@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class waydecoderlamp : MonoBehaviour
+{
+    public float force;
+    public Vector3 dir;
+    public RigidbodyConstraints wayToBlock;
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Bomb1")
+        {
+
+            if (lamp4.forcep == true && lamp4.doorTouched == true)
+            {
+                other.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
+                other.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+                other.gameObject.GetComponent<Rigidbody>().constraints = wayToBlock;
+
+            }
+        }
+    }
+}

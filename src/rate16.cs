@@ -6,11 +6,22 @@ public class rate16 : MonoBehaviour
 
     public static bool Islvl16;
 
+    // lvl9, which runs this level and the two-bomb level, reads it in Start to pick the library's
+    // rating: it is set before any Start and cleared when the library is left.
+    void Awake()
+    {
+        Islvl16 = true;
+    }
+
+    void OnDestroy()
+    {
+        Islvl16 = false;
+    }
+
     // Use this for initialization
     void Start()
     {
         lvl16 = true;
-        Islvl16 = true;
         rate1.lvl1 = false;
         rate2.lvl2 = false;
         rate3.lvl3 = false;

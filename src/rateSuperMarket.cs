@@ -17,6 +17,8 @@ public class rateSuperMarket : MonoBehaviour {
     void Start ()
     {
         instance = this;
+        notcollected = true;
+        lvl20stars = PlayerPrefs.GetInt("lvl20Stars");
 	}
 	
 	// Update is called once per frame
@@ -82,7 +84,7 @@ public class rateSuperMarket : MonoBehaviour {
                     if (lvl20stars == 1)
                     {
                         EventRewardsManager.StarCount += 1;
-                        PlayerPrefs.SetInt("lvl20stars", 2);
+                        PlayerPrefs.SetInt("lvl20Stars", 2);
 
 
 
@@ -91,7 +93,7 @@ public class rateSuperMarket : MonoBehaviour {
                     else
                     {
                         EventRewardsManager.StarCount += 2;
-                        PlayerPrefs.SetInt("lvl20stars", 2);
+                        PlayerPrefs.SetInt("lvl20Stars", 2);
 
                     }
                     notcollected = false;

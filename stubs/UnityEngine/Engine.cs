@@ -1,7 +1,7 @@
 /*
  * The player loop of the plain engine stand-in (see README): it keeps the scene's objects, sends the
- * messages that Unity finds by name (Awake, OnEnable, Start, FixedUpdate, Update, OnDisable, the physics
- * messages), runs coroutines, destroys objects at the end of a frame, clones objects for Instantiate and
+ * messages that Unity finds by name (Awake, OnEnable, Start, FixedUpdate, Update, OnDisable, OnDestroy,
+ * the physics messages), runs coroutines, destroys objects at the end of a frame, clones objects for Instantiate and
  * loads scenes. The host drives it through StandIn.Host; nothing is drawn.
  */
 using System;
@@ -292,6 +292,10 @@ namespace UnityEngine
                         if (c is MonoBehaviour mb)
                         {
                             StopCoroutines(mb, null);
+                            if (mb.awoken)
+                            {
+                                Send(mb, "OnDestroy");
+                            }
                         }
                         c.destroyed = true;
                     }
@@ -315,6 +319,10 @@ namespace UnityEngine
                         Send(mb, "OnDisable");
                     }
                     StopCoroutines(mb, null);
+                    if (mb.awoken)
+                    {
+                        Send(mb, "OnDestroy");
+                    }
                 }
                 component.destroyed = true;
                 component.gameObject.components.Remove(component);

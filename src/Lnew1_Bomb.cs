@@ -1,0 +1,69 @@
+using System.Collections;
+using UnityEngine;
+
+public class Lnew1_Bomb : MonoBehaviour
+{
+    public static Lnew1_Bomb instance = null;
+    public float force;
+    public bool isMoving;
+    public Vector3 direction;
+    public bool onGround;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    void Start()
+    {
+        StartCoroutine("wait", 1);
+        Lnew1_Manager.countdown = Lnew1_Manager.instance.delay;
+    }
+
+    void FixedUpdate()
+    {
+        if (onGround)
+        {
+            Lnew1_Manager.countdown -= Time.deltaTime;
+        }
+        if (Lnew1_Manager.instance.bombsSafeCount == 1)
+        {
+            onGround = false;
+        }
+        if (isMoving)
+        {
+            GetComponent<Rigidbody>().AddForce(direction * force);
+        }
+        else
+        {
+            force = 0;
+        }
+    }
+
+    private void OnCollisionEnter(Collision collision)
+    {
+        Stop(collision.gameObject.tag);
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        Stop(other.gameObject.tag);
+    }
+
+    // The pushers and this level's props stop the bomb.
+    void Stop(string tag)
+    {
+        if (tag == "Pusher" || tag == "BookRack" || tag == "Drawer" || tag == "Fan2"
+            || tag == "door" || tag == "sofa1" || tag == "speaker" || tag == "speaker2")
+        {
+            isMoving = false;
+        }
+    }
+
+    IEnumerator wait()
+    {
+        yield return new WaitForSeconds(1f);
+        onGround = true;
+        force = 0.04f;
+    }
+}

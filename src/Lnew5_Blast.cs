@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class Lnew5_Blast : MonoBehaviour
+{
+    public GameObject fx;
+    public static bool blastSound;
+
+    public static bool hasExploded = false;
+
+    void Start()
+    {
+        hasExploded = false;
+        CameraShake.shakeAmount = 0;
+        CameraShake.shakeDuration = 0;
+    }
+
+    void FixedUpdate()
+    {
+        if (Lnew5_Manager.countdown <= 0 && hasExploded == false)
+        {
+            ExplodeBomb();
+            fx = Instantiate(fx, transform.position, Quaternion.identity);
+        }
+    }
+
+    private void OnCollisionEnter(Collision collision)
+    {
+        if (collision.gameObject.tag == "Bomb1")
+        {
+            ExplodeBomb();
+            fx = Instantiate(fx, transform.position, Quaternion.identity);
+        }
+    }
+
+    public void ExplodeBomb()
+    {
+        blastSound = true;
+        CameraShake.shakeAmount = 0.4f;
+        CameraShake.shakeDuration = 0.15f;
+
+        hasExploded = true;
+
+        GameObject[] stuffs = GameObject.FindGameObjectsWithTag("Bomb1");
+
+        foreach (GameObject t in stuffs)
+        {
+            Destroy(t);
+        }
+    }
+}

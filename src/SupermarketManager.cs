@@ -1,0 +1,209 @@
+/*
+ * Runs the supermarket: WaitToDropBomb drops the bomb chosen in the shop at bomb1Pos, and the bomb
+ * (superMarketBombmov) starts the countdown from delay. The level is won when the bomb reaches
+ * SuperMarketSuccess and lost when superMarketBlast explodes.
+ */
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using GameAnalyticsSDK;
+
+public class SupermarketManager : MonoBehaviour
+{
+    public GameObject won;
+
+    [Header("Bombs")]
+    public GameObject freeBomb;
+    public GameObject freeBomb2;
+    public GameObject blueBomb;
+    public GameObject redBomb;
+    public GameObject yellowBomb;
+    public GameObject singleTNTbomb;
+    public GameObject doubleTNTbomb;
+    public GameObject watermelonBomb;
+    public GameObject BondamBomb;
+    public Transform bomb1Pos;
+
+    [Header("TIMER")]
+    public int delay;
+    public int delayBlue;
+    public int realTime;
+    public static float countdown;
+
+    public static SupermarketManager instance;
+    public static bool BB = false;
+
+    [Header("UI")]
+    public GameObject pauseMenu;
+    public GameObject pauseMenuB;
+    public GameObject retryB;
+    public GameObject Gover;
+    public GameObject Ready;
+    public GameObject touchDisabler;
+    public GameObject loadingBar;
+    public int LeveltoLoad;
+    public int mainmenuScene;
+    public rateSuperMarket rm;
+
+    [SerializeField]
+    private string Level_Name;
+    bool Isunpause;
+    bool isOver;
+
+    void Awake()
+    {
+        instance = this;
+        countdown = delay;
+        AudioListener.volume = PlayerPrefs.GetFloat("masterVolume");
+    }
+
+    void Start()
+    {
+        rotateCollectible.rikasCollected = PlayerPrefs.GetInt("RikaSaved");
+        StartCoroutine("WaitToDropBomb", 1);
+        GameAnalytics.NewProgressionEvent(GAProgressionStatus.Start, Level_Name);
+    }
+
+    void Update()
+    {
+        if (!superMarketBlast.hasExploded && Input.GetKeyDown(KeyCode.Escape) && !Isunpause)
+        {
+            Pause();
+        }
+    }
+
+    void FixedUpdate()
+    {
+        if (SuperMarketSuccess.instance.bomb1sucess && !won.activeSelf)
+        {
+            StopCoroutine("WaitToDropBomb");
+            won.SetActive(true);
+            pauseMenu.SetActive(false);
+            retryB.SetActive(false);
+            touchDisabler.SetActive(true);
+            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+        }
+
+        if (superMarketBlast.hasExploded && !SuperMarketSuccess.instance.bomb1sucess && !isOver)
+        {
+            isOver = true;
+            pauseMenu.SetActive(false);
+            retryB.SetActive(false);
+            StartCoroutine("waitGO", 1);
+            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+        }
+    }
+
+    IEnumerator waitGO()
+    {
+        yield return new WaitForSeconds(1f);
+        touchDisabler.SetActive(true);
+        Gover.SetActive(true);
+    }
+
+    IEnumerator WaitToDropBomb()
+    {
+        superMarketBlast.hasExploded = false;
+        delay = PlayerPrefs.GetInt("blueBombselected") == 1 ? delayBlue : realTime;
+        BB = PlayerPrefs.GetInt("BONDAMbombselected") == 1;
+        GameObject bomb = freeBomb;
+        if (PlayerPrefs.GetInt("blueBombselected") == 1) bomb = blueBomb;
+        else if (PlayerPrefs.GetInt("redBombselected") == 1) bomb = redBomb;
+        else if (PlayerPrefs.GetInt("yellowBombselected") == 1) bomb = yellowBomb;
+        else if (PlayerPrefs.GetInt("freeBomb2selected") == 1) bomb = freeBomb2;
+        else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1) bomb = singleTNTbomb;
+        else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1) bomb = doubleTNTbomb;
+        else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1) bomb = watermelonBomb;
+        else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1) bomb = BondamBomb;
+
+        yield return new WaitForSeconds(1.5f);
+        Instantiate(bomb, bomb1Pos.position, bomb1Pos.rotation);
+    }
+
+    public void startAfterGOver()
+    {
+        StopCoroutine("waitGO");
+        superMarketBlast.hasExploded = false;
+        isOver = false;
+        pauseMenu.SetActive(true);
+        retryB.SetActive(true);
+        Gover.SetActive(false);
+        touchDisabler.SetActive(false);
+        StartCoroutine("WaitToDropBomb", 1);
+    }
+
+    public void Retry()
+    {
+        StopCoroutine("WaitToDropBomb");
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+        {
+            Destroy(bomb);
+        }
+        rm.awesomePanel.SetActive(false);
+        rm.welldonePanel.SetActive(false);
+        rm.nicePanel.SetActive(false);
+        won.SetActive(false);
+        SuperMarketSuccess.instance.bomb1sucess = false;
+        startAfterGOver();
+    }
+
+    public void Pause()
+    {
+        Time.timeScale = 0;
+        pauseMenuB.SetActive(true);
+        pauseMenu.SetActive(false);
+        retryB.SetActive(false);
+        touchDisabler.SetActive(true);
+    }
+
+    void OnApplicationPause(bool _bool)
+    {
+        if (_bool && !superMarketBlast.hasExploded)
+        {
+            Pause();
+        }
+    }
+
+    public void Unpause()
+    {
+        Ready.SetActive(true);
+        StartCoroutine(Pause(3));
+        pauseMenuB.SetActive(false);
+    }
+
+    // Resumes play p real seconds later, behind the Ready panel.
+    IEnumerator Pause(int p)
+    {
+        Isunpause = true;
+        Time.timeScale = 0.00001f;
+        float pauseEndTime = Time.realtimeSinceStartup + p;
+        while (Time.realtimeSinceStartup < pauseEndTime)
+        {
+            yield return 0;
+        }
+        Time.timeScale = 1;
+        Ready.SetActive(false);
+        pauseMenu.SetActive(true);
+        retryB.SetActive(true);
+        touchDisabler.SetActive(false);
+        Isunpause = false;
+    }
+
+    public void Mainmenu()
+    {
+        Time.timeScale = 1;
+        StartCoroutine(loadLvl(mainmenuScene));
+    }
+
+    public void NextLevel()
+    {
+        StartCoroutine(loadLvl(LeveltoLoad));
+    }
+
+    IEnumerator loadLvl(int sceneIndex)
+    {
+        loadingBar.SetActive(true);
+        yield return new WaitForSeconds(1f);
+        SceneManager.LoadSceneAsync(sceneIndex);
+    }
+}

@@ -18,6 +18,7 @@ public class DuplexRatingManager : MonoBehaviour
 
     private void Awake()
     {
+        instance = this;
         notcollected1 = true;
         notcollected2 = true;
         notcollected3 = true;

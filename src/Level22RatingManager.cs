@@ -27,7 +27,7 @@ public class Level22RatingManager : MonoBehaviour
     }
     void Update()
     {
-        if (Level22Manager.instance.bombsSafeCount == 4 && Level22Manager.countdown >= awesomeRating)
+        if (Level22Manager.instance.bombsSafeCount == 6 && Level22Manager.countdown >= awesomeRating)
         {
             awesomePanel.SetActive(true);
             if (RateLevel22.lvl21)
@@ -58,7 +58,7 @@ public class Level22RatingManager : MonoBehaviour
                 }
             }
         }
-        if (Level22Manager.instance.bombsSafeCount == 4 && Level22Manager.countdown >= welldoneRating && Level22Manager.countdown < awesomeRating)
+        if (Level22Manager.instance.bombsSafeCount == 6 && Level22Manager.countdown >= welldoneRating && Level22Manager.countdown < awesomeRating)
         {
             welldonePanel.SetActive(true);
             awesomePanel.SetActive(false);
@@ -85,7 +85,7 @@ public class Level22RatingManager : MonoBehaviour
                 }
             }
         }
-        if (Level22Manager.instance.bombsSafeCount == 4 && Level22Manager.countdown < welldoneRating)
+        if (Level22Manager.instance.bombsSafeCount == 6 && Level22Manager.countdown < welldoneRating)
         {
             nicePanel.SetActive(true);
             if (RateLevel22.lvl21)

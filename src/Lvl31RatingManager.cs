@@ -42,7 +42,7 @@ public class Lvl31RatingManager : MonoBehaviour
 
 			if (RateLvl31.lvl31)
 			{
-				lvl31stars = PlayerPrefs.GetInt("lvl31stars");
+				lvl31stars = PlayerPrefs.GetInt("lvl31Stars");
 				if (lvl31stars < 3 && notcollected3)
 				{
 					PlayerPrefs.SetInt("31_3stars", 1);
@@ -51,7 +51,7 @@ public class Lvl31RatingManager : MonoBehaviour
 					if (lvl31stars == 2)
 					{
 						EventRewardsManager.StarCount++;
-						PlayerPrefs.SetInt("lvl31stars", 3);
+						PlayerPrefs.SetInt("lvl31Stars", 3);
 					}
 					if (lvl31stars == 1)
 					{

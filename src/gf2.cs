@@ -20,9 +20,7 @@ public class gf2 : MonoBehaviour
     {
         Chestbutton = GetComponent<Button>();
 
-        lastClick = System.UInt64.Parse(PlayerPrefs.GetString("GSave2"));
-
-        if (!IsChestReady())
+        if (System.UInt64.TryParse(PlayerPrefs.GetString("GSave2"), out lastClick) && !IsChestReady())
         {
             Chestbutton.interactable = false;
         }

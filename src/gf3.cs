@@ -20,9 +20,7 @@ public class gf3 : MonoBehaviour
     {
         Chestbutton = GetComponent<Button>();
 
-        lastClick = System.UInt64.Parse(PlayerPrefs.GetString("GSave3"));
-
-        if (!IsChestReady())
+        if (System.UInt64.TryParse(PlayerPrefs.GetString("GSave3"), out lastClick) && !IsChestReady())
         {
             Chestbutton.interactable = false;
         }

@@ -20,9 +20,7 @@ public class giftManager : MonoBehaviour
     {
         Chestbutton = GetComponent<Button>();
 
-        lastClick = System.UInt64.Parse(PlayerPrefs.GetString("GSave"));
-
-        if (!IsChestReady())
+        if (System.UInt64.TryParse(PlayerPrefs.GetString("GSave"), out lastClick) && !IsChestReady())
         {
             Chestbutton.interactable = false;
         }

@@ -23,6 +23,7 @@ public class note2MM : MonoBehaviour
 
 	public void Lbar(int sceneIndex)
 	{
+		this.sceneIndex = sceneIndex;
 		StartCoroutine("loadLvl");
 	}
 

@@ -46,4 +46,16 @@ public class StartupTests : GameTest
         Assert.Equal(new[] { 3 }, Host.SceneLoads);
         NoExceptions();
     }
+
+    [Fact]
+    public void Note2MMLbarLoadsTheSceneItIsAskedFor()
+    {
+        note2MM note = Wire(Add<note2MM>());
+        note.sceneIndex = 3;
+        note.Lbar(5);
+        Assert.True(note.loadingBar.activeSelf);
+        Host.Run(1.1f);
+        Assert.Equal(new[] { 5 }, Host.SceneLoads);
+        NoExceptions();
+    }
 }

@@ -37,16 +37,13 @@ namespace UnityEngine
 
         public static ILocalUser localUser { get { return user; } }
 
-        // A report is kept only for a signed-in player; otherwise it fails, as a platform would.
+        // No platform is behind it: the report is kept for the host and the callback told it went through.
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
-            if (user.signedIn)
-            {
-                reports.Add((achievementID, progress));
-            }
+            reports.Add((achievementID, progress));
             if (callback != null)
             {
-                callback(user.signedIn);
+                callback(true);
             }
         }
     }

@@ -58,4 +58,18 @@ public class StartupTests : GameTest
         Assert.Equal(new[] { 5 }, Host.SceneLoads);
         NoExceptions();
     }
+
+    [Fact]
+    public void TheAdAndAttributionSDKsAreSetUpAtStart()
+    {
+        Add<unityadsINI>();
+        Add<AppsFlyerInitialization>();
+        Host.Frame();
+
+        Assert.True(UnityEngine.Advertisements.Advertisement.isInitialized);
+        Assert.True(UnityEngine.Advertisements.Advertisement.testMode);
+        Assert.Equal("YOUR_APPSFLYER_DEV_KEY", AppsFlyer.key);
+        Assert.NotNull(AppsFlyer.getAppsFlyerId());
+        NoExceptions();
+    }
 }

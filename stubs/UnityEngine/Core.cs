@@ -22,7 +22,6 @@ namespace UnityEngine
 
         // In FixedUpdate, deltaTime is the fixed step, as in Unity.
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDeltaTime; } }
-        public static float time { get { return (float)(inFixedStep ? Engine.fixedTime : scaledTime); } }
         public static float realtimeSinceStartup { get { return (float)unscaledTime; } }
     }
 
@@ -311,12 +310,7 @@ namespace UnityEngine
 
         public static float GetFloat(string key)
         {
-            return GetFloat(key, 0f);
-        }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
+            return values.TryGetValue(key, out object v) && v is float f ? f : 0f;
         }
 
         public static void SetFloat(string key, float value)
@@ -326,22 +320,12 @@ namespace UnityEngine
 
         public static string GetString(string key)
         {
-            return GetString(key, "");
-        }
-
-        public static string GetString(string key, string defaultValue)
-        {
-            return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+            return values.TryGetValue(key, out object v) && v is string s ? s : "";
         }
 
         public static void SetString(string key, string value)
         {
             values[key] = value;
-        }
-
-        public static bool HasKey(string key)
-        {
-            return values.ContainsKey(key);
         }
 
         public static void Save()

@@ -310,8 +310,6 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public float distance { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
     }
 
     public static class Physics
@@ -352,7 +350,7 @@ namespace UnityEngine
                 if (c.Cast(ray, out float distance) && (!hit || distance < hitInfo.distance))
                 {
                     hit = true;
-                    hitInfo = new RaycastHit { collider = c, distance = distance, point = ray.origin + ray.direction * distance };
+                    hitInfo = new RaycastHit { collider = c, distance = distance };
                 }
             }
             return hit;

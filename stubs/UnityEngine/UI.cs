@@ -45,7 +45,6 @@ namespace UnityEngine.UI
 
     public class Graphic : UIBehaviour
     {
-        public Color color { get; set; } = Color.white;
     }
 
     public class MaskableGraphic : Graphic

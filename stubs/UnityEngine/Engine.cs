@@ -568,16 +568,5 @@ namespace UnityEngine
             DestroyPending();
             Input.EndFrame();
         }
-
-        internal static void SendApplicationPause(bool paused)
-        {
-            foreach (MonoBehaviour mb in behaviours.ToArray())
-            {
-                if (!mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy)
-                {
-                    Send(mb, "OnApplicationPause", paused);
-                }
-            }
-        }
     }
 }

@@ -107,7 +107,7 @@ public class DailyReward : MonoBehaviour
         // The flag checks above run first, so the countdown shows only while "4Complete" is not 1.
         if (!Chestbutton.IsInteractable())  // if ad button is not  active
         {
-            if (IsChestReady()) return;             // "IF READY" skip running the timer
+            if (IsChestReady()) { PlayerPrefs.SetInt("4Complete", 1); return; }   // "IF READY" open the chest, skip running the timer
 
             // For example, four minutes after the click m is 240000, secondsLeft is 360, and the
             // text reads "0h 06m 00s".

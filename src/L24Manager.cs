@@ -908,6 +908,7 @@ public class L24Manager : MonoBehaviour
         Lvl24RatingManager.instance.welldonePanel.SetActive(false);
         Lvl24RatingManager.instance.awesomePanel.SetActive(false);
         Lvl24RatingManager.instance.nicePanel.SetActive(false);
+        Lvl24Success.instance.bomb1sucess = false;
 
        
 

@@ -75,7 +75,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void HospitalWonWithTheBombSavedPaysItsStars()
+    public void HospitalWonPaysItsStarsAndAWinRetryPaysOnlyTheBetterReplay()
     {
         CameraAndEvents();
         L24Manager manager = Make<L24Manager>();
@@ -85,13 +85,25 @@ public class LevelTests : GameTest
         manager.freeBomb = BombPrefab(typeof(Lvl24Bomb), typeof(Lvl24Blast));
         Lvl24Success exit = Trigger<Lvl24Success>(new Vector3(5, 0, 0));
         Play();
+        Host.Run(15f);
+        MoveBombTo(exit);
+        Host.Run(1f);
+        Assert.True(manager.rm.nicePanel.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("lvl23Stars"));
+        Assert.Equal(1, PlayerPrefs.GetInt("StarCount"));
+
+        manager.WINretry();
         Host.Run(2f);
+        Assert.NotNull(Live("Bomb1"));
+        Assert.False(manager.rm.awesomePanel.activeSelf || manager.rm.nicePanel.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("StarCount"));
 
         MoveBombTo(exit);
         Host.Run(1f);
 
         Assert.True(manager.won.activeSelf);
         Assert.True(manager.rm.awesomePanel.activeSelf);
+        Assert.False(manager.rm.nicePanel.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("23_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("lvl23Stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));

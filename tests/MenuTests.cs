@@ -1,4 +1,5 @@
 // Main menu jobs (menu, settings, consent, daily reward): the menu's objects, a player's taps given as the handlers a button calls.
+using System;
 using System.Globalization;
 using StandIn;
 using UnityEngine;
@@ -12,7 +13,6 @@ public class MenuTests : GameTest
     public void ADailyRewardClaimedInTheMenuAddsToTheSavedBalance()
     {
         PlayerPrefs.SetInt("RikaSaved", 10);
-        PlayerPrefs.SetInt("4Complete", 1);
         MenuManager menu = Add<MenuManager>();
         menu.enabled = false;
         GameObject main = Obj("main menu");
@@ -162,13 +162,12 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void FiveDailyClaimsPayThreeRikaEachThenTheChestWaits()
+    public void FiveDailyClaimsPayThreeRikaEachThenTheChestWaitsAndOpensAgain()
     {
-        PlayerPrefs.SetInt("4Complete", 1);
         DailyReward daily = Make<DailyReward>();
         daily.gameObject.AddComponent<Button>();
         Play();
-        Host.Frame();
+        Host.Frames(2);
 
         for (int claim = 0; claim < 5; claim++)
         {
@@ -183,6 +182,16 @@ public class MenuTests : GameTest
         Assert.False(daily.Chestbutton.IsInteractable());
         Assert.True(daily.textBG.activeSelf);
         Assert.Matches("^0h (09|10)m", daily.ChestTimer.text);
+
+        PlayerPrefs.SetString("Save", (DateTime.Now.Ticks - TimeSpan.FromMinutes(11).Ticks).ToString());
+        SceneManager.LoadScene(0);
+        Host.Frame();
+        DailyReward again = Make<DailyReward>();
+        again.gameObject.AddComponent<Button>();
+        Play();
+        Host.Frames(2);
+        Assert.True(again.Chestbutton.IsInteractable());
+        Assert.Equal("Ready", again.ChestTimer.text);
         NoExceptions();
     }
 

@@ -136,9 +136,21 @@ public class ThreeBM1 : MonoBehaviour
         Instantiate(bomb2, bomb2Pos.position, bomb2Pos.rotation);
     }
 
+    // A continue clears the field: every bomb goes, saved or not, and all three are dropped again.
     public void startAfterGOver()
     {
         StopCoroutine("waitGO");
+        StopCoroutine("WaitToDropBomb");
+        StopCoroutine("WaitToDropBomb2");
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+        {
+            Destroy(bomb);
+        }
+        caseCheck.Casebombsucess = false;
+        caseChecklvl11.Casebombsucess = false;
+        ThreeBM2.instance.bombOneSafe = false;
+        ThreeBM2.instance.StopCoroutine("WaitToDropBomb2");
+        ThreeBM2.instance.StartCoroutine("WaitToDropBomb", 1);
         ThreeBlast1.hasExploded = false;
         isOver = false;
         bombsSafeCount = 0;
@@ -151,20 +163,10 @@ public class ThreeBM1 : MonoBehaviour
 
     public void Retry()
     {
-        StopCoroutine("WaitToDropBomb");
-        StopCoroutine("WaitToDropBomb2");
-        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
-        {
-            Destroy(bomb);
-        }
         rm.awesomePanel.SetActive(false);
         rm.welldonePanel.SetActive(false);
         rm.nicePanel.SetActive(false);
         won.SetActive(false);
-        caseCheck.Casebombsucess = false;
-        caseChecklvl11.Casebombsucess = false;
-        ThreeBM2.instance.StopCoroutine("WaitToDropBomb2");
-        ThreeBM2.instance.StartCoroutine("WaitToDropBomb", 1);
         startAfterGOver();
     }
 

@@ -57,7 +57,8 @@ public abstract class GameTest
     }
 
     // Fills the script's empty references as a scene wires them: a GameObject gets a hidden blank object,
-    // an engine component a blank object holding it, a game script the scene's script of that type.
+    // an engine component a blank object holding it, a game script the scene's script of that type (one
+    // destroyed by a scene load is made anew).
     protected T Wire<T>(T script) where T : Component
     {
         foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
@@ -85,7 +86,7 @@ public abstract class GameTest
                 }
                 else
                 {
-                    field.SetValue(script, scripts.TryGetValue(type, out Component shared) ? shared : Make(type, null, "Untagged"));
+                    field.SetValue(script, scripts.TryGetValue(type, out Component shared) && shared != null ? shared : Make(type, null, "Untagged"));
                 }
             }
         }

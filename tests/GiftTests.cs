@@ -33,25 +33,46 @@ public class GiftTests : GameTest
     }
 
     [Fact]
-    public void ABombPicksUpARikaForOneOrTwoWithTheYellowBomb()
+    public void ABombPicksUpEachRikaOnceForOneOrTwoWithTheYellowBomb()
     {
-        rotateCollectible first = Trigger<rotateCollectible>(new Vector3(5, 0, 0));
-        rotateCollectible second = Trigger<rotateCollectible>(new Vector3(-5, 0, 0));
-        first.rcllct.rikaName = "rika1";
-        GameObject bomb = Obj("bomb", "Bomb1");
-        bomb.AddComponent<Rigidbody>();
-        bomb.AddComponent<BoxCollider>().transform.position = new Vector3(0, 5, 0);
+        rotateCollectible first = Pickup("rika1", new Vector3(5, 0, 0));
+        Pickup("rika2", new Vector3(-5, 0, 0));
         Play();
         Host.Frame();
-
         MoveBombTo(first);
         Assert.False(first.gameObject.activeSelf);
         Assert.True(first.rikaPrefab.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("RikaSaved"));
+
+        UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+        Host.Frame();
+        first = Pickup("rika1", new Vector3(5, 0, 0));
+        rotateCollectible second = Pickup("rika2", new Vector3(-5, 0, 0));
+        Play();
+        Host.Frame();
+        Assert.False(first.gameObject.activeSelf);
+        Assert.True(second.gameObject.activeSelf);
+        MoveBombTo(first);
         Assert.Equal(1, PlayerPrefs.GetInt("RikaSaved"));
         PlayerPrefs.SetInt("yellowBombselected", 1);
         MoveBombTo(second);
         Assert.Equal(3, PlayerPrefs.GetInt("RikaSaved"));
         NoExceptions();
+    }
+
+    // A pickup of a level with its own key, and a bomb that reaches it.
+    rotateCollectible Pickup(string key, Vector3 position)
+    {
+        rotateCollectible pickup = Trigger<rotateCollectible>(position);
+        pickup.rcllct = pickup.gameObject.AddComponent<rikaCollect>();
+        pickup.rcllct.rikaName = key;
+        if (Live("Bomb1") == null)
+        {
+            GameObject bomb = Obj("bomb", "Bomb1");
+            bomb.AddComponent<Rigidbody>();
+            bomb.AddComponent<BoxCollider>().transform.position = new Vector3(0, 5, 0);
+        }
+        return pickup;
     }
 
     [Fact]

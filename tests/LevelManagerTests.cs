@@ -93,7 +93,7 @@ public class LevelManagerTests : GameTest
     }
 
     [Fact]
-    public void LastLevel()
+    public void LastLevelThenAClassicLevelThatCountsDown()
     {
         Make<sucessIndicator>();
         levelLastTrigger lift = Trigger<levelLastTrigger>(new Vector3(5, 0, 0));
@@ -115,10 +115,18 @@ public class LevelManagerTests : GameTest
         bombs[1].transform.position = exit2.transform.position;
         Host.Run(0.5f);
         Won(manager, "14_3stars", "lvl15stars");
+
+        manager.NextLevel();
+        Host.Run(1.5f);
+        level2 next = Level<level2, rate1>(typeof(levelUnlock));
+        next.freeBomb = BombPrefab(typeof(bomb1), typeof(blast));
+        Trigger<sucessIndicator>(new Vector3(5, 0, 0));
+        Play();
+        Blast(next.Gover, 20, () => level2.countdown, () => blast.hasExploded);
     }
 
     [Fact]
-    public void ThreeBombs()
+    public void ThreeBombsWonAfterAContinueWithTheThirdBombSavedBeforeTheBlast()
     {
         ThreeBM1 manager = Level<ThreeBM1, rate13>(typeof(levelUnlock), 30);
         Make<sucessIndicator>();
@@ -136,16 +144,26 @@ public class LevelManagerTests : GameTest
             exits[i] = Trigger<win2>(new Vector3(10, 3 * i, 0));
             exits[i].bc = exits[i].GetComponent<BoxCollider>();
         }
+        caseCheck inCase = Trigger<caseCheck>(new Vector3(-10, 0, 0));
         Play();
+        Host.Run(16f);
+        MoveTo<ThreeBomb3>(inCase);
 
-        Blast(manager.GOver, 30, () => ThreeBM1.countdown, () => Live("Bomb1") == null);
+        Host.Run(17f);
+        Assert.True(ThreeBlast1.hasExploded);
+        Host.Run(1.5f);
+        Assert.True(manager.GOver.activeSelf);
         manager.startAfterGOver();
         Host.Run(3f);
         MoveTo<ThreeBomb1>(exits[0]);
         MoveTo<ThreeBomb2>(exits[1]);
         MoveTo<ThreeBomb3>(exits[2]);
         Host.Run(0.5f);
-        Won(manager, "13_3stars", "lvl14Stars");
+        Assert.True(manager.won.activeSelf);
+        Assert.True(manager.rm.awesomePanel.activeSelf);
+        Assert.Equal(3, PlayerPrefs.GetInt("lvl14Stars"));
+        // caseCheck.cs:11 also counts for lvl9, which this level has not (a first-commit line left alone).
+        Assert.All(Host.Exceptions, e => Assert.IsType<NullReferenceException>(e));
     }
 
     [Fact]

@@ -163,7 +163,7 @@ public class LevelManagerTests : GameTest
         Assert.True(manager.rm.awesomePanel.activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("lvl14Stars"));
         // caseCheck.cs:11 also counts for lvl9, which this level has not (a first-commit line left alone).
-        Assert.All(Host.Exceptions, e => Assert.IsType<NullReferenceException>(e));
+        Assert.All(Host.Exceptions, e => Assert.Contains("caseCheck.OnTriggerEnter", e.StackTrace));
     }
 
     [Fact]

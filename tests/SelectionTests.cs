@@ -9,7 +9,8 @@ public class SelectionTests : GameTest
     [Fact]
     public void ASlotOpensFromItsKeyAndOthersStayLocked()
     {
-        PlayerPrefs.SetInt("CametoLvl3", 1);
+        Add<levelUnlock>().LvlUnlckdname = "CametoLvl3";
+        Host.Frame();
         levelUnlocker slots = Make<levelUnlocker>();
         slots.Unlockedlvl3.enabled = false;
         slots.Unlockedlvl4.enabled = false;

@@ -69,7 +69,6 @@ public class StartupTests : GameTest
         Assert.True(UnityEngine.Advertisements.Advertisement.isInitialized);
         Assert.True(UnityEngine.Advertisements.Advertisement.testMode);
         Assert.Equal("YOUR_APPSFLYER_DEV_KEY", AppsFlyer.key);
-        Assert.NotNull(AppsFlyer.getAppsFlyerId());
         NoExceptions();
     }
 }

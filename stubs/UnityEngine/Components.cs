@@ -77,11 +77,6 @@ namespace UnityEngine
 
         public bool isPlaying { get { return m_Playing; } }
 
-        public void Play()
-        {
-            m_Playing = true;
-        }
-
         public void Stop()
         {
             m_Playing = false;
@@ -173,11 +168,6 @@ namespace UnityEngine
         public void SetFloat(int nameID, float value)
         {
             floats[nameID] = value;
-        }
-
-        public float GetFloat(int nameID)
-        {
-            return floats.TryGetValue(nameID, out float value) ? value : 0f;
         }
     }
 

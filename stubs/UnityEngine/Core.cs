@@ -36,7 +36,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public TouchPhase phase { get; set; }
     }
@@ -61,7 +60,6 @@ namespace UnityEngine
 
         internal static void Give(Touch touch, bool overUI)
         {
-            touch.fingerId = nextTouches.Count;
             nextTouches.Add(touch);
             nextOverUI |= overUI;
         }

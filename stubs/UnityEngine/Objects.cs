@@ -113,10 +113,6 @@ namespace UnityEngine
         string m_Tag = "Untagged";
         Transform m_Transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;

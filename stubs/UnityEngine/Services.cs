@@ -11,7 +11,6 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface IUserProfile
     {
-        string userName { get; }
     }
 
     public interface ILocalUser : IUserProfile
@@ -24,7 +23,6 @@ namespace UnityEngine.SocialPlatforms
         internal bool signedIn;
 
         public bool authenticated { get { return signedIn; } }
-        public string userName { get { return signedIn ? "Player" : ""; } }
     }
 }
 

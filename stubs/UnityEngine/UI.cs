@@ -67,7 +67,7 @@ namespace UnityEngine.UI
 
         public bool IsInteractable()
         {
-            return interactable && enabled;
+            return interactable;
         }
     }
 

@@ -113,6 +113,11 @@ namespace StandIn
             Social.user.signedIn = true;
         }
 
+        public static void ApplicationPause(bool paused)
+        {
+            Engine.SendApplicationPause(paused);
+        }
+
         public static NetworkReachability Reachability
         {
             get { return Application.internetReachability; }

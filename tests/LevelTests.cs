@@ -169,6 +169,32 @@ public class LevelTests : GameTest
     }
 
     [Fact]
+    public void New5PausesItselfWhenSentToTheBackgroundButNotAfterItsBlast()
+    {
+        CameraAndEvents();
+        Make<ShopManager>(); Make<L5Success>();
+        L5Manager manager = Make<L5Manager>();
+        manager.gameObject.AddComponent<AudioSource>();
+        manager.delay = 3; manager.realTime = 3;
+        Make<RateL5>(); Make<Bomb_Count_Display>();
+        manager.freeBomb = BombPrefab(typeof(L5Bomb), typeof(L5Blast));
+        Play();
+        Host.Run(2f);
+
+        Host.ApplicationPause(true);
+        Assert.True(manager.pauseMenu.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+
+        manager.Unpause();
+        Host.Run(8f);
+        Assert.True(L5Blast.hasExploded && manager.GOver.activeSelf);
+        Host.ApplicationPause(true);
+        Assert.True(manager.GOver.activeSelf && !manager.pauseMenu.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+        NoExceptions();
+    }
+
+    [Fact]
     public void New7WonWithTheBombSavedPaysItsStars()
     {
         CameraAndEvents();

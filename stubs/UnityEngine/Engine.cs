@@ -568,5 +568,16 @@ namespace UnityEngine
             DestroyPending();
             Input.EndFrame();
         }
+
+        internal static void SendApplicationPause(bool paused)
+        {
+            foreach (MonoBehaviour mb in behaviours.ToArray())
+            {
+                if (!mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy)
+                {
+                    Send(mb, "OnApplicationPause", paused);
+                }
+            }
+        }
     }
 }

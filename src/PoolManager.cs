@@ -48,7 +48,6 @@ public class PoolManager : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
-    bool isOver;
 
     void Awake()
     {
@@ -74,7 +73,7 @@ public class PoolManager : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (ModernHouseSuccess.instance.bomb1sucess && !won.activeSelf)
+        if (ModernHouseSuccess.instance.bomb1sucess)
         {
             StopCoroutine("WaitToDropBomb");
             won.SetActive(true);
@@ -84,9 +83,8 @@ public class PoolManager : MonoBehaviour
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
         }
 
-        if (MH_Blast.hasExploded && !ModernHouseSuccess.instance.bomb1sucess && !isOver)
+        if (MH_Blast.hasExploded && !ModernHouseSuccess.instance.bomb1sucess)
         {
-            isOver = true;
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
             StartCoroutine("waitGO", 1);
@@ -124,7 +122,6 @@ public class PoolManager : MonoBehaviour
     {
         StopCoroutine("waitGO");
         MH_Blast.hasExploded = false;
-        isOver = false;
         pauseMenu.SetActive(true);
         retryB.SetActive(true);
         Gover.SetActive(false);

@@ -48,7 +48,6 @@ public class SupermarketManager : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
-    bool isOver;
 
     void Awake()
     {
@@ -74,7 +73,7 @@ public class SupermarketManager : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (SuperMarketSuccess.instance.bomb1sucess && !won.activeSelf)
+        if (SuperMarketSuccess.instance.bomb1sucess)
         {
             StopCoroutine("WaitToDropBomb");
             won.SetActive(true);
@@ -84,9 +83,8 @@ public class SupermarketManager : MonoBehaviour
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
         }
 
-        if (superMarketBlast.hasExploded && !SuperMarketSuccess.instance.bomb1sucess && !isOver)
+        if (superMarketBlast.hasExploded && !SuperMarketSuccess.instance.bomb1sucess)
         {
-            isOver = true;
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
             StartCoroutine("waitGO", 1);
@@ -124,7 +122,6 @@ public class SupermarketManager : MonoBehaviour
     {
         StopCoroutine("waitGO");
         superMarketBlast.hasExploded = false;
-        isOver = false;
         pauseMenu.SetActive(true);
         retryB.SetActive(true);
         Gover.SetActive(false);

@@ -53,7 +53,6 @@ public class ThreeBM1 : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
-    bool isOver;
 
     void Awake()
     {
@@ -79,7 +78,7 @@ public class ThreeBM1 : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (bombsSafeCount == 3 && !won.activeSelf)
+        if (bombsSafeCount == 3)
         {
             StopCoroutine("WaitToDropBomb");
             StopCoroutine("WaitToDropBomb2");
@@ -90,9 +89,8 @@ public class ThreeBM1 : MonoBehaviour
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
         }
 
-        if (ThreeBlast1.hasExploded && !isOver)
+        if (ThreeBlast1.hasExploded)
         {
-            isOver = true;
             // ThreeBM2 drops its bomb again at once; a full countdown keeps it from blasting.
             countdown = delay;
             pauseMenuB.SetActive(false);
@@ -152,7 +150,6 @@ public class ThreeBM1 : MonoBehaviour
         ThreeBM2.instance.StopCoroutine("WaitToDropBomb2");
         ThreeBM2.instance.StartCoroutine("WaitToDropBomb", 1);
         ThreeBlast1.hasExploded = false;
-        isOver = false;
         bombsSafeCount = 0;
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);

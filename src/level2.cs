@@ -50,7 +50,6 @@ public class level2 : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
-    bool isOver;
 
     void Awake()
     {
@@ -83,7 +82,7 @@ public class level2 : MonoBehaviour
             Onebombsafe = true;
         }
 
-        if (Onebombsafe && (level2B.instance == null || sucessIndicator2.bomb2sucess) && !won.activeSelf)
+        if (Onebombsafe && (level2B.instance == null || sucessIndicator2.bomb2sucess))
         {
             StopCoroutine("WaitToDropBomb");
             won.SetActive(true);
@@ -93,9 +92,8 @@ public class level2 : MonoBehaviour
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
         }
 
-        if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess && !isOver)
+        if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess)
         {
-            isOver = true;
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
             hintMenu.SetActive(false);
@@ -134,7 +132,6 @@ public class level2 : MonoBehaviour
     {
         StopCoroutine("waitGO");
         blast.hasExploded = false;
-        isOver = false;
         pauseMenu.SetActive(true);
         retryB.SetActive(true);
         Gover.SetActive(false);

@@ -50,7 +50,6 @@ public class levelLast : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
-    bool isOver;
 
     void Awake()
     {
@@ -82,7 +81,7 @@ public class levelLast : MonoBehaviour
             level2.countdown -= Time.deltaTime;
         }
 
-        if (lvl14BCount.bCount == 2 && !won.activeSelf)
+        if (lvl14BCount.bCount == 2)
         {
             StopCoroutine("WaitToDropBomb2");
             // Both bombs are safe: ratingManager rates the level on sucessIndicator.
@@ -94,9 +93,8 @@ public class levelLast : MonoBehaviour
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
         }
 
-        if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess && !isOver)
+        if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess)
         {
-            isOver = true;
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
             StartCoroutine("waitGO", 1);
@@ -160,7 +158,6 @@ public class levelLast : MonoBehaviour
         lt.topHouse.SetActive(true);
         lt.anim.SetBool("cam", false);
         blast.hasExploded = false;
-        isOver = false;
         pauseMenu.SetActive(true);
         retryB.SetActive(true);
         Gover.SetActive(false);

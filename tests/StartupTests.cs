@@ -66,7 +66,7 @@ public class StartupTests : GameTest
         Add<AppsFlyerInitialization>();
         Host.Frame();
 
-        Assert.True(UnityEngine.Advertisements.Advertisement.isInitialized);
+        Assert.Equal("YOUR_UNITY_ADS_GAME_ID", UnityEngine.Advertisements.Advertisement.gameId);
         Assert.True(UnityEngine.Advertisements.Advertisement.testMode);
         Assert.Equal("YOUR_APPSFLYER_DEV_KEY", AppsFlyer.key);
         NoExceptions();

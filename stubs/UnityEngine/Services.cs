@@ -53,13 +53,11 @@ namespace UnityEngine.Advertisements
     {
         public static string gameId { get; private set; }
         public static bool testMode { get; private set; }
-        public static bool isInitialized { get; private set; }
 
         public static void Initialize(string gameId, bool testMode)
         {
             Advertisement.gameId = gameId;
             Advertisement.testMode = testMode;
-            isInitialized = true;
         }
     }
 }

@@ -45,6 +45,10 @@ public class B3Blast : MonoBehaviour
     }
     void OnCollisionEnter(Collision collision)
     {
+        if (hasExploded)
+        {
+            return;
+        }
         if (collision.gameObject.tag == "FunR1")
         {
             ExplodeBomb();

@@ -36,6 +36,11 @@ namespace UnityEngine.EventSystems
         {
             return Input.pointerOverUI;
         }
+
+        public bool IsPointerOverGameObject(int pointerId)
+        {
+            return Input.pointerOverUI;
+        }
     }
 }
 

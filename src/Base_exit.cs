@@ -47,7 +47,7 @@ public class Base_exit : MonoBehaviour
                     { 
                         // Touches over UI are ignored, so a button press over the door does not
                         // also work the door.
-                        if (EventSystem.current.IsPointerOverGameObject() ||
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
                       EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;

@@ -12,7 +12,11 @@ public class BondamFollow : MonoBehaviour
     void Update()
     {
         if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
-            Bondam = GameObject.FindGameObjectWithTag("Bomb1").transform;
+        {
+            GameObject bomb = GameObject.FindGameObjectWithTag("Bomb1");
+            if (bomb != null)
+                Bondam = bomb.transform;
+        }
     }
     void OnTriggerStay(Collider other)
     {

@@ -66,6 +66,8 @@ public class Bonus3Manager : MonoBehaviour {
 
     public Bonus3Success si;
     bool Isunpause;
+    bool winHandled;
+    bool failHandled;
     [SerializeField] string Level_Name;
 
     /// <summary>
@@ -127,8 +129,9 @@ public class Bonus3Manager : MonoBehaviour {
 
         // Success takes priority, because the fail branch below also requires this flag to be
         // false.
-        if (Bonus3Success.instance.bomb1sucess == true)
+        if (Bonus3Success.instance.bomb1sucess == true && !winHandled)
         {
+            winHandled = true;
             BombSpot.SetActive(false);
             retryui.SetActive(false);
             pasueui.SetActive(false);
@@ -142,8 +145,9 @@ public class Bonus3Manager : MonoBehaviour {
             }
 
         }
-        if (B3Blast.hasExploded == true && Bonus3Success.instance.bomb1sucess == false)
+        if (B3Blast.hasExploded == true && Bonus3Success.instance.bomb1sucess == false && !failHandled)
         {
+            failHandled = true;
             BombSpot.SetActive(false);
             blastSfx.enabled = true;
             go.SetActive(true);
@@ -206,6 +210,8 @@ public class Bonus3Manager : MonoBehaviour {
         // Each retry counts as a blast in Ads_Punish.blastedTimes, just as an explosion does in
         // B3Blast.ExplodeBomb.
         Ads_Punish.blastedTimes ++;
+        winHandled = false;
+        failHandled = false;
         Bonus3Success.instance.bomb1sucess = false;
         GameObject[] spawnedBall = GameObject.FindGameObjectsWithTag("Bomb1");
         foreach (GameObject shell in spawnedBall)
@@ -228,6 +234,8 @@ public class Bonus3Manager : MonoBehaviour {
     public void WinrestartGO()
     {
         StopCoroutine("WIN_delay");
+        winHandled = false;
+        failHandled = false;
         StopCoroutine("WaitToDropBomb");
         StopCoroutine("waitGO");
         Bonus3Success.instance.bomb1sucess = false;

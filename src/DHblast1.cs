@@ -22,7 +22,7 @@ public class DHblast1 : MonoBehaviour {
         if (DuplexHouseManager.countdown <= 0f && !hasExploded && DuplexHouseManager.instance.bombsSafeCount != 4)
         {
             ExplodeBomb();
-            fx = Instantiate(fx, transform.position, Quaternion.identity) as GameObject;
+            Instantiate(fx, transform.position, Quaternion.identity);
             Debug.Log("bomb and House exploded");
         }
 
@@ -34,10 +34,10 @@ public class DHblast1 : MonoBehaviour {
 
     void OnCollisionEnter(Collision collision)
     {
-        if (collision.gameObject.tag == "Bomb1")
+        if (collision.gameObject.tag == "Bomb1" && !hasExploded)
         {
             ExplodeBomb();
-            fx = Instantiate(fx, transform.position, Quaternion.identity) as GameObject;
+            Instantiate(fx, transform.position, Quaternion.identity);
         }
     }
 

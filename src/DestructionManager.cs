@@ -10,6 +10,7 @@ public class DestructionManager : MonoBehaviour
     void Awake()
     {
         Instance = this;
+        waitToDestroyGarbage = 5f;
     }
     void Start()
     {

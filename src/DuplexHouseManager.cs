@@ -19,6 +19,8 @@ using GameAnalyticsSDK;
 public class DuplexHouseManager : MonoBehaviour {
 	public static bool Onebombsafe = false;
     bool Iscreated1;
+    bool failHandled;
+    bool winHandled;
     public GameObject waveFX;
     public GameObject won;
     public GameObject BombSpot;
@@ -391,7 +393,10 @@ public class DuplexHouseManager : MonoBehaviour {
             BombSpot2.SetActive(false);
             BombSpot3.SetActive(false);
             countdown = delay;
-            StartCoroutine("waitGO", 1);
+            if (!failHandled)
+            {
+                StartCoroutine("waitGO", 1);
+            }
             pauseMenuB.SetActive(false);
             retryB.SetActive(false);
             ThirdEye.SetActive(false);
@@ -403,8 +408,16 @@ public class DuplexHouseManager : MonoBehaviour {
             StopCoroutine("WaitToDropBomb3");
             StopCoroutine("WaitToDropBomb4");
 
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            if (!failHandled)
+            {
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            }
+            failHandled = true;
 
+        }
+        else
+        {
+            failHandled = false;
         }
 
         // The touch flag is cleared inside offRikaSFX, so the sound is enabled once per touch and
@@ -531,20 +544,31 @@ public class DuplexHouseManager : MonoBehaviour {
             retryB.SetActive(false);
             ThirdEye.SetActive(false);
             AdB.SetActive(false);
-            StartCoroutine("WIN_delay", 1);
+            if (!winHandled)
+            {
+                StartCoroutine("WIN_delay", 1);
+            }
             Bomb_Count_Display.Instance.Bomb_Count -= 1;
             if (Bomb_Count_Display.Instance.Bomb_Count <= 0)
             {
                 Bomb_Count_Display.Instance.Bomb_Count = 0;
                 Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
             }
-            if (Social.localUser.authenticated)
+            if (Social.localUser.authenticated && !winHandled)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_PLACEHOLDER", 100, success => { });
             }
 
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            if (!winHandled)
+            {
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            }
+            winHandled = true;
 
+        }
+        else
+        {
+            winHandled = false;
         }
 
     }
@@ -761,10 +785,10 @@ public class DuplexHouseManager : MonoBehaviour {
     /// <summary>
     /// Restart drop used by retry, game-over recovery and the boost flows. It re-syncs the hints in
     /// both directions and rebuilds delay from realTime or delayPUCHAKAYA. It adds 3 when the time
-    /// boost has succeeded, then lets the blue bomb override delay with delayBlue. Because the
-    /// boost is added before the blue check, the blue bomb also gets it. For example, with realTime
-    /// 30, delayBlue 40 and a boost: delay becomes 30, then 33, delayBlue becomes 43, and a blue
-    /// selection gives 43. The spawn order matches WaitToDropBomb, with no wait before it.
+    /// boost has succeeded, then lets the blue bomb override delay with delayBlue. The blue bomb
+    /// gets the boost through delayBlue, which hintTimerpause has already raised. For example, with
+    /// realTime 30 and delayBlue 40 before a boost: delay becomes 30, then 33, and a blue selection
+    /// gives 43 on every restart. The spawn order matches WaitToDropBomb, with no wait before it.
     /// </summary>
     IEnumerator WaitToDropBombGO()
     {
@@ -813,8 +837,6 @@ public class DuplexHouseManager : MonoBehaviour {
         if (timeSucess == true)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
         }
 
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
@@ -895,6 +917,7 @@ public class DuplexHouseManager : MonoBehaviour {
         yield return new WaitForSeconds(25f);
         BombSpot1.SetActive(true);
         bombStartFxDup1.SetActive(true);
+        StartCoroutine("offBsfx");
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             blueBombCloneDUP = Instantiate(blueBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
@@ -943,6 +966,7 @@ public class DuplexHouseManager : MonoBehaviour {
         yield return new WaitForSeconds(38f);
         BombSpot2.SetActive(true);
         bombStartFxDup2.SetActive(true);
+        StartCoroutine("offBsfx");
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             blueBombCloneDUP2 = Instantiate(blueBombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
@@ -991,6 +1015,7 @@ public class DuplexHouseManager : MonoBehaviour {
         yield return new WaitForSeconds(43f);
         BombSpot3.SetActive(true);
         bombStartFxDup3.SetActive(true);
+        StartCoroutine("offBsfx");
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             blueBombCloneDUP3 = Instantiate(blueBombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
@@ -1159,6 +1184,7 @@ public class DuplexHouseManager : MonoBehaviour {
     /// </summary>
     public void RetryCase()
     {
+        StopCoroutine("WaitToDropBomb");
         StopCoroutine("WaitToDropBombGO");
         StopCoroutine("WaitToDropBomb2");
         StopCoroutine("WaitToDropBomb3");

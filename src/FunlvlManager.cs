@@ -65,6 +65,8 @@ public class FunlvlManager : MonoBehaviour {
    public sucessIndicator si;
 
     bool Isunpause = false;
+    bool winSent = false;
+    bool failSent = false;
 
     [SerializeField]
     string Level_Name;
@@ -127,8 +129,9 @@ public class FunlvlManager : MonoBehaviour {
             anim.SetBool("alert", false);
         }
 
-        if (sucessIndicator.instance.bomb1sucess)
+        if (sucessIndicator.instance.bomb1sucess && !winSent)
         {
+            winSent = true;
             BombSpot.SetActive(false);
             
             retryui.SetActive(false);
@@ -138,8 +141,9 @@ public class FunlvlManager : MonoBehaviour {
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
         }
 
-        if (blastFun.hasExploded && !(sucessIndicator.instance.bomb1sucess))
+        if (blastFun.hasExploded && !(sucessIndicator.instance.bomb1sucess) && !failSent)
         {
+            failSent = true;
             
                  blastSfx.enabled = true;
             go.SetActive(true);
@@ -208,6 +212,8 @@ public void restartGO()
 
         Ads_Punish.blastedTimes++;
         sucessIndicator.instance.bomb1sucess = false;
+        winSent = false;
+        failSent = false;
 
         GameObject[] BombPlacesToDestroy = GameObject.FindGameObjectsWithTag("Bomb1");
             foreach (var BombPlaces in BombPlacesToDestroy)
@@ -234,6 +240,8 @@ public void WinrestartGO()
         StopCoroutine("WIN_delay");
         StopCoroutine("waitGO");
             sucessIndicator.instance.bomb1sucess = false;
+            winSent = false;
+            failSent = false;
             GameObject[] BombPlacesToDestroy = GameObject.FindGameObjectsWithTag("Bomb1");
             foreach (var BombPlaces in BombPlacesToDestroy)
             {

@@ -6,7 +6,7 @@ public class Gizmo : MonoBehaviour {
 
     void OnDrawGizmos()
     {
-        Gizmos.color = Color.white;
+        Gizmos.color = gizmoColor;
         Gizmos.DrawWireSphere(transform.position, gizmoSize);
     }
 }

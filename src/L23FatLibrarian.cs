@@ -38,6 +38,7 @@ public class L23FatLibrarian : MonoBehaviour
                         VisionON = false;
                         Debug.Log("fatlibrarian touched");
                         redZone.SetActive(false);
+                        StopCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseAnim");
                     }
 

@@ -40,6 +40,7 @@ public class L23Student : MonoBehaviour
                         redZone.SetActive(false);
                         Character.enabled = true;
                         Sight.SetActive(false);
+                        StopCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseSFX");
                     }

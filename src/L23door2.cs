@@ -24,7 +24,7 @@ public class L23door2 : MonoBehaviour
 
                 if (Physics.Raycast(ray, out hit))
                 {
-                    if (hit.collider.CompareTag("test"))
+                    if (hit.collider.CompareTag("test") && !doorTouched)
                     {
                         if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                         {
@@ -41,7 +41,7 @@ public class L23door2 : MonoBehaviour
                         }
 
                     }
-                    if (hit.collider.CompareTag("test") && doorTouched)
+                    else if (hit.collider.CompareTag("test") && doorTouched)
                     {
                         au.enabled = false;
                         StartCoroutine("offsfx");

@@ -79,7 +79,7 @@ public class L24Chairs : MonoBehaviour
         if (Input.touchCount > 0)
         {
 
-            if (Input.GetTouch(0).phase == TouchPhase.Canceled)
+            if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
             {
                 StartCoroutine("WaitScreen");
             }

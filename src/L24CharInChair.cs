@@ -47,6 +47,8 @@ public class L24CharInChair : MonoBehaviour
                         redZone.SetActive(false);
                         Character.enabled = true;
                         Sight.SetActive(false);
+                        StopCoroutine("AutoCloseAnim");
+                        StopCoroutine("AutoCloseSFX");
                         StartCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseSFX");
 

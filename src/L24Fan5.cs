@@ -32,7 +32,7 @@ public class L24Fan5 : MonoBehaviour
                 {
                     if (raycastHit.collider.CompareTag("Fan5"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null) return;
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null) return;
 
                         Fan3.fspeed = 2f;
                         fanON2 = false;

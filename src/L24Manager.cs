@@ -151,6 +151,9 @@ public class L24Manager : MonoBehaviour
     /// the base delay is chosen.
     /// </summary>
     bool timeSucess;
+    bool failReported;
+    bool winReported;
+    bool detectedReported;
     public Lvl24RatingManager rm;
     /// <summary>
     /// True during the 3 second resume countdown in Pause(int). Update checks it so that Escape
@@ -173,9 +176,8 @@ public class L24Manager : MonoBehaviour
         // never takes effect.
         AudioListener.volume = PlayerPrefs.GetFloat("masterVolume");
 
-        // The watermelon check below assigns countdown in both of its branches. countdown
-        // therefore leaves Awake as delayPUCHAKAYA when that bomb is selected and as delay
-        // otherwise.
+        // The watermelon check below sets countdown to delayPUCHAKAYA when that bomb is selected.
+        // Otherwise it keeps delayBlue for the blue bomb and delay for every other bomb.
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             countdown = delayBlue;
@@ -187,7 +189,7 @@ public class L24Manager : MonoBehaviour
         {
             countdown = delayPUCHAKAYA;
         }
-        else
+        else if (PlayerPrefs.GetInt("blueBombselected") != 1)
             countdown = delay;
 
 
@@ -372,13 +374,16 @@ public class L24Manager : MonoBehaviour
            
             countdown = delay;
             Timer.SetActive(false);
-            StartCoroutine("waitGO", 1);
+            if (!failReported)
+                StartCoroutine("waitGO", 1);
 
             hintMenu.SetActive(false);
 
 
 
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            if (!failReported)
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            failReported = true;
 
 
 
@@ -417,16 +422,23 @@ public class L24Manager : MonoBehaviour
 
             Lvl24Bomb.instance.onGround = false;
 
-            StartCoroutine("waitGODetected", 1);
+            if (!detectedReported)
+                StartCoroutine("waitGODetected", 1);
 
             hintMenu.SetActive(false);
 
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            if (!detectedReported)
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            detectedReported = true;
 
 
 
 
 
+        }
+        else
+        {
+            detectedReported = false;
         }
 
 
@@ -448,7 +460,8 @@ public class L24Manager : MonoBehaviour
             Bombfollow.enabled = false;
 
             won.SetActive(true);
-            StartCoroutine("WIN_delay", 1);
+            if (!winReported)
+                StartCoroutine("WIN_delay", 1);
 
             BombSpot.SetActive(false);
 
@@ -461,14 +474,17 @@ public class L24Manager : MonoBehaviour
             pauseMenuB.SetActive(false);
             retryB.SetActive(false);
             AdB.SetActive(false);
-            StartCoroutine("WIN_delay", 1);
+            if (!winReported)
+                StartCoroutine("WIN_delay", 1);
 
 
 
             Lvl24Bomb.instance.onGround = false;
 
 
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            if (!winReported)
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            winReported = true;
 
 
         }
@@ -730,7 +746,7 @@ public class L24Manager : MonoBehaviour
     /// </summary>
     public void startAfterDetectedLib()
     {
-        StopCoroutine("waitGO");
+        StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
 
 
@@ -1067,7 +1083,7 @@ public class L24Manager : MonoBehaviour
 
         // Order matters here: the base value comes first (delayPUCHAKAYA or realTime), then the
         // boost's +3, then the blue override. Example: realTime 20 with the boost gives 23. With
-        // blue selected and delayBlue at 18, delay becomes 21.
+        // blue selected, delay becomes delayBlue, which hintTimerpause already raised by 3.
         if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
         {
             delay = delayPUCHAKAYA;
@@ -1079,8 +1095,6 @@ public class L24Manager : MonoBehaviour
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
         }
 
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
@@ -1109,6 +1123,8 @@ public class L24Manager : MonoBehaviour
         // Cleared before the spawn so that FixedUpdate stops running the explosion branch for the
         // new bomb.
         Lvl24Blast.hasExploded = false;
+        failReported = false;
+        winReported = false;
 
         // offBsfx hides the start effect after one scaled second, and waitfx, started after the
         // spawn, hides it again after two.

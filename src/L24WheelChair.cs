@@ -33,7 +33,7 @@ public class L24WheelChair : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("wheelchair"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
 
                             return;
 

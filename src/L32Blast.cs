@@ -31,14 +31,15 @@ public class L32Blast : MonoBehaviour
 
         if (LVL32_Managere.countdown <= 0f && hasExploded == false && LVL32_Managere.instance.bombsSafeCount!=6 )
         {
-            // The array is fetched once, so the body runs for every bomb found, even after the
-            // first ExplodeBomb call has set hasExploded.
+            // The array is fetched once, and the body runs only for the first bomb found, since
+            // ExplodeBomb destroys them all.
             GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
             foreach (GameObject bomb in bombs)
             {            
                     ExplodeBomb();
                     fx = Instantiate(fx, transform.position, Quaternion.identity);
                     Debug.Log("bomb and House exploded");
+                    break;
                 
             }
 

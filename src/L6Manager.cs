@@ -182,6 +182,9 @@ public class L6Manager : MonoBehaviour
     /// Once set by the timer bonus, every later WaitToDropBomb adds 3 to the delay values.
     /// </summary>
     bool timeSucess;
+    bool blastHandled;
+    bool winHandled;
+    bool detectedHandled;
     /// <summary>
     /// WaitToDropBomb hides its three rating panels at the start of every drop.
     /// </summary>
@@ -435,14 +438,17 @@ public class L6Manager : MonoBehaviour
             L6Bomb.instance.onGround = false;
             timert.SetActive(false);
             // waitGO shows the game-over panel one scaled second later.
-            StartCoroutine("waitGO", 1);
+            if (!blastHandled)
+                StartCoroutine("waitGO", 1);
             hintMenu.SetActive(false);
 
             // Resets countdown so the next step's equality check switches the overlay back to
             // black.
             countdown = delay;
 
-            GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
+            if (!blastHandled)
+                GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
+            blastHandled = true;
 
 
 
@@ -466,12 +472,19 @@ public class L6Manager : MonoBehaviour
             GetComponent<AudioSource>().enabled = true;
            
             L6Bomb.instance.onGround = false;
-            StartCoroutine("waitGODetected", 1);
+            if (!detectedHandled)
+                StartCoroutine("waitGODetected", 1);
             hintMenu.SetActive(false);
 
 
-            GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
+            if (!detectedHandled)
+                GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
+            detectedHandled = true;
 
+        }
+        else
+        {
+            detectedHandled = false;
         }
 
         // rotateCollectible raises rikaTouched; offRikaSFX clears it straight away so the next
@@ -487,6 +500,7 @@ public class L6Manager : MonoBehaviour
         // the case_touch component.
         if (!L6Blast.hasExploded)
         {
+            blastHandled = false;
             if (!case_touch.caseTouched)
             {
                 if(caseChecklvl9.Casebombsucess)
@@ -495,6 +509,11 @@ public class L6Manager : MonoBehaviour
                 }
                 
             }
+        }
+
+        if (bombsSafeCount != 1)
+        {
+            winHandled = false;
         }
 
         // A single safe bomb wins this level. Dropping is stopped, the HUD is hidden and the won
@@ -511,11 +530,13 @@ public class L6Manager : MonoBehaviour
             retryB.SetActive(false);
             ThirdEye.SetActive(false);
             AdB.SetActive(false);
-            StartCoroutine("WIN_delay", 1);
+            if (!winHandled)
+                StartCoroutine("WIN_delay", 1);
 
             // Takes one bomb off the shared counter and floors it at 0. For example, 1 becomes 0
             // and the text shows "0"; 3 becomes 2 and the text is not rewritten here.
-            Bomb_Count_Display.Instance.Bomb_Count -= 1;
+            if (!winHandled)
+                Bomb_Count_Display.Instance.Bomb_Count -= 1;
 
             if (Bomb_Count_Display.Instance.Bomb_Count <= 0)
             {
@@ -523,7 +544,9 @@ public class L6Manager : MonoBehaviour
                 Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
             }
 
-            GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, Level_Name);
+            if (!winHandled)
+                GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, Level_Name);
+            winHandled = true;
         }
 
 
@@ -751,7 +774,7 @@ public class L6Manager : MonoBehaviour
     /// </summary>
     public void startAfterDetectedLib()
     {
-        StopCoroutine("waitGO");
+        StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
 
         GameObject[] cloneBombs = GameObject.FindGameObjectsWithTag("Bomb1");
@@ -1013,13 +1036,11 @@ public class L6Manager : MonoBehaviour
 
 
 
-        // For example, realTime 20 with the bonus active gives delay 23. delayBlue and
-        // delayPUCHAKAYA are raised by 3 in place on each drop.
+        // For example, realTime 20 with the bonus active gives delay 23. delayBlue already
+        // carries the bonus from when it was used.
         if (timeSucess)
         {
             delay = delay + 3;
-            delayBlue = delayBlue + 3;
-            delayPUCHAKAYA = delayPUCHAKAYA + 3;
         }
 
         // Checked after the bonus, so the blue bomb's length, already raised, replaces everything

@@ -154,6 +154,7 @@ public class Level22Manager : MonoBehaviour
     /// pause menu mid-countdown.
     /// </summary>
     bool Isunpause;
+    bool lossShown, winShown;
 
     /// <summary>
     /// Runs before Start. It registers the singleton, schedules the UI bar, restores volume, clears
@@ -260,8 +261,9 @@ public class Level22Manager : MonoBehaviour
     }
     /// <summary>
     /// Runs every physics step and polls shared flags set by other scripts: the countdown alert,
-    /// the explosion flag, the collectible touch and the safe-bomb count. Each branch therefore
-    /// repeats on every step while its condition holds.
+    /// the explosion flag, the collectible touch and the safe-bomb count. The count branches
+    /// repeat on every step while their condition holds; the loss and win branches run once per
+    /// attempt.
     /// </summary>
     void FixedUpdate()
     {
@@ -284,8 +286,9 @@ public class Level22Manager : MonoBehaviour
         // Loss path. It hides the start effects, drop markers and HUD buttons, resets countdown to
         // delay, stops the follow-up drops, schedules the Game Over panel through waitGO and logs
         // a Fail progression event.
-        if (Level22Blast.hasExploded)
+        if (Level22Blast.hasExploded && !lossShown)
         {
+            lossShown = true;
             bombStartFx.SetActive(false);bombStartFxDup1.SetActive(false); bombStartFxDup2.SetActive(false); bombStartFxDup3.SetActive(false);
             HrespawnSFX.enabled = true;
             Level22Blast.blastSound = true;
@@ -315,6 +318,10 @@ public class Level22Manager : MonoBehaviour
             StopCoroutine("WaitToDropBomb5");
             StopCoroutine("WaitToDropBomb6");
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+        }
+        if (!Level22Blast.hasExploded)
+        {
+            lossShown = false;
         }
 
         // rotateCollectible raises rikaTouched. offRikaSFX clears it at once, so this branch
@@ -540,8 +547,9 @@ public class Level22Manager : MonoBehaviour
         }
         // Win path. It stops all drop coroutines, plays the wave effect, drops the counter to 0,
         // hides the drop markers and HUD, then shows the win panel after WIN_delay's half second.
-        if (bombsSafeCount == 6)
+        if (bombsSafeCount == 6 && !winShown)
         {
+            winShown = true;
             StopCoroutine("WaitToDropBomb");
             StopCoroutine("WaitToDropBomb2");
             StopCoroutine("WaitToDropBomb3");
@@ -578,6 +586,10 @@ public class Level22Manager : MonoBehaviour
                 Social.ReportProgress("ACHIEVEMENT_ID_PLACEHOLDER", 100.0, success => { });
             }
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+        }
+        if (bombsSafeCount != 6)
+        {
+            winShown = false;
         }
     }
 
@@ -850,14 +862,11 @@ public class Level22Manager : MonoBehaviour
         {
             BB = false;
         }
-        // delay gets the bonus once per run. delayBlue and delayPUCHAKAYA keep every earlier
-        // bonus. Example: realTime 20 gives 23 on each retry, while delayBlue 15 becomes 18, then
-        // 21, and so on.
+        // delay gets the bonus once per run, and delayBlue already holds the single bonus from
+        // the reward. Example: realTime 20 gives 23 on each retry, and delayBlue 15 stays at 18.
         if (timeSucess == true)
         {
             delay = delay + 3;
-            delayBlue = delayBlue + 3;
-            delayPUCHAKAYA = delayPUCHAKAYA + 3;
         }
         // Checked after the bonus, so a blue selection ends up with the raised delayBlue as its
         // fuse.
@@ -937,6 +946,7 @@ public class Level22Manager : MonoBehaviour
     {
         StartCoroutine("offBsfx");
         yield return new WaitForSeconds(6.5f);
+        StartCoroutine("offBsfx");
         BombSpot1.SetActive(true);
         bombStartFxDup1.SetActive(true);
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
@@ -985,6 +995,7 @@ public class Level22Manager : MonoBehaviour
     {
         StartCoroutine("offBsfx");
         yield return new WaitForSeconds(13f);
+        StartCoroutine("offBsfx");
         BombSpot2.SetActive(true);
         bombStartFxDup2.SetActive(true);
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
@@ -1035,6 +1046,7 @@ public class Level22Manager : MonoBehaviour
     {
         StartCoroutine("offBsfx");
         yield return new WaitForSeconds(20f);
+        StartCoroutine("offBsfx");
         BombSpot3.SetActive(true);
         bombStartFxDup3.SetActive(true);
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
@@ -1081,8 +1093,9 @@ public class Level22Manager : MonoBehaviour
     {
         StartCoroutine("offBsfx");
         yield return new WaitForSeconds(26.5f);
+        StartCoroutine("offBsfx");
         BombSpot4.SetActive(true);
-        bombStartFxDup3.SetActive(true);
+        bombStartFxDup4.SetActive(true);
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             blueBombCloneDUP4 = Instantiate(blueBombDUP4, bomb5Pos.position, bomb5Pos.rotation);
@@ -1129,8 +1142,9 @@ public class Level22Manager : MonoBehaviour
     {
         StartCoroutine("offBsfx");
         yield return new WaitForSeconds(33f);
+        StartCoroutine("offBsfx");
         BombSpot5.SetActive(true);
-        bombStartFxDup3.SetActive(true);
+        bombStartFxDup5.SetActive(true);
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             blueBombCloneDUP5 = Instantiate(blueBombDUP5, bomb6Pos.position, bomb6Pos.rotation);
@@ -1580,13 +1594,13 @@ public class Level22Manager : MonoBehaviour
 
     #region"Buggy Noise fix__________________________________________________________________________________________"
     /// <summary>
-    /// Started by name at the start of every drop coroutine. It hides the four start effects one
-    /// scaled second later.
+    /// Started by name in every drop coroutine. It hides the six start effects one scaled second
+    /// later.
     /// </summary>
     IEnumerator offBsfx()
     {
         yield return new WaitForSeconds(1);
-        bombStartFx.SetActive(false); bombStartFxDup1.SetActive(false); bombStartFxDup2.SetActive(false); bombStartFxDup3.SetActive(false);
+        bombStartFx.SetActive(false); bombStartFxDup1.SetActive(false); bombStartFxDup2.SetActive(false); bombStartFxDup3.SetActive(false); bombStartFxDup4.SetActive(false); bombStartFxDup5.SetActive(false);
     }
     /// <summary>
     /// Half-second delay between the win effects and the win panel. WINRetryCase stops it by this

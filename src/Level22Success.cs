@@ -4,9 +4,10 @@ using System.Collections.Generic;
 
 public class Level22Success : MonoBehaviour
 {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
         {
             Level22Manager.instance.bombsSafeCount++;
             GetComponent<BoxCollider>().enabled = false;

@@ -182,6 +182,8 @@ public class Level23Manager : MonoBehaviour
     /// again after resetting delay.
     /// </summary>
     bool timeSucess;
+    bool blastFailSent;
+    bool winSent;
     public Lvl23RatingManager rm;
     /// <summary>
     /// True during the 3-second resume countdown, so Escape cannot reopen the pause menu
@@ -366,10 +368,17 @@ public class Level23Manager : MonoBehaviour
             countdown = delay;
             BombSpot.SetActive(false);
             BombSpot1.SetActive(false);
-            StartCoroutine("waitGO", 1);
+            if (blastFailSent == false)
+            {
+                StartCoroutine("waitGO", 1);
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+                blastFailSent = true;
+            }
             hintMenu.SetActive(false);
-
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+        }
+        else
+        {
+            blastFailSent = false;
         }
 
         // The red-zone fail path destroys the Bomb1-tagged objects and stops the pending drop
@@ -445,7 +454,10 @@ public class Level23Manager : MonoBehaviour
             pauseMenuB.SetActive(false);
             retryB.SetActive(false);
             AdB.SetActive(false);
-            StartCoroutine("WIN_delay", 1);
+            if (winSent == false)
+            {
+                StartCoroutine("WIN_delay", 1);
+            }
             twoBombsSafe = true;
             StopCoroutine("WaitToDropBomb");
             StopCoroutine("WaitToDropBomb2");
@@ -460,7 +472,15 @@ public class Level23Manager : MonoBehaviour
             }
             BombSpot.SetActive(false);
             BombSpot1.SetActive(false);
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            if (winSent == false)
+            {
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            }
+            winSent = true;
+        }
+        else
+        {
+            winSent = false;
         }
     }
 
@@ -671,7 +691,7 @@ public class Level23Manager : MonoBehaviour
     {
 
 
-        StopCoroutine("waitGO");
+        StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
 
         GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
@@ -926,8 +946,6 @@ public class Level23Manager : MonoBehaviour
         if (timeSucess == true)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
 
         }
         // Applied after the bonus, so a selected blue bomb takes delayBlue, which already includes

@@ -150,6 +150,9 @@ public class Level4Manager : MonoBehaviour
     /// partway through.
     /// </summary>
     bool Isunpause;
+    bool failHandled;
+    bool winHandled;
+    bool detectedHandled;
     public int secondBmbdropTime;
     private void Awake()
     {
@@ -170,13 +173,13 @@ public class Level4Manager : MonoBehaviour
             countdown = delay;
         }
 
-        // This check runs after the blue-bomb check and sets countdown in both branches. Its
-        // result is the one kept: delayPUCHAKAYA for the watermelon bomb, otherwise delay.
+        // This check runs after the blue-bomb check. Its result is the one kept:
+        // delayPUCHAKAYA for the watermelon bomb, otherwise delay unless the blue bomb is selected.
         if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
         {
             countdown = delayPUCHAKAYA;
         }
-        else
+        else if (PlayerPrefs.GetInt("blueBombselected") != 1)
         {
             countdown = delay;
         }
@@ -330,8 +333,8 @@ public class Level4Manager : MonoBehaviour
         }
 
         // This block runs on every physics step while hasExploded stays true. Each step it hides
-        // the controls, starts waitGO and records a Fail event again, until a retry path sets the
-        // flag back to false.
+        // the controls; waitGO and the Fail event happen once, until a retry path sets the flag
+        // back to false.
         if (Lvl4Blast.hasExploded)
         {
             bombFollow.enabled = false;
@@ -346,16 +349,23 @@ public class Level4Manager : MonoBehaviour
             // Tells the current bomb it is no longer on the ground.
             Lvl4Bomb.instance.onGround = false;
             BombSpot.SetActive(false);
-            StartCoroutine("waitGO", 1);
+            if (!failHandled)
+                StartCoroutine("waitGO", 1);
             hintMenu.SetActive(false);
             // Setting countdown back to delay makes the equality check above turn off the red
             // alert on the next step.
             countdown = delay;
-            GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
+            if (!failHandled)
+                GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
+            failHandled = true;
+        }
+        else
+        {
+            failHandled = false;
         }
         // Detection by the red zone takes the same teardown path as an explosion but shows
-        // Detected through waitGODetected. It does not reset countdown. It also repeats on every
-        // step while inRedZone stays true.
+        // Detected through waitGODetected. It does not reset countdown. The teardown repeats on
+        // every step while inRedZone stays true; waitGODetected and the Fail event happen once.
         if (L24RedZone1.inRedZone)
         {
             bombFollow.enabled = false;
@@ -368,9 +378,16 @@ public class Level4Manager : MonoBehaviour
             HrespawnSFX.enabled = true;
             GetComponent<AudioSource>().enabled = true;
             Lvl4Bomb.instance.onGround = false;
-            StartCoroutine("waitGODetected", 1);
+            if (!detectedHandled)
+                StartCoroutine("waitGODetected", 1);
             hintMenu.SetActive(false);
-            GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
+            if (!detectedHandled)
+                GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
+            detectedHandled = true;
+        }
+        else
+        {
+            detectedHandled = false;
         }
 
         // offRikaSFX clears rikaTouched straight away, so each pickup enables the sound once
@@ -386,9 +403,9 @@ public class Level4Manager : MonoBehaviour
         {
             case_touch.instance.enabled = false;
         }
-        // Win branch. bombsSafeCount stays 1 until a retry, so this block also repeats every step.
-        // For example, with Bomb_Count 1 the first step lowers it to 0 and updates the text. The
-        // next step lowers it to -1, which is clamped back to 0 and the text is rewritten.
+        // Win branch. bombsSafeCount stays 1 until a retry, so this block also repeats every step;
+        // WIN_delay, the count and the Complete event happen once. For example, with Bomb_Count 1
+        // the step lowers it to 0 and updates the text.
         if (bombsSafeCount == 1)
         {
             bombFollow.enabled = false;
@@ -401,15 +418,23 @@ public class Level4Manager : MonoBehaviour
             retryB.SetActive(false);
             ThirdEye.SetActive(false);
             AdB.SetActive(false);
-            StartCoroutine("WIN_delay", 1);
-            Bomb_Count_Display.Instance.Bomb_Count--;
+            if (!winHandled)
+                StartCoroutine("WIN_delay", 1);
+            if (!winHandled)
+                Bomb_Count_Display.Instance.Bomb_Count--;
             BombSpot.SetActive(false);
             if (Bomb_Count_Display.Instance.Bomb_Count <= 0)
             {
                 Bomb_Count_Display.Instance.Bomb_Count = 0;
                 Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
             }
-            GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, Level_Name);
+            if (!winHandled)
+                GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, Level_Name);
+            winHandled = true;
+        }
+        else
+        {
+            winHandled = false;
         }
     }
 
@@ -596,6 +621,7 @@ public class Level4Manager : MonoBehaviour
     public void startAfterDetectedLib()
     {
         StopCoroutine("waitGO");
+        StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
         GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
         foreach (GameObject oneBomb in TDB)
@@ -832,13 +858,11 @@ public class Level4Manager : MonoBehaviour
         {
             BB = false;
         }
-        // Nothing in this class resets delayBlue or delayPUCHAKAYA, so after a boost their +3 adds
-        // up on every drop. delayBlue goes from 28 to 31 on the next drop.
+        // delay is rebuilt above on every drop, so the boost's +3 is added once; delayBlue already
+        // carries it from hintTimerpause.
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
         }
 
         if (PlayerPrefs.GetInt("blueBombselected") == 1)

@@ -100,6 +100,7 @@ public class Librarymanager : MonoBehaviour
     bool timeSucess;
     public ratingManagerLvl9 rm;
     bool Isunpause;
+    bool adWarningShown;
 
     void Awake()
     {
@@ -237,8 +238,9 @@ public class Librarymanager : MonoBehaviour
 
         if (Ads_Punish.blastedTimes == 5)
         {
-            if (PlayerPrefs.GetInt("removeads") != 1)
+            if (PlayerPrefs.GetInt("removeads") != 1 && !adWarningShown)
             {
+                adWarningShown = true;
                 adWarning.SetActive(true);
                 StartCoroutine("hideAdWarning");
             }
@@ -317,6 +319,7 @@ public class Librarymanager : MonoBehaviour
     {
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
+        StopCoroutine("WaitToDropBomb2");
 
         GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
         foreach (GameObject bombCL in bomb)
@@ -475,7 +478,6 @@ public class Librarymanager : MonoBehaviour
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
         }
 
         if (PlayerPrefs.GetInt("blueBombselected") == 1)

@@ -26,10 +26,10 @@ public class Lnew1_Blast : MonoBehaviour
         if (((Lnew1_Manager.countdown <= 0f) && (!hasExploded) && (Lnew1_Manager.instance.bombsSafeCount != 6)))
         {
             GameObject[] brokenObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-            foreach (GameObject obj in brokenObjects)
+            if (brokenObjects.Length > 0)
             {
                 ExplodeBomb();
-                fx = Instantiate(fx, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(fx, transform.position, Quaternion.identity);
 
                 Debug.Log("bomb and House exploded");
             }
@@ -47,7 +47,7 @@ public class Lnew1_Blast : MonoBehaviour
         if (collision.gameObject.tag == "Bomb1")
         {
             ExplodeBomb();
-            fx = Instantiate(fx, transform.position, Quaternion.identity) as GameObject;
+            Instantiate(fx, transform.position, Quaternion.identity);
         }
     }
 

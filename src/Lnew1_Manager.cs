@@ -126,6 +126,8 @@ public class Lnew1_Manager : MonoBehaviour
     public GameObject Ready;
     public GameObject touchDisabler;
     private bool timeSucess = false;
+    private bool failReported = false;
+    private bool winReported = false;
 
     public Lnew1_RatingManager rm;
     private bool Isunpause = false;
@@ -236,8 +238,10 @@ public class Lnew1_Manager : MonoBehaviour
             imgRed.enabled = false;
             anim.SetBool("alert", false);
         }
-        if (Lnew1_Blast.hasExploded)
+        if (!Lnew1_Blast.hasExploded) failReported = false;
+        if (Lnew1_Blast.hasExploded && !failReported)
         {
+            failReported = true;
             Bombfollow.enabled = false;
             bombStartFx.SetActive(false);
             BombSpot.SetActive(false);
@@ -272,8 +276,10 @@ public class Lnew1_Manager : MonoBehaviour
 
 
 
-        if (bombsSafeCount == 1)
+        if (bombsSafeCount != 1) winReported = false;
+        if (bombsSafeCount == 1 && !winReported)
         {
+            winReported = true;
 
             Bombfollow.enabled = false;
             StopCoroutine("WaitToDropBomb");
@@ -578,8 +584,6 @@ public class Lnew1_Manager : MonoBehaviour
         if (timeSucess)
         {
             delay = delay + 3;
-            delayBlue = delayBlue + 3;
-            delayPUCHAKAYA = delayPUCHAKAYA + 3;
 
 
         }

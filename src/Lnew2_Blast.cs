@@ -25,8 +25,9 @@ public class Lnew2_Blast : MonoBehaviour
             foreach (GameObject obj in bomb)
             {
                 ExplodeBomb();
-                fx = Instantiate(fx, transform.position, Quaternion.identity);
+                Instantiate(fx, transform.position, Quaternion.identity);
                 Debug.Log("bomb and House exploded");
+                break;
 
             }
         }
@@ -41,7 +42,7 @@ public class Lnew2_Blast : MonoBehaviour
         if (collision.gameObject.tag == "Bomb1")
         {
             ExplodeBomb();
-            fx = Instantiate(fx, transform.position, Quaternion.identity);
+            Instantiate(fx, transform.position, Quaternion.identity);
       
             }
 

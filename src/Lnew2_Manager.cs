@@ -97,6 +97,8 @@ public class Lnew2_manager : MonoBehaviour
     private bool timeSucess;
     public Lnew2_RatingManager rm;
     private bool Isunpause;
+    private bool failHandled;
+    private bool winHandled;
     public static bool BB;
     public GameObject Timer;
     [SerializeField]
@@ -257,7 +259,10 @@ public class Lnew2_manager : MonoBehaviour
 
 
 
-        if (Lnew2_Blast.hasExploded == true)
+        if (Lnew2_Blast.hasExploded == false)
+            failHandled = false;
+
+        if (Lnew2_Blast.hasExploded == true && !failHandled)
         {
            
 
@@ -302,6 +307,8 @@ public class Lnew2_manager : MonoBehaviour
 
             GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
 
+            failHandled = true;
+
             #endregion
 
         }
@@ -314,11 +321,15 @@ public class Lnew2_manager : MonoBehaviour
 
         }
 
-        if (bombsSafeCount == 1)
+        if (bombsSafeCount != 1)
+            winHandled = false;
+
+        if (bombsSafeCount == 1 && !winHandled)
 
         {
 
            
+            winHandled = true;
             base.StopCoroutine("WaitToDropBomb");
             Bombfollow.enabled = false;
 
@@ -699,8 +710,6 @@ public class Lnew2_manager : MonoBehaviour
         {
 
             delay = delay + 3;
-            delayBlue = delayBlue + 3;
-            delayPUCHAKAYA = delayPUCHAKAYA + 3;
 
         }
 

@@ -83,6 +83,8 @@ public class Lnew3_Manager : MonoBehaviour
     public GameObject Ready;
     public GameObject touchDisabler;
     bool timeSucess;
+    bool failHandled;
+    bool winHandled;
 
     public Lnew3_RatingMagaer rm;
     bool Isunpause;
@@ -211,8 +213,9 @@ public class Lnew3_Manager : MonoBehaviour
             anim.SetBool("alert", false);
         }
 
-        if (Lnew3_Blast.hasExploded == true)
+        if (Lnew3_Blast.hasExploded == true && failHandled == false)
         {
+            failHandled = true;
             Bombfollow.enabled = false;
 
             
@@ -248,8 +251,9 @@ public class Lnew3_Manager : MonoBehaviour
             StartCoroutine("offRikaSFX");
         }
 
-        if (bombsSafeCount == 1)
+        if (bombsSafeCount == 1 && winHandled == false)
         {
+            winHandled = true;
             Bombfollow.enabled = false;
 
 
@@ -451,6 +455,8 @@ public class Lnew3_Manager : MonoBehaviour
         }
 
         Lnew3_Blast.hasExploded = false;
+        failHandled = false;
+        winHandled = false;
         StartCoroutine("offBsfx");
 
         if (Iscreated1 == false)
@@ -561,8 +567,6 @@ public class Lnew3_Manager : MonoBehaviour
         if (timeSucess == true)
         {
             delay = delay + 3;
-            delayBlue = delayBlue + 3;
-            delayPUCHAKAYA = delayPUCHAKAYA + 3;
         }
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
@@ -577,6 +581,8 @@ public class Lnew3_Manager : MonoBehaviour
 
         PlayerPrefs.Save();
         Lnew3_Blast.hasExploded = false;
+        failHandled = false;
+        winHandled = false;
 
         StartCoroutine("offBsfx");
 

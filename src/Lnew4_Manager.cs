@@ -99,6 +99,8 @@ using UnityEngine.SocialPlatforms.GameCenter;
 		public GameObject Ready;
 		public GameObject touchDisabler;
 		bool timeSucess;
+		bool failHandled;
+		bool winHandled;
 		public Lnew4_RatingManager rm;
 
 		bool Isunpause;
@@ -231,8 +233,10 @@ rikaC.text =" "+rotateCollectible.rikasCollected;
 			anim.SetBool("alert",false);
 		}
 		
-		if(Lnew4_Blast.hasExploded)
+		if(!Lnew4_Blast.hasExploded) failHandled = false;
+		if(Lnew4_Blast.hasExploded && !failHandled)
 		   {
+			   failHandled = true;
 			   Bombfollow.enabled =false;
 				bombStartFx.SetActive(false);
 				BombSpot.SetActive(false);
@@ -272,7 +276,9 @@ rikaC.text =" "+rotateCollectible.rikasCollected;
 
 
 
-		if(bombsSafeCount == 1){
+		if(bombsSafeCount != 1) winHandled = false;
+		if(bombsSafeCount == 1 && !winHandled){
+			winHandled = true;
 			Bombfollow.enabled =false;  
 			StopCoroutine("WaitToDropBomb");
 			Lnew4_Blast.blastSound=true;
@@ -986,8 +992,6 @@ rikaC.text =" "+rotateCollectible.rikasCollected;
 		if(timeSucess){
 			
 		delay = delay + 3;
-		delayBlue = delayBlue + 3;
-		delayPUCHAKAYA = delayPUCHAKAYA + 3;
 		}
 
 		if(PlayerPrefs.GetInt("blueBombselected") == 1){

@@ -18,6 +18,7 @@ public class Lnew5_Fanpusher : MonoBehaviour {
         {
             au.enabled = true;
 
+            StopCoroutine("wait");
             StartCoroutine("wait");
 
             collider.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);

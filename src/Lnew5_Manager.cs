@@ -103,6 +103,8 @@ public class Lnew5_Manager : MonoBehaviour
     public GameObject touchDisabler;
 
     private bool timeSucess;
+    private bool failHandled;
+    private bool winHandled;
 
     public Lnew5_RatingManager rm;
     private bool Isunpause;
@@ -210,8 +212,9 @@ public class Lnew5_Manager : MonoBehaviour
             imgRed.enabled = false;
             anim.SetBool("alert", false);
         }
-        if (Lnew5_Blast.hasExploded == true)
+        if (Lnew5_Blast.hasExploded == true && !failHandled)
         {
+            failHandled = true;
             Bombfollow.enabled = false;
             bombStartFx.SetActive(false);
             BombSpot.SetActive(false);
@@ -233,13 +236,18 @@ public class Lnew5_Manager : MonoBehaviour
             StopCoroutine("WaitToDropBombGO");
             GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
         }
+        else if (Lnew5_Blast.hasExploded == false)
+        {
+            failHandled = false;
+        }
         if (rotateCollectible.rikaTouched == true)
         {
             rikaSFX.enabled = true;
             StartCoroutine("offRikaSFX");
         }
-        if (bombsSafeCount == 1)
+        if (bombsSafeCount == 1 && !winHandled)
         {
+            winHandled = true;
             Bombfollow.enabled = false;
             StopCoroutine("WaitToDropBomb");
             Lnew5_Blast.blastSound = true;
@@ -262,6 +270,10 @@ public class Lnew5_Manager : MonoBehaviour
                 Social.ReportProgress("YOUR_ACHIEVEMENT_ID", 100.0, result => { });
             }
             GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, Level_Name);
+        }
+        else if (bombsSafeCount != 1)
+        {
+            winHandled = false;
         }
     }
 
@@ -505,8 +517,6 @@ public class Lnew5_Manager : MonoBehaviour
         if (timeSucess == true)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
         }
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {

@@ -27,8 +27,9 @@ public class Lnew6_Blast : MonoBehaviour
 			foreach (GameObject target in gameObjects)
 			{
 				ExplodeBomb();
-				fx = Instantiate(fx, transform.position, Quaternion.identity);
+				Instantiate(fx, transform.position, Quaternion.identity);
 				Debug.Log("bomb and House exploded");
+				break;
 			}
 		}
 
@@ -45,7 +46,7 @@ public class Lnew6_Blast : MonoBehaviour
 		if (collision.gameObject.tag == "Bomb1")
 		{
 			ExplodeBomb();
-			fx = Instantiate(fx, transform.position, Quaternion.identity);
+			Instantiate(fx, transform.position, Quaternion.identity);
 		}
 	}
 	public void ExplodeBomb()

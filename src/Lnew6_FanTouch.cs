@@ -58,7 +58,7 @@ public class Lnew6_FanTouch : MonoBehaviour
             			fanON1 = true;
             			fx.SetActive(true);
             			pusher.SetActive(true);
-            			fan.fanSpeed = Mathf.Lerp(2,0,Time.deltaTime);
+            			fan.fanSpeed = 15;
 						StartCoroutine("Wait2",1);
         			}
         			

@@ -113,6 +113,8 @@ public class Lnew6_Manager : MonoBehaviour
     public GameObject touchDisabler;
 
     bool timeSucess;
+    bool failHandled;
+    bool winHandled;
 
     public Lnew6_RatingManager rm;
 
@@ -230,8 +232,9 @@ public class Lnew6_Manager : MonoBehaviour
 
 
 
-        if (Lnew6_Blast.hasExploded)
+        if (Lnew6_Blast.hasExploded && !failHandled)
         {
+            failHandled = true;
             Bombfollow.enabled = false;
             bombStartFx.SetActive(false);
             BombSpot.SetActive(false);
@@ -257,6 +260,10 @@ public class Lnew6_Manager : MonoBehaviour
 
             GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
         }
+        if (!Lnew6_Blast.hasExploded)
+        {
+            failHandled = false;
+        }
 
         if (rotateCollectible.rikaTouched)
         {
@@ -264,8 +271,9 @@ public class Lnew6_Manager : MonoBehaviour
             StartCoroutine("offRikaSFX");
         }
 
-        if (bombsSafeCount == 1)
+        if (bombsSafeCount == 1 && !winHandled)
         {
+            winHandled = true;
             Bombfollow.enabled = false;
             StopCoroutine("WaitToDropBomb");
             Lnew6_Blast.blastSound = true;
@@ -291,6 +299,10 @@ public class Lnew6_Manager : MonoBehaviour
                 });
             }
             GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, Level_Name);
+        }
+        if (bombsSafeCount != 1)
+        {
+            winHandled = false;
         }
 
     }
@@ -540,8 +552,6 @@ public class Lnew6_Manager : MonoBehaviour
         if (timeSucess)
         {
             delay = delay + 3;
-            delayBlue = delayBlue + 3;
-            delayPUCHAKAYA = delayPUCHAKAYA + 3;
         }
 
         if (PlayerPrefs.GetInt("blueBombselected") == 1)

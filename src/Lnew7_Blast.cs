@@ -26,8 +26,9 @@ using UnityEngine;
                 foreach (GameObject bMb in bombObjects)
                 {
                     ExplodeBomb();
-                    this.fx = Instantiate(this.fx, this.transform.position, Quaternion.identity);
+                    Instantiate(this.fx, this.transform.position, Quaternion.identity);
                     Debug.Log("bomb and House exploded");
+                    break;
                 }
 
             }
@@ -40,7 +41,7 @@ using UnityEngine;
             if (collision.gameObject.tag == "Bomb1")
             {
                 ExplodeBomb();
-                this.fx = Instantiate(this.fx, this.transform.position, Quaternion.identity);
+                Instantiate(this.fx, this.transform.position, Quaternion.identity);
             }
 
         }

@@ -109,6 +109,7 @@ public class Lnew7_Manager : MonoBehaviour
 
     public GameObject Ready, touchDisabler;
     bool timeSucess;
+    bool failHandled, winHandled;
 
     public Lnew7_RatingManager rm;
     [SerializeField]string Level_Name;
@@ -231,8 +232,13 @@ public class Lnew7_Manager : MonoBehaviour
         }
 
 
-        if (Lnew7_Blast.hasExploded == true)
+        if (Lnew7_Blast.hasExploded == false)
         {
+            failHandled = false;
+        }
+        if (Lnew7_Blast.hasExploded == true && !failHandled)
+        {
+            failHandled = true;
             Bombfollow.enabled = false;
             bombStartFx.SetActive(false);
             BombSpot.SetActive(false);
@@ -260,8 +266,13 @@ public class Lnew7_Manager : MonoBehaviour
             StartCoroutine("offRikaSFX");
         }
 
-        if (bombsSafeCount == 1)
+        if (bombsSafeCount != 1)
         {
+            winHandled = false;
+        }
+        if (bombsSafeCount == 1 && !winHandled)
+        {
+            winHandled = true;
             Bombfollow.enabled = false;
             StopCoroutine("WaitToDropBomb");
             Lnew7_Blast.blastSound = true;
@@ -547,8 +558,6 @@ public class Lnew7_Manager : MonoBehaviour
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
         }
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {

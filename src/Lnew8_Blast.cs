@@ -26,8 +26,9 @@ public class Lnew8_Blast : MonoBehaviour
 			foreach (GameObject bom in  bombs)
 			{
 				ExplodeBomb();
-				fx = Instantiate(fx, this.transform.position, Quaternion.identity);
+				Instantiate(fx, this.transform.position, Quaternion.identity);
 				Debug.Log("bomb and House exploded"); 
+				break;
 			}
 			
 		}
@@ -38,7 +39,7 @@ public class Lnew8_Blast : MonoBehaviour
 		if (collision.gameObject.tag == "Bomb1")
 		{
 			ExplodeBomb();
-			fx = Instantiate(fx, this.transform.position, Quaternion.identity);
+			Instantiate(fx, this.transform.position, Quaternion.identity);
 		}
 	}
 

@@ -121,6 +121,8 @@ public class Lnew8_Manager : MonoBehaviour
     public GameObject touchDisabler;
 
     bool timeSucess;
+    bool failHandled;
+    bool winHandled;
     public Lnew8_RatingManager rm;
 
     void Awake()
@@ -232,8 +234,9 @@ public class Lnew8_Manager : MonoBehaviour
 
         }
 
-        if(Lnew8_Blast.hasExploded)
+        if(Lnew8_Blast.hasExploded && !failHandled)
         {
+            failHandled = true;
 			Bombfollow.enabled = false;
 			bombStartFx.SetActive(false);
             BombSpot.SetActive(false);
@@ -258,6 +261,10 @@ public class Lnew8_Manager : MonoBehaviour
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
 
         }
+        else if (!Lnew8_Blast.hasExploded)
+        {
+            failHandled = false;
+        }
 
         if (rotateCollectible.rikaTouched)
         {
@@ -265,8 +272,9 @@ public class Lnew8_Manager : MonoBehaviour
             StartCoroutine("offRikaSFX");
         }
 
-        if (bombsSafeCount == 1)
+        if (bombsSafeCount == 1 && !winHandled)
         {
+            winHandled = true;
            
 
             Bombfollow.enabled = false;
@@ -298,6 +306,10 @@ public class Lnew8_Manager : MonoBehaviour
             }
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
 		}
+        else if (bombsSafeCount != 1)
+        {
+            winHandled = false;
+        }
 
     }
 
@@ -567,8 +579,6 @@ public class Lnew8_Manager : MonoBehaviour
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
         }
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
 		{

@@ -156,6 +156,7 @@ public class Lnew8_PowerManager : MonoBehaviour
         rikasYouHaveText.text = " " + rikasYouHaveCount;
         eyeUIText.text = " " + rikasYouHaveCount;
         PlayerPrefs.SetInt("TimoSaved", rikasYouHaveCount);
+        PlayerPrefs.Save();
         if (Social.localUser.authenticated)
         {
             Social.ReportProgress("YOUR_ACHIEVEMENT_ID_1", 100.0, (bool success) => { });

@@ -60,13 +60,13 @@ public class Lvl23doorMID : MonoBehaviour
         if (L23CamAnim.retryClicked == true)
         {
             doorTouched = false;
-            anim.SetBool("Isdoor", false);
+            anim.SetBool("door", false);
         }
 
         if (L23CamAnim.retryClicked == true)
         {
             doorTouched = false;
-            anim.SetBool("Isdoor", false);
+            anim.SetBool("door", false);
         }
 
     }
@@ -86,7 +86,7 @@ public class Lvl23doorMID : MonoBehaviour
     {
         yield return new WaitForSeconds(3.5f);
         doorTouched = false;
-        anim.SetBool("Isdoor", false);
+        anim.SetBool("door", false);
     }
 	IEnumerator offsfx()
 	{

@@ -6,6 +6,7 @@ using UnityEngine.UI;
 public class Lvl24Manager : MonoBehaviour
 {
     bool Iscreated1;
+    bool adWarningShown;
     public float bombStartDelay;
     public static bool Onebombsafe = false;
     public GameObject won;
@@ -209,8 +210,9 @@ public class Lvl24Manager : MonoBehaviour
             case_touch.instance.enabled = false;
         }
 
-        if (Ads_Punish.blastedTimes == 5 && PlayerPrefs.GetInt("removeads") != 1)
+        if (Ads_Punish.blastedTimes == 5 && PlayerPrefs.GetInt("removeads") != 1 && !adWarningShown)
         {
+            adWarningShown = true;
             adWarning.SetActive(true);
             StartCoroutine("hideAdWarning");
         }
@@ -537,7 +539,6 @@ public class Lvl24Manager : MonoBehaviour
 		if (timeSucess)
 		{
 			delay = delay + 3;
-			delayBlue = delayBlue + 3;
 		}
 		if (PlayerPrefs.GetInt("blueBombselected") == 1)
 		{
@@ -1065,6 +1066,7 @@ public class Lvl24Manager : MonoBehaviour
 		{ yield return 0; }
 		Time.timeScale = 1;
 		Ready.SetActive(false);
+		timeIncreaseClicked = false;
 		pauseMenu.SetActive(true);
 		retryB.SetActive(true);
 		AdB.SetActive(true);
@@ -1079,6 +1081,7 @@ public class Lvl24Manager : MonoBehaviour
 		{ yield return 0; }
 		Time.timeScale = 1;
 		Ready.SetActive(false);
+		timeIncreaseClicked = false;
 		startAfterGOver();
 		pauseMenu.SetActive(true);
 		retryB.SetActive(true);

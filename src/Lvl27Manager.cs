@@ -6,6 +6,9 @@ using UnityEngine.UI;
 
 public class Lvl27Manager : MonoBehaviour {
 	bool Iscreated1;
+	bool explodedHandled;
+	bool redZoneHandled;
+	bool winHandled;
 
 	public GameObject waveFX;
     public GameObject won;
@@ -223,7 +226,7 @@ public class Lvl27Manager : MonoBehaviour {
             anim.SetBool("alert",false);
         }
     
-        if (Lvl27Blast.hasExploded == true)
+        if (Lvl27Blast.hasExploded == true && !explodedHandled)
         {
             bombStartFx.SetActive(false);
             BombSpot.SetActive(false);
@@ -243,9 +246,10 @@ public class Lvl27Manager : MonoBehaviour {
             StopCoroutine("WaitToDropBombGO");
             GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
         }
+        explodedHandled = Lvl27Blast.hasExploded;
 
 
-        if (RedZ1.inRedZone == true)
+        if (RedZ1.inRedZone == true && !redZoneHandled)
         {
 
              
@@ -267,13 +271,14 @@ public class Lvl27Manager : MonoBehaviour {
             StopCoroutine("WaitToDropBombGO");
             GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, Level_Name);
         }
+        redZoneHandled = RedZ1.inRedZone;
         if (rotateCollectible.rikaTouched == true)
         {
             rikaSFX.enabled = true;
             StartCoroutine("offRikaSFX");
         }
 
-        if (bombsSafeCount == 1)
+        if (bombsSafeCount == 1 && !winHandled)
         {
                
                 StopCoroutine("WaitToDropBomb");
@@ -307,6 +312,7 @@ public class Lvl27Manager : MonoBehaviour {
 
             GameAnalyticsSDK.GameAnalytics.NewProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, Level_Name);
         }
+        winHandled = bombsSafeCount == 1;
     }
 
     IEnumerator Granadapause(int p)
@@ -544,8 +550,6 @@ public class Lvl27Manager : MonoBehaviour {
         if (timeSucess)
         {
             delay = delay + 3;
-            delayBlue = delayBlue + 3;
-            delayPUCHAKAYA = delayPUCHAKAYA + 3;
         }
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {

@@ -4,10 +4,12 @@ using UnityEngine;
 
 public class Lvl27success : MonoBehaviour {
 
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 	private void OnTriggerEnter (Collider other)
     {
 
-		  if (other.gameObject.tag == "Bomb1")
+		  if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
             {
 
             

@@ -242,6 +242,12 @@ public class Lvl31Manager : MonoBehaviour
     /// </summary>
     private bool timeSucess;
 
+    private bool explodeHandled;
+
+    private bool detectedHandled;
+
+    private bool winHandled;
+
     public Lvl31RatingManager rm;
 
     /// <summary>
@@ -282,7 +288,7 @@ public class Lvl31Manager : MonoBehaviour
         {
             countdown = delayPUCHAKAYA;
         }
-        else
+        else if (PlayerPrefs.GetInt("blueBombselected") != 1)
         {
             countdown = delay;
         }
@@ -408,9 +414,9 @@ public class Lvl31Manager : MonoBehaviour
             imgRed.enabled = false;
             anim.SetBool("alert", value: false);
         }
-        // Explosion failure. The flag stays set until a restart method clears it, so this whole
-        // block runs again on every physics step until then, including the Fail event and the
-        // waitGO start.
+        // Explosion failure. The flag stays set until a restart method clears it, so this block
+        // runs again on every physics step until then; the Fail event and the waitGO start happen
+        // once per round.
         if (lvl31Blast.hasExploded)
         {
             Bombfollow.enabled = false;
@@ -424,12 +430,19 @@ public class Lvl31Manager : MonoBehaviour
             lvl31Blast.blastSound = true;
             GetComponent<AudioSource>().enabled = true;
             lvl31Bomb.instance.onGround = false;
-            StartCoroutine("waitGO", 1);
+            if (!explodeHandled)
+            {
+                StartCoroutine("waitGO", 1);
+            }
             hintMenu.SetActive(value: false);
             timert.SetActive(value: false);
             // Resets the timer to the current round length for the next attempt.
             countdown = delay;
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            if (!explodeHandled)
+            {
+                explodeHandled = true;
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            }
         }
         // Detection failure driven by redZone1.inRedZone. It runs again each step until
         // startAfterDetected or startAfterDetectedLib clears the flag.
@@ -444,9 +457,13 @@ public class Lvl31Manager : MonoBehaviour
             HrespawnSFX.enabled = true;
             GetComponent<AudioSource>().enabled = true;
             lvl31Bomb.instance.onGround = false;
-            StartCoroutine("waitGODetected", 1);
             hintMenu.SetActive(value: false);
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            if (!detectedHandled)
+            {
+                detectedHandled = true;
+                StartCoroutine("waitGODetected", 1);
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            }
         }
         // offRikaSFX clears rikaTouched straight away, so one touch starts the sound once.
         if (rotateCollectible.rikaTouched)
@@ -467,9 +484,13 @@ public class Lvl31Manager : MonoBehaviour
             retryB.SetActive(value: false);
             ThirdEye.SetActive(value: false);
             AdB.SetActive(value: false);
-            StartCoroutine("WIN_delay", 1);
             BombSpot.SetActive(value: false);
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            if (!winHandled)
+            {
+                winHandled = true;
+                StartCoroutine("WIN_delay", 1);
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            }
         }
     }
 
@@ -532,7 +553,7 @@ public class Lvl31Manager : MonoBehaviour
         timeIncreaseClicked = true;
         hintMenu.SetActive(value: false);
         GOver.SetActive(value: false);
-        // Example: delayBlue 25 becomes 28 here, and the next WaitToDropBomb adds 3 more for 31.
+        // Example: delayBlue 25 becomes 28 here, and later rounds keep 28.
         // delay is rebuilt from realTime each round, so for delay only the WaitToDropBomb addition
         // counts.
         delay += 3;
@@ -810,6 +831,9 @@ public class Lvl31Manager : MonoBehaviour
         // Starts one round: resets the board and hints, works out delay, then spawns the selected
         // bomb.
         BombSpot.SetActive(value: true);
+        explodeHandled = false;
+        detectedHandled = false;
+        winHandled = false;
         rm.awesomePanel.SetActive(value: false);
         rm.welldonePanel.SetActive(value: false);
         rm.nicePanel.SetActive(value: false);
@@ -853,13 +877,11 @@ public class Lvl31Manager : MonoBehaviour
         {
             BB = false;
         }
-        // delayBlue and delayPUCHAKAYA keep these additions, so they grow by 3 every round while
-        // timeSucess stays true.
+        // delayBlue already got its 3 in hintTimerpause, and delayPUCHAKAYA gets it through delay
+        // here, so each bomb gains the bonus once.
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
         }
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {

@@ -35,6 +35,7 @@ public class PowerUpManager : MonoBehaviour
 	{
 		rikasYouHaveCount = PlayerPrefs.GetInt ("TimoSaved");
 		rikasYouHaveText.text = " " + rikasYouHaveCount;
+		eyeUIText.text = " " + rikasYouHaveCount;
 	}
 
 	void OnApplicationPause(bool _bool)

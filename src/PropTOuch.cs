@@ -7,6 +7,8 @@ public class PropTOuch : MonoBehaviour
 {
 	public static bool doorTouched;
 
+	private bool propOpen;
+
 	public string propName;
 
 	private void Start()
@@ -27,8 +29,9 @@ public class PropTOuch : MonoBehaviour
 					GetComponent<Animator>().SetBool("Ischair", value: true);
 					StartCoroutine("Wait", 1);
 				}
-				if (hitInfo.collider.CompareTag(propName) && doorTouched)
+				if (hitInfo.collider.CompareTag(propName) && propOpen)
 				{
+					propOpen = false;
 					doorTouched = false;
 					GetComponent<Animator>().SetBool("Ischair", value: false);
 					StartCoroutine("Wait2", 1);
@@ -49,12 +52,14 @@ public class PropTOuch : MonoBehaviour
 	private IEnumerator Wait()
 	{
 		yield return new WaitForSeconds(0.02f);
+		propOpen = true;
 		doorTouched = true;
 	}
 
 	private IEnumerator Wait2()
 	{
 		yield return new WaitForSeconds(0.02f);
+		propOpen = false;
 		doorTouched = false;
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Drives the animator from the bomb: staying in the trigger sets the "trans" bool true, while
- * leaving it, or a raised static Clicked flag, sets "trnas" false.
+ * leaving it, or a raised static Clicked flag, sets it false.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -24,7 +24,7 @@ public class Sofa_Trans_lvl4 : MonoBehaviour
     {
         if (other.gameObject.tag == "Bomb1")
         {
-            anim.SetBool("trnas", false);
+            anim.SetBool("trans", false);
         }
 
     }
@@ -34,7 +34,7 @@ public class Sofa_Trans_lvl4 : MonoBehaviour
 
         if (Clicked == true)
         {
-            anim.SetBool("trnas", false);
+            anim.SetBool("trans", false);
             // Clicked is consumed here, so each outside set causes one reset.
             Clicked = false;
         }

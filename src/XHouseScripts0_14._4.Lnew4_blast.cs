@@ -26,8 +26,9 @@ public class Lnew4_Blast : MonoBehaviour {
             foreach(GameObject cases in allcases)
             {
                 ExplodeBomb();
-                   fx=Instantiate (fx, transform.position, Quaternion.identity);
+                   Instantiate (fx, transform.position, Quaternion.identity);
                 Debug.Log ("bomb and House exploded");
+                break;
             }
 		}
 
@@ -42,7 +43,7 @@ public class Lnew4_Blast : MonoBehaviour {
         {
             ExplodeBomb();
        
-            fx=Instantiate (fx, transform.position, Quaternion.identity);
+            Instantiate (fx, transform.position, Quaternion.identity);
         }
     }
     public void ExplodeBomb()

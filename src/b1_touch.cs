@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class b1_touch : MonoBehaviour
 {
-    void FixedUpdate()
+    void Update()
     {
         if (Input.touchCount > 0)
         {

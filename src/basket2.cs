@@ -41,7 +41,7 @@ public class basket2 : MonoBehaviour
 				{
 					if (hit.collider.CompareTag("b2"))
 					{
-						if (EventSystem.current.IsPointerOverGameObject())
+						if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
 							return;
 						if (EventSystem.current.currentSelectedGameObject != null)
 						{

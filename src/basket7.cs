@@ -17,7 +17,7 @@ public class basket7 : MonoBehaviour {
 	void Update () {
 		if (Input.touchCount > 0)
 		{
-			if (Input.GetTouch (0).phase == TouchPhase.Began)
+			if (Input.GetTouch (0).phase == TouchPhase.Began && !(EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null))
 			{
 				Ray ray=Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
 				RaycastHit hit; 

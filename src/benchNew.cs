@@ -29,7 +29,7 @@ public class benchNew : MonoBehaviour
                 {
                     if (raycasthit.collider.CompareTag("cprd"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

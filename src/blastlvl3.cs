@@ -83,7 +83,7 @@ public class blastlvl3 : MonoBehaviour
         {
             Rigidbody rb = nearByObjects.GetComponent<Rigidbody>();
 
-           nearByObjects.GetComponent<Rigidbody>().isKinematic = false;
+           if (rb != null) rb.isKinematic = false;
             door.enabled = false;
 
             if (rb != null)

@@ -5,10 +5,22 @@ using UnityEngine;
 public class blinkingLight : MonoBehaviour
 {
 
+    private bool running;
+
     // Update is called once per frame
     void Update()
     {
-        StartCoroutine("wait");
+        if (!running)
+        {
+            running = true;
+            StartCoroutine("wait");
+        }
+    }
+
+    void OnDisable()
+    {
+        StopAllCoroutines();
+        running = false;
     }
 
     IEnumerator wait()
@@ -26,6 +38,7 @@ public class blinkingLight : MonoBehaviour
      
         yield return new WaitForSeconds(1f);
         this.GetComponent<MeshRenderer>().enabled = false;
+        running = false;
         Update();
     }
 }

@@ -364,6 +364,11 @@ namespace UnityEngine
             Engine.StopCoroutines(this, methodName);
         }
 
+        public void StopAllCoroutines()
+        {
+            Engine.StopCoroutines(this, null);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);

@@ -89,7 +89,7 @@ public class curtain_touch3 : MonoBehaviour
         doorTouched = false;
         anim1.SetBool("IsCurtain", false); anim2.SetBool("IsCurtain", false);
         anim3.SetBool("IsCurtain", false); anim4.SetBool("IsCurtain", false);
-        bc1.enabled = true; bc2.enabled = true;
+        bc1.enabled = true; bc2.enabled = true; bc3.enabled = true; bc4.enabled = true;
     }
     IEnumerator offsfx()
     {

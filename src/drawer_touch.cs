@@ -65,6 +65,7 @@ public class drawer_touch : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (3);
 		au.enabled = true;
+		StartCoroutine ("offsfx");
 		doorTouched = false;
 		anim.SetBool ("Isdrawer", false);
 	}

@@ -102,6 +102,7 @@ public class gameManagerTUT : MonoBehaviour {
     {
         chairText .SetActive(true);
         chairText1 .SetActive(true);
+        StartCoroutine("wait");
     }
 
 

@@ -39,7 +39,7 @@ public class gf2 : MonoBehaviour
 
         if (!Chestbutton.IsInteractable())
         {
-            if (((int)PlayerPrefs.GetInt("day2Collected")) == 1)
+            if (((int)PlayerPrefs.GetInt("day2Collected")) != 1)
             { 
                 if (IsChestReady())
                 {

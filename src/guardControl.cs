@@ -31,6 +31,7 @@ public class guardControl: MonoBehaviour {
 					humnTouched=true;
 					Debug.Log ("guard touched");
 					redZone.SetActive (false);
+                    StopCoroutine("AutoCloseAnim");
                     StartCoroutine("AutoCloseAnim");
                 }
 			}

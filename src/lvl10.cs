@@ -157,6 +157,9 @@ public class lvl10 : MonoBehaviour
     /// </summary>
     bool Isunpause;
 
+    bool winReported;
+    bool failReported;
+
     public GameObject Timer;
 
     [SerializeField]
@@ -192,7 +195,7 @@ public class lvl10 : MonoBehaviour
         {
             countdown = delayPUCHAKAYA;
         }
-        else
+        else if (PlayerPrefs.GetInt("blueBombselected") != 1)
         {
             countdown = delay;
         }
@@ -296,8 +299,8 @@ public class lvl10 : MonoBehaviour
     }
 
     /// <summary>
-    /// Polls the shared flags on every physics step, so each branch below keeps firing for as long
-    /// as its condition holds. The retry methods end that by clearing the flags.
+    /// Polls the shared flags on every physics step. The win and fail branches run once per attempt;
+    /// the retry methods clear the flags and allow them to run again.
     /// </summary>
     void FixedUpdate()
     {
@@ -361,8 +364,9 @@ public class lvl10 : MonoBehaviour
         // A win needs both success flags. WaitToDropBomb is stopped by name, which reaches it
         // because it is always started with the string overload, so a pending respawn can't drop a
         // bomb on the finished level.
-        if (sucessIndicatorlvl10.instance.bomb1sucess && sucessIndicator2.bomb2sucess)
+        if (sucessIndicatorlvl10.instance.bomb1sucess && sucessIndicator2.bomb2sucess && !winReported)
         {
+            winReported = true;
             StopCoroutine("WaitToDropBomb");
 
             blastIce.blastSound = true;
@@ -393,8 +397,9 @@ public class lvl10 : MonoBehaviour
 
         // Together with the next block, this covers every explosion while bomb2sucess is false,
         // whatever bomb1sucess is. Both blocks run the same fail sequence.
-        if (blastlvl10.hasExploded && sucessIndicatorlvl10.instance.bomb1sucess == false && sucessIndicator2.bomb2sucess == false)
+        if (blastlvl10.hasExploded && sucessIndicatorlvl10.instance.bomb1sucess == false && sucessIndicator2.bomb2sucess == false && !failReported)
         {
+            failReported = true;
             bombStartFx.SetActive(false);
             HrespawnSFX.enabled = true;
 
@@ -422,8 +427,9 @@ public class lvl10 : MonoBehaviour
 			GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
         }
 
-        if (blastlvl10.hasExploded && sucessIndicatorlvl10.instance.bomb1sucess && sucessIndicator2.bomb2sucess == false)
+        if (blastlvl10.hasExploded && sucessIndicatorlvl10.instance.bomb1sucess && sucessIndicator2.bomb2sucess == false && !failReported)
         {
+            failReported = true;
             bombStartFx.SetActive(false);
             HrespawnSFX.enabled = true;
 
@@ -579,6 +585,8 @@ public class lvl10 : MonoBehaviour
         Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
 
         StartCoroutine("WaitToDropBomb", 1);
+        winReported = false;
+        failReported = false;
 
         level2Ice.instance.startIce();
     }
@@ -708,8 +716,6 @@ public class lvl10 : MonoBehaviour
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
         }
 
         // This runs after the +3 step, so a blue bomb gets a delayBlue value that already includes
@@ -848,12 +854,12 @@ public class lvl10 : MonoBehaviour
     }
 
     /// <summary>
-    /// Unity passes true when the app goes to the background. The menu opens only if L5Blast
+    /// Unity passes true when the app goes to the background. The menu opens only if blastlvl10
     /// reports no explosion, neither reward flow is active and no tutorial is showing.
     /// </summary>
     void OnApplicationPause(bool _bool)
     {
-        if (_bool && !L5Blast.hasExploded && _bool && !timeIncreaseClicked && !bPrintClicked)
+        if (_bool && !blastlvl10.hasExploded && _bool && !timeIncreaseClicked && !bPrintClicked)
         {
             if (!TutorialShow.OnTutorialShowing)
             {
@@ -965,6 +971,10 @@ public class lvl10 : MonoBehaviour
         sucessIndicatorlvl10.instance.bomb1sucess = false;
 
         Gover.SetActive(false);
+        touchDisabler.SetActive(false);
+        Timer.SetActive(true);
+        winReported = false;
+        failReported = false;
 
         // The explosion flags are cleared before the new drop starts, so FixedUpdate does not
         // rerun the fail branch.
@@ -1011,6 +1021,10 @@ public class lvl10 : MonoBehaviour
         sucessIndicator2.bomb2sucess = false;
 
         Gover.SetActive(false);
+        touchDisabler.SetActive(false);
+        Timer.SetActive(true);
+        winReported = false;
+        failReported = false;
 
         blastlvl10.hasExploded = false;
         blastIce.hasExploded = false;
@@ -1063,6 +1077,8 @@ public class lvl10 : MonoBehaviour
         blastIce.hasExploded = false;
         StartCoroutine("WaitToDropBomb", 1);
 
+        winReported = false;
+        failReported = false;
         won.SetActive(false);
         level2Ice.instance.startIce();
     }
@@ -1104,6 +1120,8 @@ public class lvl10 : MonoBehaviour
         blastIce.hasExploded = false;
         StartCoroutine("WaitToDropBomb", 1);
 
+        winReported = false;
+        failReported = false;
         won.SetActive(false);
         level2Ice.instance.startIce();
     }

@@ -183,6 +183,7 @@ public class lvl9 : MonoBehaviour
     /// true.
     /// </summary>
     bool timeSucess = false;
+    bool timeBonusAdded = false;
 
     public ratingManagerLvl9 rm;
 
@@ -366,6 +367,8 @@ public class lvl9 : MonoBehaviour
     /// True while the Pause(int) resume countdown runs.
     /// </summary>
     bool Isunpause;
+    bool winHandled;
+    bool failHandled;
     /// <summary>
     /// Polls the shared win and blast state every physics step and drives the timer visuals, end
     /// screens and analytics from it.
@@ -374,8 +377,9 @@ public class lvl9 : MonoBehaviour
     {
         // Two safe bombs: stop both drop coroutines, hide the play buttons and both bomb spots,
         // show the win screen after a delay and report Complete.
-        if (bombsSafeCount == 2)
+        if (bombsSafeCount == 2 && !winHandled)
         {
+            winHandled = true;
             twoBombsSafe = true;
             StopCoroutine("WaitToDropBomb");
             StopCoroutine("WaitToDropBomb2");
@@ -396,6 +400,10 @@ public class lvl9 : MonoBehaviour
                 Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
             }
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+        }
+        else if (bombsSafeCount != 2)
+        {
+            winHandled = false;
         }
         // The displayed count is overwritten with bombsSafeCount on every step, before the
         // one-bomb adjustment below.
@@ -439,8 +447,9 @@ public class lvl9 : MonoBehaviour
 
         // Explosion path: hide all play controls, the timer and the bomb spots, reset countdown,
         // show game over after 1 second and report Fail.
-        if (lvl9Blast.hasExploded)
+        if (lvl9Blast.hasExploded && !failHandled)
         {
+            failHandled = true;
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
             ThirdEye.SetActive(false);
@@ -456,6 +465,10 @@ public class lvl9 : MonoBehaviour
             StartCoroutine("waitGO", 1);
             hintMenu.SetActive(false);
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+        }
+        else if (!lvl9Blast.hasExploded)
+        {
+            failHandled = false;
         }
 
         if (rotateCollectible.rikaTouched)
@@ -574,6 +587,7 @@ public class lvl9 : MonoBehaviour
     {
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
+        StopCoroutine("WaitToDropBomb2");
 
         // Clears every object tagged Bomb1 so the new drop starts on an empty field.
         GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
@@ -620,6 +634,7 @@ public class lvl9 : MonoBehaviour
     {
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
+        StopCoroutine("WaitToDropBomb2");
 
         GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
 
@@ -860,8 +875,11 @@ public class lvl9 : MonoBehaviour
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
+            if (!timeBonusAdded)
+            {
+                delayPUCHAKAYA += 3;
+                timeBonusAdded = true;
+            }
         }
 
         // Runs after the bonus step, so a selected blue bomb uses delayBlue as its countdown.

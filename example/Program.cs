@@ -1,7 +1,6 @@
 // The start: does the host's part for one level, "new 5" (L5Manager), on the engine stand-in, and prints
 // what the game's scripts did. Without arguments the bomb is saved; with `blast` the countdown runs out.
 using System;
-using System.Linq;
 using System.Reflection;
 using StandIn;
 using UnityEngine;
@@ -104,7 +103,7 @@ static class Program
             Host.Run(2f);
             Console.WriteLine("NextLevel loaded scene " + Host.ActiveScene);
         }
-        Console.WriteLine("Analytics events: " + string.Join("; ", Host.AnalyticsEvents.Distinct()));
+        Console.WriteLine("Analytics events: " + string.Join("; ", Host.AnalyticsEvents));
         Console.WriteLine("Exceptions: " + Host.Exceptions.Count);
     }
 

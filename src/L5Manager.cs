@@ -145,6 +145,8 @@ public class L5Manager : MonoBehaviour
     /// partway through it.
     /// </summary>
     bool Isunpause;
+    bool failHandled;
+    bool winHandled;
     public int secondBmbdropTime;
 
     [SerializeField]
@@ -314,7 +316,7 @@ public class L5Manager : MonoBehaviour
         }
         // Runs on every physics step while hasExploded stays true; only the restart methods clear
         // it. It hides the in-play buttons and the bomb spot, turns on the blast sounds, and shows
-        // the game-over panel one second later through waitGO.
+        // the game-over panel one second later through waitGO, which starts and sends Fail once.
         if (L5Blast.hasExploded)
         {
             Bombfollow.enabled = false;
@@ -332,12 +334,19 @@ public class L5Manager : MonoBehaviour
             L5Bomb.instance.onGround = false;
 
 
-            StartCoroutine("waitGO", 1);
+            if (!failHandled)
+                StartCoroutine("waitGO", 1);
             hintMenu.SetActive(false); 
             // Resetting countdown to delay lets the check above bring back the black timer image.
             countdown = delay;
 
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            if (!failHandled)
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            failHandled = true;
+        }
+        else
+        {
+            failHandled = false;
         }
 
         // offRikaSFX clears rikaTouched at once, so the sound starts only once per touch.
@@ -366,17 +375,24 @@ public class L5Manager : MonoBehaviour
             ThirdEye.SetActive(false);
             AdB.SetActive(false);
             
-            StartCoroutine("WIN_delay", 1);
-            // The bomb counter drops by one and is clamped at zero; the label is rewritten here
-            // only in the clamped case.
-            Bomb_Count_Display.Instance.Bomb_Count -= 1;
+            if (!winHandled)
+                StartCoroutine("WIN_delay", 1);
+            // The bomb counter drops by one, once a win, and is clamped at zero; the label is
+            // rewritten here only in the clamped case.
+            if (!winHandled)
+                Bomb_Count_Display.Instance.Bomb_Count -= 1;
             if (Bomb_Count_Display.Instance.Bomb_Count <= 0)
             {
                 Bomb_Count_Display.Instance.Bomb_Count = 0;
                 Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
             }
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
-
+            if (!winHandled)
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            winHandled = true;
+        }
+        else
+        {
+            winHandled = false;
         }
         
     }
@@ -843,12 +859,10 @@ public class L5Manager : MonoBehaviour
         }
 
         // Worked example: realTime 20 with timeSucess true gives delay 23. With the blue bomb
-        // selected, delay is then replaced by delayBlue, which also gains 3 on every such call.
+        // selected, delay is then replaced by delayBlue, which already carries the bonus.
         if (timeSucess)
         {
             delay = delay + 3;
-            delayBlue = delayBlue + 3;
-            delayPUCHAKAYA = delayPUCHAKAYA + 3;
         }
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {

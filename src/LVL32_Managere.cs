@@ -114,7 +114,7 @@ public class LVL32_Managere : MonoBehaviour
   public GameObject touchDisabler;
   /// <summary>
   /// Set once the time extension is bought; every later WaitToDropBombGO then adds 3 seconds to
-  /// delay, delayBlue and delayPUCHAKAYA.
+  /// delay.
   /// </summary>
   private bool timeSucess;
   public LVL32_RatingManager rm;
@@ -122,6 +122,9 @@ public class LVL32_Managere : MonoBehaviour
   /// True during the three-second resume countdown, and it makes Update ignore Escape.
   /// </summary>
   bool Isunpause;
+  bool failHandled;
+  bool detectedHandled;
+  bool winHandled;
   /// <summary>
   /// True only when the BONDAM bomb is selected. Start sets it either way, and the drop coroutines
   /// clear it for any other bomb.
@@ -267,11 +270,12 @@ public class LVL32_Managere : MonoBehaviour
     }
 
 
-    // Explosion branch, which runs on every physics step until startAfterGOver or a retry clears
+    // Explosion branch, which runs once until startAfterGOver or a retry clears
     // L32Blast.hasExploded. It schedules the game-over screen one second later, hides the in-game
     // buttons, stops the drops and reports Fail. Bombs already in the scene are left in place.
-    if (L32Blast.hasExploded == true)
+    if (L32Blast.hasExploded == true && failHandled == false)
     {
+      failHandled = true;
       bombStartFx.SetActive(false);
       bombStartFxDup1.SetActive(false);
       BombSpot.SetActive(false);
@@ -299,12 +303,17 @@ public class LVL32_Managere : MonoBehaviour
 
       GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
     }
+    else if (L32Blast.hasExploded == false)
+    {
+      failHandled = false;
+    }
 
     // Detection branch: the same shutdown as an explosion, but it shows the Detected screen and
-    // destroys every Bomb1-tagged object at once. It repeats each step until startAfterDETECTED
+    // destroys every Bomb1-tagged object at once. It runs once until startAfterDETECTED
     // clears L32RedZone.inRedZone.
-    if (L32RedZone.inRedZone == true)
+    if (L32RedZone.inRedZone == true && detectedHandled == false)
     {
+      detectedHandled = true;
       bombStartFx.SetActive(false);
       bombStartFxDup1.SetActive(false);
       BombSpot.SetActive(false);
@@ -330,6 +339,10 @@ public class LVL32_Managere : MonoBehaviour
       StopCoroutine("WaitToDropBomb2");
 
       GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+    }
+    else if (L32RedZone.inRedZone == false)
+    {
+      detectedHandled = false;
     }
 
 
@@ -360,8 +373,9 @@ public class LVL32_Managere : MonoBehaviour
     }
 
     //////////////////////////////////////////////////////////////////////////////
-    if (bombsSafeCount == 2)
+    if (bombsSafeCount == 2 && winHandled == false)
     {
+      winHandled = true;
       StopCoroutine("WaitToDropBomb");
       StopCoroutine("WaitToDropBomb2");
 
@@ -393,6 +407,10 @@ public class LVL32_Managere : MonoBehaviour
       }
 
       GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+    }
+    else if (bombsSafeCount != 2)
+    {
+      winHandled = false;
     }
   }
 
@@ -452,7 +470,7 @@ IEnumerator Granadapause(int p)
         /// <summary>
         /// Time-extension flow started by IncreaseTime. After one real second it marks the
         /// extension used, shows timerIncreasedPanel and adds 3 seconds to delay and delayBlue,
-        /// e.g. delay 25 becomes 28; timeSucess makes later retries add 3 again.
+        /// e.g. delay 25 becomes 28; timeSucess makes later retries add 3 to delay again.
         /// </summary>
         IEnumerator hintTimerpause(int p)
         {
@@ -699,14 +717,11 @@ IEnumerator Granadapause(int p)
                 BB = false;
             }
 
-            // delay gets a single +3 per call, but delayBlue and delayPUCHAKAYA keep every +3,
-            // e.g. delayBlue 25 becomes 28 after the purchase, 31 on the next retry and 34 on the
-            // one after.
+            // delay gets a single +3 per call; delayBlue got its +3 in hintTimerpause, e.g.
+            // delayBlue 25 becomes 28 after the purchase and stays 28 on later retries.
             if (timeSucess == true)
             {
                 delay = delay + 3;
-                delayBlue = delayBlue + 3;
-                delayPUCHAKAYA = delayPUCHAKAYA + 3;
             }
 
 

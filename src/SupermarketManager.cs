@@ -48,6 +48,8 @@ public class SupermarketManager : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
+    bool failReported;
+    bool winReported;
 
     void Awake()
     {
@@ -80,15 +82,21 @@ public class SupermarketManager : MonoBehaviour
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
             touchDisabler.SetActive(true);
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            if (!winReported)
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            winReported = true;
         }
 
         if (superMarketBlast.hasExploded && !SuperMarketSuccess.instance.bomb1sucess)
         {
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
-            StartCoroutine("waitGO", 1);
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            if (!failReported)
+            {
+                StartCoroutine("waitGO", 1);
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            }
+            failReported = true;
         }
     }
 
@@ -101,6 +109,8 @@ public class SupermarketManager : MonoBehaviour
 
     IEnumerator WaitToDropBomb()
     {
+        failReported = false;
+        winReported = false;
         superMarketBlast.hasExploded = false;
         delay = PlayerPrefs.GetInt("blueBombselected") == 1 ? delayBlue : realTime;
         BB = PlayerPrefs.GetInt("BONDAMbombselected") == 1;

@@ -53,6 +53,7 @@ public class ThreeBM1 : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
+    bool winSent, failSent;
 
     void Awake()
     {
@@ -86,7 +87,15 @@ public class ThreeBM1 : MonoBehaviour
             pauseMenuB.SetActive(false);
             retryB.SetActive(false);
             touchDisabler.SetActive(true);
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+            if (!winSent)
+            {
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
+                winSent = true;
+            }
+        }
+        else
+        {
+            winSent = false;
         }
 
         if (ThreeBlast1.hasExploded)
@@ -96,8 +105,16 @@ public class ThreeBM1 : MonoBehaviour
             pauseMenuB.SetActive(false);
             retryB.SetActive(false);
             hintMenu.SetActive(false);
-            StartCoroutine("waitGO", 1);
-            GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+            if (!failSent)
+            {
+                StartCoroutine("waitGO", 1);
+                GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
+                failSent = true;
+            }
+        }
+        else
+        {
+            failSent = false;
         }
     }
 

@@ -50,6 +50,8 @@ public class level2 : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
+    bool winHandled;
+    bool failHandled;
 
     void Awake()
     {
@@ -82,8 +84,10 @@ public class level2 : MonoBehaviour
             Onebombsafe = true;
         }
 
-        if (Onebombsafe && (level2B.instance == null || sucessIndicator2.bomb2sucess))
+        if (!(Onebombsafe && (level2B.instance == null || sucessIndicator2.bomb2sucess))) winHandled = false;
+        if (Onebombsafe && (level2B.instance == null || sucessIndicator2.bomb2sucess) && !winHandled)
         {
+            winHandled = true;
             StopCoroutine("WaitToDropBomb");
             won.SetActive(true);
             pauseMenu.SetActive(false);
@@ -92,8 +96,10 @@ public class level2 : MonoBehaviour
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
         }
 
-        if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess)
+        if (!blast.hasExploded) failHandled = false;
+        if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess && !failHandled)
         {
+            failHandled = true;
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
             hintMenu.SetActive(false);

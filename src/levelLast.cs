@@ -50,6 +50,8 @@ public class levelLast : MonoBehaviour
     [SerializeField]
     private string Level_Name;
     bool Isunpause;
+    bool winHandled;
+    bool failHandled;
 
     void Awake()
     {
@@ -81,8 +83,10 @@ public class levelLast : MonoBehaviour
             level2.countdown -= Time.deltaTime;
         }
 
-        if (lvl14BCount.bCount == 2)
+        if (lvl14BCount.bCount != 2) winHandled = false;
+        if (lvl14BCount.bCount == 2 && !winHandled)
         {
+            winHandled = true;
             StopCoroutine("WaitToDropBomb2");
             // Both bombs are safe: ratingManager rates the level on sucessIndicator.
             sucessIndicator.instance.bomb1sucess = true;
@@ -93,8 +97,10 @@ public class levelLast : MonoBehaviour
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);
         }
 
-        if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess)
+        if (!blast.hasExploded) failHandled = false;
+        if (blast.hasExploded && !sucessIndicator.instance.bomb1sucess && !failHandled)
         {
+            failHandled = true;
             pauseMenu.SetActive(false);
             retryB.SetActive(false);
             StartCoroutine("waitGO", 1);

@@ -200,6 +200,9 @@ public class Lvl26Manager : MonoBehaviour
     /// halfway through it.
     /// </summary>
     bool Isunpause;
+    bool failHandled;
+    bool detectedHandled;
+    bool winHandled;
     public static  bool Onebombsafe=false;
 
     /// <summary>
@@ -346,11 +349,12 @@ public class Lvl26Manager : MonoBehaviour
             anim.SetBool("alert", false);
         }
 
-        // This branch runs every physics step for as long as the flag stays set, so
-        // startAfterGOver has to clear lvl26Blast.hasExploded to leave the lost state; meanwhile
-        // markers, start effects, the timer and the gameplay buttons stay hidden.
-        if (lvl26Blast.hasExploded)           // handles the losing 
+        // This branch runs once per loss; startAfterGOver has to clear lvl26Blast.hasExploded to
+        // leave the lost state, and meanwhile markers, start effects, the timer and the gameplay
+        // buttons stay hidden.
+        if (lvl26Blast.hasExploded && !failHandled)           // handles the losing 
         {
+            failHandled = true;
 
             bombStartFx.SetActive(false);
             bombStartFxDup1.SetActive(false);
@@ -374,12 +378,17 @@ public class Lvl26Manager : MonoBehaviour
             StopCoroutine("WaitToDropBomb2");
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
         }
+        else if (!lvl26Blast.hasExploded)
+        {
+            failHandled = false;
+        }
 
         // Detection mirrors losing, but it also enables this object's own AudioSource and removes
         // every Bomb1-tagged bomb at once; startAfterDETECTED clears arREDZONE.inRedZone to leave
         // it.
-        if (arREDZONE.inRedZone)
+        if (arREDZONE.inRedZone && !detectedHandled)
         {
+            detectedHandled = true;
             bombStartFx.SetActive(false);
             bombStartFxDup1.SetActive(false);
             BombSpot.SetActive(false);
@@ -410,6 +419,10 @@ public class Lvl26Manager : MonoBehaviour
             StopCoroutine("WaitToDropBomb2");
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Fail, Level_Name);
         }
+        else if (!arREDZONE.inRedZone)
+        {
+            detectedHandled = false;
+        }
 
         // offRikaSFX clears rikaTouched before it waits, so the sound starts once per touch rather
         // than on every step.
@@ -439,8 +452,9 @@ public class Lvl26Manager : MonoBehaviour
 
         // Win state: pending spawns are stopped, markers and gameplay buttons are hidden, and
         // WIN_delay shows the win panel after half a second.
-        if (bombsSafeCount == 2)          // handles the levels passing trigger
+        if (bombsSafeCount == 2 && !winHandled)          // handles the levels passing trigger
         {
+            winHandled = true;
             StopCoroutine("WaitToDropBomb");
             StopCoroutine("WaitToDropBomb2");
             BombSpot.SetActive(false);
@@ -478,6 +492,10 @@ public class Lvl26Manager : MonoBehaviour
                 });
 
             GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, Level_Name);  
+        }
+        else if (bombsSafeCount != 2)
+        {
+            winHandled = false;
         }
     }
 
@@ -824,18 +842,15 @@ public class Lvl26Manager : MonoBehaviour
             BB = false;
         }
 
-        // delay is rebuilt before this +3 on every respawn, but delayBlue and delayPUCHAKAYA keep
-        // earlier additions; with realTime 20 delay is 23 each time, while delayBlue 25 becomes
-        // 28, then 31 on the next respawn.
+        // delay is rebuilt before this +3 on every respawn; delayBlue got its +3 in
+        // hintTimerpause, so with realTime 20 delay is 23 each time and delayBlue 25 stays 28.
         if (timeSucess)
         {
             delay += 3;
-            delayBlue += 3;
-            delayPUCHAKAYA += 3;
              
         }
 
-        // Applied after the bonus, so a blue bomb always uses the accumulated delayBlue.
+        // Applied after the bonus, so a blue bomb always uses the raised delayBlue.
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
             delay = delayBlue;

@@ -164,7 +164,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("New5_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("Newlvl5stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Single(Host.AnalyticsEvents, e => e == "AddProgressionEvent(Complete)");
         NoExceptions();
     }
 
@@ -191,6 +191,11 @@ public class LevelTests : GameTest
         Host.ApplicationPause(true);
         Assert.True(manager.GOver.activeSelf && !manager.pauseMenu.activeSelf);
         Assert.Equal(1f, Time.timeScale);
+        Assert.Single(Host.AnalyticsEvents, e => e == "AddProgressionEvent(Fail)");
+
+        manager.startAfterGOver();
+        Host.Run(8f);
+        Assert.Equal(2, System.Linq.Enumerable.Count(Host.AnalyticsEvents, e => e == "AddProgressionEvent(Fail)"));
         NoExceptions();
     }
 

@@ -40,6 +40,8 @@ public class L23ChaR2 : MonoBehaviour
                         redZone.SetActive(false);
                         Character.enabled = true;
                         Sight.SetActive(false);
+                        StopCoroutine("AutoCloseAnim");
+                        StopCoroutine("AutoCloseSFX");
                         StartCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseSFX");
                     }

@@ -42,6 +42,7 @@ public class L24Doc : MonoBehaviour
                         humnTouched = true;
                         Debug.Log("Doctor touched");
                         redZone.SetActive(false);
+                        StopCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseAnim");
 
                     }

@@ -43,6 +43,7 @@ public class L24Nurse1 : MonoBehaviour
                         humnTouched = true;
                         Debug.Log("Nurse touched");
                         redZone.SetActive(false);
+                        StopCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseAnim");
 
                     }

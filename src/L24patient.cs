@@ -43,6 +43,7 @@ public class L24patient : MonoBehaviour
                         humnTouched = true;
                         Debug.Log("patient touched");
                         redZone.SetActive(true);
+                        StopCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseAnim");
 
                     }

@@ -35,6 +35,8 @@ public class Lady : MonoBehaviour {
 					redZone.SetActive (false);
                     Character.enabled = true;
                     Sight.SetActive(false);
+                    StopCoroutine("AutoCloseAnim");
+                    StopCoroutine("AutoCloseSFX");
                     StartCoroutine("AutoCloseAnim");
                     StartCoroutine("AutoCloseSFX");
                 }

@@ -37,6 +37,8 @@ public class SwinChar : MonoBehaviour
                         Character.enabled = true;
                         Sight.SetActive(false);
 
+                        StopCoroutine("AutoCloseAnim");
+                        StopCoroutine("AutoCloseSFX");
                         StartCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseSFX");
                     }

@@ -57,9 +57,10 @@ public class archard2 : MonoBehaviour
                         redZone.SetActive(false);
                         Character.enabled = true;
                         Sight.SetActive(false);
-                        // Each tap starts its own pair of timers. After taps at 0 s and 2 s, the
-                        // first pair restores everything at 3.5 s and the second pair repeats it
-                        // at 5.5 s.
+                        // A new tap stops the last tap's timers, so everything is restored 3.5 s after
+                        // the latest tap.
+                        StopCoroutine("AutoCloseAnim");
+                        StopCoroutine("AutoCloseSFX");
                         StartCoroutine("AutoCloseAnim");
                         StartCoroutine("AutoCloseSFX");
                     }

@@ -39,7 +39,7 @@ public class gf3 : MonoBehaviour
 
         if (!Chestbutton.IsInteractable())
         {
-            if (((int)PlayerPrefs.GetInt("day3Collected")) == 1)
+            if (((int)PlayerPrefs.GetInt("day3Collected")) != 1)
             { 
                 if (IsChestReady())
                 {

@@ -39,7 +39,7 @@ public class giftManager : MonoBehaviour
 
         if (!Chestbutton.IsInteractable())
         {
-            if (((int)PlayerPrefs.GetInt("day1Collected")) == 1)
+            if (((int)PlayerPrefs.GetInt("day1Collected")) != 1)
             { 
                 if (IsChestReady())
                 {

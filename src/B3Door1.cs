@@ -42,7 +42,7 @@ public class B3Door1 : MonoBehaviour
                         // This is checked only once the door has been hit. The return ends Update
                         // for the whole frame, so a tap on an interface element lying over the
                         // door does nothing.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

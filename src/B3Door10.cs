@@ -48,7 +48,7 @@ public class B3Door10 : MonoBehaviour
                     {
                         // Interface taps are filtered only after the raycast has hit this door.
                         // Returning here skips the rest of Update for the frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

@@ -45,7 +45,7 @@ public class B3Door2 : MonoBehaviour
                     {
                         // This return leaves Update for the whole frame, so a touch on an
                         // interface element above the door neither opens nor closes it.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

@@ -41,7 +41,7 @@ public class B3Door3 : MonoBehaviour
                     {
                         // Only taps not over an interface element get past this point. The return
                         // ends the whole Update call for the frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

@@ -41,7 +41,7 @@ public class B3Door4 : MonoBehaviour
                     {
                         // This stops the tap only after it has been found to hit the door.
                         // Returning here skips all remaining input handling this frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

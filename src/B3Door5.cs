@@ -41,7 +41,7 @@ public class B3Door5 : MonoBehaviour
                     {
                         // When the touch is over an interface element, Update returns here and the
                         // door keeps its state.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

@@ -44,7 +44,7 @@ public class B3Door6 : MonoBehaviour
                     {
                         // The interface test applies only to door hits. Returning here also skips
                         // the touch-end check at the bottom of Update for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

@@ -41,7 +41,7 @@ public class B3Door7 : MonoBehaviour
                     {
                         // This skips taps landing over an interface element. The return ends the
                         // frame's Update, so nothing below runs.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

@@ -41,7 +41,7 @@ public class B3Door8 : MonoBehaviour
                     {
                         // This filters only taps that hit the door. A touch over an interface
                         // element ends Update for the frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

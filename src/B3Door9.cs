@@ -41,7 +41,7 @@ public class B3Door9 : MonoBehaviour
                     {
                         // Interface touches are filtered here, after the door hit. The return ends
                         // this frame's Update entirely.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         touchedd = true;

@@ -29,7 +29,7 @@ public class Barchair3 : MonoBehaviour
                     if (hit.collider.CompareTag("cc3"))
                     {
                         {
-                            if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             {
                                 return;
                             }

@@ -27,7 +27,7 @@ public class BookRack03 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("b3"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject()
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)
                             || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;

@@ -32,7 +32,7 @@ public class BrokenChair : MonoBehaviour
                     if (Hit.collider.CompareTag("Chair2"))
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         chairSfx.enabled = true;
                         anim.SetBool("IsChair2", true);

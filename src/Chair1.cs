@@ -33,7 +33,7 @@ public class Chair1 : MonoBehaviour
                 {
                     if (Hit.collider.CompareTag("Chair"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         chairSfx.enabled = true;
                         anim.SetBool("IsChair", true);

@@ -47,7 +47,7 @@ public class ClockRika : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("ClockRika")) 
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() ||
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
                        EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;

@@ -35,7 +35,7 @@ public class CrimeFan1 : MonoBehaviour
                 {
                     if (Hit.collider.CompareTag("Fan"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         au.enabled = true;
                         fan.fanSpeed = 15f;

@@ -34,7 +34,7 @@ public class CrimeFan2 : MonoBehaviour
                 {
                     if (Hit.collider.CompareTag("Fan2"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         au.enabled = true;
                         fan.fanSpeed = 15f;
@@ -46,7 +46,7 @@ public class CrimeFan2 : MonoBehaviour
                     }
                     if (Hit.collider.CompareTag("Fan2"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         au.enabled = true;
                         fan.fanSpeed = 15f;

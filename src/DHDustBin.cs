@@ -30,7 +30,7 @@ public class DHDustBin : MonoBehaviour
 
                     if (hit.collider.CompareTag("bin"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -47,7 +47,7 @@ public class DHwardrobe : MonoBehaviour
                         {
                             // Touches over UI are ignored; the early return also skips the
                             // animator update below.
-                            if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             {
                                 return;
                             }

@@ -30,7 +30,7 @@ public class DHrack : MonoBehaviour
 
                     if (hit.collider.CompareTag("rack"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

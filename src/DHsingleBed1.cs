@@ -27,7 +27,7 @@ public class DHsingleBed1 : MonoBehaviour {
 
                     if (hit.collider.CompareTag("Bed1"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -48,7 +48,7 @@ public class DHsink : MonoBehaviour
                         {
                             // Taps over UI are ignored; this return also leaves Update early, so
                             // the animator check at the end is skipped for that frame.
-                            if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             {
                                 return;
                             }

@@ -32,7 +32,7 @@ public class DJ_aanandhi : MonoBehaviour {
 
 
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         if (DJ.OFF) {

@@ -31,7 +31,7 @@ public class Desk : MonoBehaviour
                     //open
                     if (hit.collider.CompareTag("bt1"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

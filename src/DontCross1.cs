@@ -30,7 +30,7 @@ public class DontCross1 : MonoBehaviour
                 {
                     if (Hit.collider.CompareTag("d1"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         chairSfx.enabled = true;
                         anim.SetBool("Isd1", true);

@@ -30,7 +30,7 @@ public class DontCross2 : MonoBehaviour
                 {
                     if (Hit.collider.CompareTag("d2"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         chairSfx.enabled = true;
                         anim.SetBool("Isd2", true);

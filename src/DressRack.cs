@@ -34,7 +34,7 @@ public class DressRack : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("BookRack"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         sfx.enabled = true;

@@ -25,7 +25,7 @@ public class Edge3 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("b3"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -23,7 +23,7 @@ public class Edge6 : MonoBehaviour {
 
                     if (hit.collider.CompareTag("b6")) {
 
-						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject () || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;	
 						}				

@@ -35,7 +35,7 @@ public class ExitLVL6 : MonoBehaviour
                     if (hit.collider.CompareTag("basement"))
                     {
                         // Returning here also skips the noacessText call further down.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -40,7 +40,7 @@ public class Exit_level2 : MonoBehaviour
                     {
                         // The return leaves Update entirely, so a tap over UI neither opens nor
                         // closes the door.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -26,7 +26,7 @@ private int speed;
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit)) {
 					if (hit.collider.CompareTag ("Fan2")) {
-						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null) {
+						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null) {
 							return;
 						}
 						fan2.fspeed = 15f;

@@ -35,7 +35,7 @@ public class Fan_control3 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Fan3"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject()
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)
                             || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;

@@ -36,7 +36,7 @@ public class Fan_new1 : MonoBehaviour
 
                     if (hit.collider.CompareTag("Fan2"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }
@@ -53,7 +53,7 @@ public class Fan_new1 : MonoBehaviour
                     }
                     if (hit.collider.CompareTag("Fan2"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

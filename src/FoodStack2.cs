@@ -29,7 +29,7 @@ public  static bool doorTouched;
 
 				if (hit.collider.CompareTag ("fs2")) {
 
-							if (EventSystem.current.IsPointerOverGameObject()||EventSystem.current.currentSelectedGameObject != null)
+							if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||EventSystem.current.currentSelectedGameObject != null)
 								return;
 
 

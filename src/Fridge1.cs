@@ -32,7 +32,7 @@ public  static bool screentouched;
 
 				if (hit.collider.CompareTag ("cc1")) {
 
-							if (EventSystem.current.IsPointerOverGameObject()||EventSystem.current.currentSelectedGameObject != null)
+							if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||EventSystem.current.currentSelectedGameObject != null)
 								return;
 
 

@@ -41,7 +41,7 @@ public class L23BigTable : MonoBehaviour
 					if (hit.collider.CompareTag("table2"))
 					{
 						//if touching UI then return 
-						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;
 						}

@@ -27,7 +27,7 @@ public class L23FatLibrarian : MonoBehaviour
 
                 if (Physics.Raycast(ray, out hit) && hit.collider.CompareTag("Player"))
                 {
-                    if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                    if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                     {
                         return;
                     }

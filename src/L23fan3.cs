@@ -40,7 +40,7 @@ public class L23fan3 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Fan3"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

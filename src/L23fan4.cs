@@ -36,7 +36,7 @@ public class L23fan4 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Fan4") && L23smallTable2.turned == true)
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -43,7 +43,7 @@ public class L23smallTable2 : MonoBehaviour
 					if (hit.collider.CompareTag("s2"))
 					{
 						//if touching UI then return 
-						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;
 						}

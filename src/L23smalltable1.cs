@@ -40,7 +40,7 @@ public class L23smalltable1 : MonoBehaviour
 					if (hit.collider.CompareTag("d1"))
 					{
 						//if touching UI then return 
-						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;
 						}

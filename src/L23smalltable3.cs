@@ -39,7 +39,7 @@ public class L23smalltable3 : MonoBehaviour
 					if (hit.collider.CompareTag("d4"))
 					{
 						//if touching UI then return 
-						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;
 						}

@@ -33,7 +33,7 @@ public class L242wayTable : MonoBehaviour
                     if (hit.collider.CompareTag("Rtable"))
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         touchedd = true;
                         sfx.enabled = true;

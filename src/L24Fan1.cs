@@ -33,7 +33,7 @@ public class L24Fan1 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Fan"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         au.enabled = true;
                         fan.fanSpeed = 15;

@@ -34,7 +34,7 @@ public class L24Nurse1 : MonoBehaviour
                     if (hit.collider.CompareTag("Nurse"))
                     {
 
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -32,7 +32,7 @@ public class L24ReceptionT : MonoBehaviour
                     if (hit.collider.CompareTag("Table"))
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         touchedd = true;
                         sfx.enabled = true;

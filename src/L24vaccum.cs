@@ -31,7 +31,7 @@ public class L24vaccum : MonoBehaviour
                     if (( hit.collider.CompareTag("vc1")) && L24Box.BoxMoved)
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         au.enabled = true;
                         vacON1 = true;

@@ -30,7 +30,7 @@ public class L26Door1 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("dr1"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -38,7 +38,7 @@ public class L31AudiLeft : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Audi1Left")) //tag for an object
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null) //eventsystem for gameobject
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null) //eventsystem for gameobject
                         {
                             return;
                         }

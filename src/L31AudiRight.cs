@@ -41,7 +41,7 @@ public class L31AudiRight : MonoBehaviour
                     {
                         // Returning leaves Update entirely, skipping the closing branch and the
                         // anim enable check for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null) //eventsystem for gameobject
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null) //eventsystem for gameobject
                         {
                             return;
                         }

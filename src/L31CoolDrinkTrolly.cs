@@ -41,7 +41,7 @@ public class L31CoolDrinkTrolly : MonoBehaviour
                     {
                         // Taps over UI, or made while a UI object is selected, are ignored. The
                         // return also skips the animator sync below for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

@@ -41,7 +41,7 @@ public class L31Dustbin : MonoBehaviour
 
                     if (hit.collider.CompareTag("Dustbin"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

@@ -43,7 +43,7 @@ public class L31Dustbin1 : MonoBehaviour
                     {
                         // A tap on UI, or any selected UI object, cancels the tap. The early
                         // return also skips the animator sync for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

@@ -44,7 +44,7 @@ public class L31Dustbin2 : MonoBehaviour
                     {
                         // UI touches and a selected UI object block the tap. The return skips the
                         // explosion check for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

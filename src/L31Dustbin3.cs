@@ -43,7 +43,7 @@ public class L31Dustbin3 : MonoBehaviour
                     {
                         // Tapping through UI, or while UI holds the selection, does nothing. The
                         // return also skips the animator sync for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

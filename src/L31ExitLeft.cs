@@ -46,7 +46,7 @@ public class L31ExitLeft : MonoBehaviour
                     {
                         // A tap over UI, or while UI has a selection, is dropped. The return skips
                         // the animator sync for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

@@ -43,7 +43,7 @@ public class L31Fridge : MonoBehaviour
                     {
                         // UI taps and any selected UI object cancel the tap. The return also skips
                         // the animator check for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

@@ -43,7 +43,7 @@ public class L31Fridge1 : MonoBehaviour
                     {
                         // Ignores taps on UI or while UI is selected. The return skips the
                         // animator sync for the frame.
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

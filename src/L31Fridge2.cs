@@ -43,7 +43,7 @@ public class L31Fridge2 : MonoBehaviour
                     {
                         // Drops taps over UI or while UI is selected. The early return skips the
                         // animator sync this frame.
-                        if (EventSystem.current.IsPointerOverGameObject()||(EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)||(EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

@@ -28,7 +28,7 @@ public class L4sofa : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Sofa"))
                     {
-                        if ((EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null))
+                        if ((EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

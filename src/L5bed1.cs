@@ -31,7 +31,7 @@ public class L5bed1 : MonoBehaviour {
                 {
                     if (rayhit.collider.CompareTag("Bed"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -33,7 +33,7 @@ public class L5bed2 : MonoBehaviour
                 {
                     if (rayhit.collider.CompareTag("Bed2"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

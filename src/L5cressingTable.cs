@@ -29,7 +29,7 @@ public class L5cressingTable : MonoBehaviour {
                 {
                     if (rayhit.collider.CompareTag("dressing"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

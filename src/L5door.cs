@@ -35,7 +35,7 @@ public class L5door : MonoBehaviour
         		{
         	 		if(hit.collider.CompareTag("door") )
         	 		{ 
-        	 			if(EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null) return;
+        	 			if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null) return;
 
         	 			touchedd = true;
         	 			sfx.enabled = true;

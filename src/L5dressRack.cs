@@ -29,7 +29,7 @@ public class L5dressRack : MonoBehaviour {
 		// We check if the Ray we sent hits anything, and if it hits this object:
 		if (Physics.Raycast (ray, out hit)) {
 		if (hit.collider.CompareTag ("BookRack2")) {
-		if(EventSystem.current.IsPointerOverGameObject() ||
+		if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
 			EventSystem.current.currentSelectedGameObject != null)
 		{
 				return;

@@ -32,7 +32,7 @@ public class L5fan1 : MonoBehaviour {
 				// We check if the Ray we sent hits anything, and if it hits this object:
 				if (Physics.Raycast (ray, out hit)) {
 					if (hit.collider.CompareTag ("Fan")) {
-						if(EventSystem.current.IsPointerOverGameObject() ||
+						if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
 							EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;

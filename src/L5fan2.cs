@@ -33,7 +33,7 @@ public class L5fan2: MonoBehaviour {
 				// We check if the Ray we sent hits anything, and if it hits this object:
 				if (Physics.Raycast (ray, out hit)) {
 					if (hit.collider.CompareTag ("Fan2")) {
-						if(EventSystem.current.IsPointerOverGameObject() ||
+						if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
 							EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;

@@ -34,7 +34,7 @@ public class L6chair : MonoBehaviour
         	 		if(hit.collider.CompareTag("Chair1") )
         	 		{ 
 
-        	 			if(EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null) return;
+        	 			if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null) return;
 
         	 			au.enabled = true;
         	 			StartCoroutine("offsfx");

@@ -36,7 +36,7 @@ public class L6fan1 : MonoBehaviour
         	 		if(hit.collider.CompareTag("Fan") )
         	 		{ 
 
-        	 			if(EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null) return;
+        	 			if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null) return;
 
 
 

@@ -37,7 +37,7 @@ public class L6fridge : MonoBehaviour
                     if (hit.collider.CompareTag("Fridge"))
                     {
 
-                       if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                       if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         { return; }
 
                        touchedd=true;

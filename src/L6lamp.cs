@@ -37,7 +37,7 @@ public class L6lamp : MonoBehaviour
                     if (hit.collider.CompareTag("Table"))
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         { return; }
 
                         au.enabled = true;

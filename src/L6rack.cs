@@ -16,7 +16,7 @@ public class L6rack : MonoBehaviour {
 						RaycastHit hit;
 							if(Physics.Raycast(r, out hit)){
 									if(hit.collider.CompareTag("cprd")){
-										if(EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null){
+										if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null){
 										return; //events
 													}
 										Debug.Log ("shelf opened");

@@ -20,7 +20,7 @@ public class L6sofa : MonoBehaviour {
 						RaycastHit hit;
 							if(Physics.Raycast(r, out hit)){
 									if(hit.collider.CompareTag("Sofa")){
-										if(EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null){
+										if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null){
 										return; //events overlapping
 								}
 										au.enabled=true;

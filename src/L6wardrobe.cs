@@ -19,7 +19,7 @@ public class L6wardrobe : MonoBehaviour {
 						RaycastHit hit;
 							if(Physics.Raycast(r, out hit)){
 								if(hit.collider.CompareTag("wardrobeDoors")){
-									if(EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null){
+									if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null){
 											return;
 														}
 								au.enabled=true;

@@ -27,7 +27,7 @@ public class LIB2_trolley : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("aanandhi"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -35,7 +35,7 @@ public class LVL32_AC : MonoBehaviour
                 {
                     if (hitcollider.collider.CompareTag("Fan"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || (EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || (EventSystem.current.currentSelectedGameObject != null))
                         {
 
                             return;

@@ -27,7 +27,7 @@ public class Lavatory : MonoBehaviour {
 
                     if (hit.collider.CompareTag("lavatory"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

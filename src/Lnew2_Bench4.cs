@@ -30,7 +30,7 @@ public class Lnew2_Bench4 : MonoBehaviour
 
         if (hit.collider.CompareTag ("4"))
                     {
-                           if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                           if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                           return;
                                }

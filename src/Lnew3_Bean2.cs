@@ -25,7 +25,7 @@ public class Lnew3_Bean2 : MonoBehaviour
 			{
 				if (raycastHit.collider.CompareTag ("bean2"))
 				{
-					if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null) 
+					if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null) 
 					{
 						return;
 					}

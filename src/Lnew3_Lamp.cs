@@ -24,7 +24,7 @@ public class Lnew3_Lamp : MonoBehaviour
 			{
 				if (raycastHit.collider.CompareTag ("lamp"))
 				{
-					if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null) 
+					if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null) 
 					{
 						return;
 					}

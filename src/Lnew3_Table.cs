@@ -32,7 +32,7 @@ public class Lnew3_Table : MonoBehaviour
 					if (hit.collider.CompareTag("table2"))
 					{
 
-						if (EventSystem.current.IsPointerOverGameObject() ||
+						if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
 							EventSystem.current.currentSelectedGameObject != null)
 						{
 

@@ -25,7 +25,7 @@ void Update () {
 			if (Physics.Raycast (raycast, out Hit)) {
 
 				if (Hit.collider.CompareTag("1")) {
-					if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null){
+					if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null){
 						return;
 					}
 

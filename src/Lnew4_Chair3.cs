@@ -26,7 +26,7 @@ void Update () {
 			if (Physics.Raycast (raycast, out Hit)) {
 
 				if (Hit.collider.CompareTag("3")) {
-					if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null){
+					if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null){
 						return;
 					}
 

@@ -29,7 +29,7 @@ public class Lnew4_Door : MonoBehaviour {
 
 				if (Physics.Raycast (r,out hit)) {
 					if (hit.collider.CompareTag ("dr10")) {
-						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null) {
+						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null) {
 							return;
 						}
 

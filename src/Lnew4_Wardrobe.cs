@@ -26,7 +26,7 @@ public class Lnew4_Wardrobe : MonoBehaviour {
 
 				if (Physics.Raycast (r,out hit)) {
 					if (hit.collider.CompareTag ("Table")) {
-						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null) {
+						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null) {
 							return;
 						}
 

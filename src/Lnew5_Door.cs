@@ -34,7 +34,7 @@ public class Lnew5_Door : MonoBehaviour
 
                     if (hit.collider.CompareTag("door"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                           return;
 
 

@@ -40,7 +40,7 @@ public class Lnew5_Fan1 : MonoBehaviour
                     if (hit.collider.CompareTag("bean1"))
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         au.enabled = true;

@@ -29,7 +29,7 @@ public class Lnew5_Table : MonoBehaviour
                 {
                     if (val.collider.CompareTag("table2"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

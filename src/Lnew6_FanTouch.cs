@@ -38,7 +38,7 @@ public class Lnew6_FanTouch : MonoBehaviour
         		{
         			if (hit.collider.CompareTag("Fan"))
         			{
-        				if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current. currentSelectedGameObject != null)
+        				if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current. currentSelectedGameObject != null)
         				{
              				return;
         				}

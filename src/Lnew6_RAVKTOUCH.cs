@@ -31,7 +31,7 @@ public class Lnew6_RAVKTOUCH : MonoBehaviour
         		{
         			if (hit.collider.CompareTag("Table"))
         			{
-        				if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current. currentSelectedGameObject != null)
+        				if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current. currentSelectedGameObject != null)
         				{
              				return;
         				}

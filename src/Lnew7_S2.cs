@@ -31,7 +31,7 @@ public class Lnew7_S2 : MonoBehaviour
 				{
 					if (hit.collider.CompareTag("2"))
 					{
-						if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+						if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;
 						}

@@ -30,7 +30,7 @@ public class Lnew7_S3 : MonoBehaviour
 				{
 					if (hit.collider.CompareTag("3"))
 					{
-						if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+						if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;
 						}

@@ -28,7 +28,7 @@ using UnityEngine.EventSystems;
                     {
                         if (hit.collider.CompareTag("rack"))
                         {
-                            if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             {
                                 return;
                             }

@@ -31,7 +31,7 @@ public class Lvl22ac7 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("ac7"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

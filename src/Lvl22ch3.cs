@@ -30,7 +30,7 @@ public class Lvl22ch3 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("c3"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -32,7 +32,7 @@ public class Lvl23doorMID : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("doorMid"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -44,7 +44,7 @@ public class MHcurtain1 : MonoBehaviour
                     //1to5  open
                     if (hit.collider.CompareTag("Curtain"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }
@@ -164,7 +164,7 @@ public class MHcurtain2 : MonoBehaviour
                     //1to5  open
                     if (hit.collider.CompareTag("Curtain2"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -30,7 +30,7 @@ public class PUB_C2 : MonoBehaviour
                     if (hit.collider.CompareTag("H1"))
 
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
 
                         {
                             return;

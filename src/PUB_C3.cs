@@ -31,7 +31,7 @@ public class PUB_C3 : MonoBehaviour
                     if (hit.collider.CompareTag("Player"))
 
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
 
                         {
                             return;

@@ -31,7 +31,7 @@ public class PUB_C4 : MonoBehaviour
                     if (hit.collider.CompareTag("Finish"))
 
                     {
-                        if(EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

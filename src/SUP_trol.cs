@@ -39,7 +39,7 @@ public class SUP_trol : MonoBehaviour
 				{
 					if (hit.collider.CompareTag("Mic"))
 					{
-						if (EventSystem.current.IsPointerOverGameObject())
+						if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
 							return;
 						if (EventSystem.current.currentSelectedGameObject != null)
 						{

@@ -32,7 +32,7 @@ public class Skel_touch : MonoBehaviour
                 {
                     if (hitcollider.collider.CompareTag("Player"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || (EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || (EventSystem.current.currentSelectedGameObject != null))
                         {
 
                             return;

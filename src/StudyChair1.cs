@@ -44,7 +44,7 @@ public class studyChair1 : MonoBehaviour
                         {
                             // UI touches are ignored; the early return also skips the animator
                             // check for this frame.
-                            if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             {
                                 return;
                             }

@@ -41,7 +41,7 @@ public class Sup_Door_Open : MonoBehaviour
 				{
 					if (hit.collider.CompareTag("door"))
 					{
-						if (EventSystem.current.IsPointerOverGameObject())
+						if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
 							return;
 						if (EventSystem.current.currentSelectedGameObject != null)
 						{

@@ -36,7 +36,7 @@ public class Thief_rika : MonoBehaviour {
                 {
                     if (hit.collider.CompareTag("HumanRika"))
                     {
-						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject () || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 						{
 							return;	
 						}

@@ -28,7 +28,7 @@ public class WitzIdle : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Wit2"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                             return;
                         doorTouched = true;
                         StartCoroutine("offsfx");

@@ -48,7 +48,7 @@ public class arcade4 : MonoBehaviour
                     {
                         // A touch over UI returns from Update at once, which also skips the
                         // animator check below for that frame.
-                        if (EventSystem.current.IsPointerOverGameObject() ||
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
 
                         EventSystem.current.currentSelectedGameObject != null) { return; }
                       

@@ -50,7 +50,7 @@ public class archard1 : MonoBehaviour
                     
                     if (hit.collider.CompareTag("Char2"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() ||
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
 
                         EventSystem.current.currentSelectedGameObject != null) 
                         {

@@ -48,7 +48,7 @@ public class archard2 : MonoBehaviour
                     
                     if (hit.collider.CompareTag("student"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() ||
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) ||
 
                         EventSystem.current.currentSelectedGameObject != null) { return; }
                         anim.SetBool("Student", true);

@@ -41,7 +41,7 @@ public class basket3 : MonoBehaviour
 				{
 					if (hit.collider.CompareTag("b3"))
 					{
-						if (EventSystem.current.IsPointerOverGameObject())
+						if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
 							return;
 						if (EventSystem.current.currentSelectedGameObject != null)
 						{

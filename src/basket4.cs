@@ -24,7 +24,7 @@ public class basket4 : MonoBehaviour {
 				if (Physics.Raycast(ray,out hit)){
 					if (hit.collider.CompareTag ("b4"))
 					{
-						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject!=null) {
+						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject!=null) {
 							return;
 						}
 						chairSfx.enabled = true;

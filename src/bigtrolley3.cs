@@ -22,7 +22,7 @@ public class bigtrolley3 : MonoBehaviour {
 				if (Physics.Raycast(ray,out hit)){
 					if (hit.collider.CompareTag ("bt3"))
 					{
-						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject!=null) {
+						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject!=null) {
 							return;
 						}
 						chairSfx.enabled = true;

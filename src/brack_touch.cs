@@ -22,7 +22,7 @@ public class brack_touch : MonoBehaviour {
             {
                 if (hit.collider.CompareTag("Sofa"))
                 {
-                    if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                    if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                     {
                         return;
                        

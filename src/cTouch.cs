@@ -31,7 +31,7 @@ public class cTouch : MonoBehaviour
                     
                     if (hit.collider.CompareTag("slope"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             //exit function if clicked on UI
                             return;

@@ -24,7 +24,7 @@ public class chair_touch2 : MonoBehaviour
             {
                 if(hit.collider.CompareTag("Chair"))
                 {
-                    if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                    if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                     {
                         return;
                        

@@ -30,7 +30,7 @@ public class chan : MonoBehaviour
                     
                     if (hit.collider.CompareTag("chimney"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             //exit function if clicked on UI
                             return;

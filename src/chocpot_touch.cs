@@ -30,7 +30,7 @@ public class chocpot_touch : MonoBehaviour
 
                     if (hit.collider.CompareTag("Case"))
                     {
-                                  if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                                  if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
             return;  
                         chairSfx.enabled = true;
                         anim.SetBool("pot", true);

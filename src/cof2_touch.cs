@@ -29,7 +29,7 @@ public class cof2_touch : MonoBehaviour
 
                     if (hit.collider.CompareTag("d2"))
                     {
-                                 if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                                 if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
             return;             
                         chairSfx.enabled = true;
                         anim.SetBool("coffin", true);

@@ -29,7 +29,7 @@ public class couch_touch : MonoBehaviour
                     
                     if (hit.collider.CompareTag("Couch"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             //exit function if clicked on UI
                             return;

@@ -31,7 +31,7 @@ public class counterRika : MonoBehaviour
                 {
                     if (Hit.collider.CompareTag("HumanRika"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
                         if (Counterclicked == 0)
                         {

@@ -26,7 +26,7 @@ public class cprd_touch : MonoBehaviour
                     if (hit.collider.CompareTag("cprd"))
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             //exit function if clicked on UI
                             return;

@@ -33,7 +33,7 @@ public class curtain_touch : MonoBehaviour
                     
                     if (hit.collider.CompareTag("Curtain"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             //exit function if clicked on UI
                             return;

@@ -34,7 +34,7 @@ public class dchair1 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("d1"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
 

@@ -26,7 +26,7 @@ public class dressing_touch : MonoBehaviour {
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit)) {
 					if (hit.collider.CompareTag ("dressing")) {
-						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null) {
+						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null) {
 							return;
 						}
 

@@ -24,7 +24,7 @@ public class drunk : MonoBehaviour {
 				RaycastHit hit; 
 				if (Physics.Raycast(ray,out hit) && hit.collider.CompareTag ("drunk"))
 				{
-					if(EventSystem.current.IsPointerOverGameObject() || 
+					if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || 
 						   EventSystem.current.currentSelectedGameObject != null)
 					{ 
 						return;

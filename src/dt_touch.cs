@@ -23,7 +23,7 @@ public class dt_touch : MonoBehaviour {
 				RaycastHit hit;
 				if (Physics.Raycast (ray, out hit)) {
 					if (hit.collider.CompareTag ("Couch")) {
-						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null) {
+						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null) {
 							return;
 						}
 						au.enabled = true;

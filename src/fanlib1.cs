@@ -32,7 +32,7 @@ public class fanlib1 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Fan"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject()
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)
                             || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;

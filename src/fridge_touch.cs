@@ -25,7 +25,7 @@ public class fridge_touch : MonoBehaviour {
 				if (Physics.Raycast (ray, out hit)) {
 					
 					if (hit.collider.CompareTag ("Fridge")) {
-						if (EventSystem.current.IsPointerOverGameObject () || EventSystem.current.currentSelectedGameObject != null) {
+						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || EventSystem.current.currentSelectedGameObject != null) {
 							return;
 						}
 

@@ -22,7 +22,7 @@ public class guardControl: MonoBehaviour {
 				RaycastHit hit; 
 				if (Physics.Raycast(ray,out hit) && hit.collider.CompareTag ("guard"))
 				{
-					if(EventSystem.current.IsPointerOverGameObject() || 
+					if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || 
 						   EventSystem.current.currentSelectedGameObject != null)
 					{ 
 						return;

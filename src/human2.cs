@@ -17,7 +17,7 @@ public class human2 : MonoBehaviour {
 
                     if (hit.collider.CompareTag("human2")) {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || (EventSystem.current.currentSelectedGameObject != null)) {
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || (EventSystem.current.currentSelectedGameObject != null)) {
                             return;
                         }
                         bc.enabled = true;

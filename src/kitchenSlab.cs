@@ -27,7 +27,7 @@ public class kitchenSlab : MonoBehaviour {
 
                     if (hit.collider.CompareTag("speaker"))
                     {
-						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject () || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+						if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 						{
 															
 							return;	

@@ -33,7 +33,7 @@ public class lamp3 : MonoBehaviour
                     //if detected object has the tag, light will turn on
                     if (hit.collider.CompareTag("lamp"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || (EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || (EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

@@ -34,7 +34,7 @@ public class lamp_touch2 : MonoBehaviour
                     if (hit.collider.CompareTag("Lamp"))
                     {
 
-                        if (EventSystem.current.IsPointerOverGameObject() || (EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || (EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

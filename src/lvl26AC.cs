@@ -23,7 +23,7 @@ public class lvl26AC : MonoBehaviour {
                 {
                     if (hit.collider.CompareTag("st3"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {                       
                             return;
                         }                  	

@@ -17,7 +17,7 @@ public class lvl8table : MonoBehaviour
 			{
 				if (raycastHit.collider.CompareTag("table2"))
 				{
-					if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+					if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 					{
 						return;
 					}

@@ -33,7 +33,7 @@ public class mainDoor : MonoBehaviour
                     {
                         // This return leaves Update entirely, so the frame also skips the close
                         // branch and the animator enable check below.
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject()
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)
 || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                             return;
                         

@@ -29,7 +29,7 @@ public class mummyCmove : MonoBehaviour
 
                     if (hit.collider.CompareTag("mummy"))
                     {
-                                   if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                                   if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
             return;          
                         chairSfx.enabled = true;
                         anim.SetBool("coffin", true);

@@ -26,7 +26,7 @@ public class newchari : MonoBehaviour
 			{
 				if (hitInfo.collider.CompareTag("Chair"))
 				{
-					if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+					if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 					{
 						return;
 					}

@@ -29,7 +29,7 @@ public class prop_dustbin : MonoBehaviour
 			{
 				if (hitInfo.collider.CompareTag("dustbin"))
 				{
-					if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+					if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 					{
 						return;
 					}

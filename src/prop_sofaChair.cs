@@ -18,7 +18,7 @@ public class prop_sofaChair : MonoBehaviour
 			RaycastHit hitInfo;
 			if (Physics.Raycast(ray, out hitInfo) && hitInfo.collider.CompareTag("Sofa"))
 			{
-				if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+				if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
 				{
 					return;
 				}

@@ -30,7 +30,7 @@ public class pump2 : MonoBehaviour
 
                     if (hit.collider.CompareTag("g2"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null))
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null))
                         {
                             return;
                         }

@@ -32,7 +32,7 @@ public class skul_touch : MonoBehaviour
                 {
                     if (hitcollider.collider.CompareTag("H1"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || (EventSystem.current.currentSelectedGameObject != null))
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || (EventSystem.current.currentSelectedGameObject != null))
                         {
 
                             return;

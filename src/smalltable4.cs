@@ -28,7 +28,7 @@ public class smalltable4 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("d4"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             {
                                 return;
                             }

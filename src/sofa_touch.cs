@@ -41,7 +41,7 @@ public class sofa_touch : MonoBehaviour
                     if (raycastHit.collider.CompareTag("Sofa"))
 
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -24,7 +24,7 @@ public class student : MonoBehaviour {
 				RaycastHit hit; 
 				if (Physics.Raycast(ray,out hit) && hit.collider.CompareTag ("student"))
 				{
-					if(EventSystem.current.IsPointerOverGameObject() || 
+					if(EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || 
 						   EventSystem.current.currentSelectedGameObject != null)
 					{ 
 						return;

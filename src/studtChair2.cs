@@ -44,7 +44,7 @@ public class studtChair2 : MonoBehaviour
                         {
                             // Touches on UI are ignored; returning here also skips the explosion
                             // check for this frame.
-                            if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                            if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             {
                                 return;
                             }

@@ -33,7 +33,7 @@ public class toool_touch2 : MonoBehaviour
                     {
                         sfx.enabled = true;
                         StartCoroutine("offsfx");
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

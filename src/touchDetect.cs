@@ -33,7 +33,7 @@ public class touchDetect : MonoBehaviour
 
                         // A tap over UI, or any tap while a UI element is selected, ends the whole
                         // Update for this frame.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
 

@@ -33,7 +33,7 @@ public class upchair1 : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Chair1"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
 

@@ -41,7 +41,7 @@ public class vaccum1_Control : MonoBehaviour
                     {
                         // Ignores the tap when it lands on UI or a UI element is selected, so
                         // pressing a UI control does not also toggle the vacuum.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -39,7 +39,7 @@ public class vaccun2_control : MonoBehaviour
                     {
                         // Returns before changing anything when UI is under the pointer or a UI
                         // element is selected.
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
                             return;
                         }

@@ -32,7 +32,7 @@ public class ventsTouch2 : MonoBehaviour
 
                     if (hit.collider.CompareTag("Vent2"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
 

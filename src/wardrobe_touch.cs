@@ -42,7 +42,7 @@ public class wardrobe_touch : MonoBehaviour
 
                     if (hit.collider.CompareTag("wardrobeDoors"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
 

@@ -36,7 +36,7 @@ public class washing_touch : MonoBehaviour {
 
                     if (hit.collider.CompareTag("Washing"))
                     {
-                        if (EventSystem.current.IsPointerOverGameObject() || EventSystem.current.currentSelectedGameObject != null)
+                        if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                             return;
 
                         au.enabled = true;

@@ -29,7 +29,7 @@ public class witchfly : MonoBehaviour
                 {
                     if (hit.collider.CompareTag("Wit1"))
                     {
-                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
+                        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != null)
                             return;
                         doorTouched = true;
                         StartCoroutine("offsfx");

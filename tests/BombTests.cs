@@ -32,7 +32,7 @@ public class BombTests : GameTest
         Assert.Null(Live("Bomb1"));
         Host.Run(1.5f);
         Assert.True(((GameObject)manager.GOver).activeSelf);
-        Assert.True(Event("AddProgressionEvent(Fail)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Fail)"));
 
         manager.startAfterGOver();
         Host.Run(3f);
@@ -43,7 +43,7 @@ public class BombTests : GameTest
         Assert.True(((GameObject)rating.awesomePanel).activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt(best));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 

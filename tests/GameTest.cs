@@ -149,6 +149,12 @@ public abstract class GameTest
         return Host.AnalyticsEvents.Contains(call);
     }
 
+    // How many times the game sent this event: a win or a blast sends its own once.
+    protected static int Events(string call)
+    {
+        return Host.AnalyticsEvents.Count(e => e == call);
+    }
+
     protected static void NoExceptions()
     {
         Assert.True(Host.Exceptions.Count == 0, Host.Exceptions.Count == 0 ? "" : Host.Exceptions[0].ToString());

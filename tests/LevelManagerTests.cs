@@ -24,13 +24,14 @@ public class LevelManagerTests : GameTest
     // The countdown (from delay once the bomb lands) runs out: the bomb blasts, game over shows, Fail is sent.
     static void Blast(GameObject gameOver, int delay, Func<float> countdown, Func<bool> exploded)
     {
+        int fails = Events("AddProgressionEvent(Fail)");
         Host.Run(3f);
         Assert.InRange(countdown(), delay - 3f, delay - 0.1f);
         Host.Run(delay);
         Assert.True(exploded());
         Host.Run(1.5f);
         Assert.True(gameOver.activeSelf);
-        Assert.True(Event("AddProgressionEvent(Fail)"));
+        Assert.Equal(fails + 1, Events("AddProgressionEvent(Fail)"));
     }
 
     // The win shows, Complete is sent, the unlock runs and the rating pays three stars for an awesome band.
@@ -38,7 +39,7 @@ public class LevelManagerTests : GameTest
     {
         Assert.True(((GameObject)manager.won).activeSelf);
         Assert.True(((GameObject)manager.rm.awesomePanel).activeSelf);
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         Assert.Equal(1, PlayerPrefs.GetInt("Unlocked"));
         Assert.Equal(1, PlayerPrefs.GetInt(bandKey));
         Assert.Equal(3, PlayerPrefs.GetInt(best));

@@ -38,7 +38,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("11_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("lvl12Stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -70,7 +70,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("16_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("lvl17Stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -107,7 +107,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("23_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("lvl23Stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(2, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -139,7 +139,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("24_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("lvl24Stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -164,7 +164,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("New5_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("Newlvl5stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.Single(Host.AnalyticsEvents, e => e == "AddProgressionEvent(Complete)");
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -191,11 +191,11 @@ public class LevelTests : GameTest
         Host.ApplicationPause(true);
         Assert.True(manager.GOver.activeSelf && !manager.pauseMenu.activeSelf);
         Assert.Equal(1f, Time.timeScale);
-        Assert.Single(Host.AnalyticsEvents, e => e == "AddProgressionEvent(Fail)");
+        Assert.Equal(1, Events("AddProgressionEvent(Fail)"));
 
         manager.startAfterGOver();
         Host.Run(8f);
-        Assert.Equal(2, System.Linq.Enumerable.Count(Host.AnalyticsEvents, e => e == "AddProgressionEvent(Fail)"));
+        Assert.Equal(2, Events("AddProgressionEvent(Fail)"));
         NoExceptions();
     }
 
@@ -220,7 +220,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("New7_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("Newlvl7stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -250,7 +250,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("26_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("lvl26Stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -284,7 +284,7 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("15_3stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("lvl16Stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 

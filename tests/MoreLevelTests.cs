@@ -37,7 +37,8 @@ public class MoreLevelTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("lvl27stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
         Assert.Equal(1, PlayerPrefs.GetInt("Level28"));
-        Assert.True(Event("AddProgressionEvent(Complete)") && Event("AddProgressionEvent(Complete, Level28)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
+        Assert.True(Event("AddProgressionEvent(Complete, Level28)"));
         NoExceptions();
     }
 
@@ -67,7 +68,7 @@ public class MoreLevelTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("lvl32stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
         Assert.Equal(1, PlayerPrefs.GetInt("Level33"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -92,7 +93,7 @@ public class MoreLevelTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("Lnew6stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
         Assert.Equal(1, PlayerPrefs.GetInt("Lnew7"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -117,7 +118,7 @@ public class MoreLevelTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("Lnew7stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
         Assert.Equal(1, PlayerPrefs.GetInt("Lnew8"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -142,7 +143,7 @@ public class MoreLevelTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("Lnew8stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
         Assert.Equal(1, PlayerPrefs.GetInt("Lnew9"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -164,7 +165,7 @@ public class MoreLevelTests : GameTest
         Assert.True(manager.won.activeSelf);
         Assert.Null(Live("Bomb1"));
         Assert.Equal(1, PlayerPrefs.GetInt("Bonus2"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 
@@ -186,7 +187,7 @@ public class MoreLevelTests : GameTest
         Assert.True(manager.won.activeSelf);
         Assert.Null(Live("Bomb1"));
         Assert.Equal(1, PlayerPrefs.GetInt("Bonus4"));
-        Assert.True(Event("AddProgressionEvent(Complete)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
         NoExceptions();
     }
 

@@ -31,7 +31,7 @@ public class RuleTests : GameTest
 
         Assert.Null(Live("Bomb1"));
         Assert.True(L6Blast.hasExploded && manager.GOver.activeSelf);
-        Assert.True(Event("AddProgressionEvent(Fail)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Fail)"));
 
         manager.startAfterGOver();
         Host.Frames(2);
@@ -163,7 +163,7 @@ public class RuleTests : GameTest
 
         Assert.True(manager.Detected.activeSelf && manager.touchDisabler.activeSelf && !manager.GOver.activeSelf);
         Assert.Equal(left, L6Manager.countdown);
-        Assert.True(Event("AddProgressionEvent(Fail)"));
+        Assert.Equal(1, Events("AddProgressionEvent(Fail)"));
         NoExceptions();
     }
 

@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class DHsuccess3 : MonoBehaviour {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 
 	void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
         {
             DuplexHouseManager.instance.bombsSafeCount++;
             GetComponent<BoxCollider>().enabled = false;

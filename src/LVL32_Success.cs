@@ -1,13 +1,16 @@
+using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 
 public class LVL32_Success : MonoBehaviour
 {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 
     void OnTriggerEnter(Collider other)
     {
 
-        if (other.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
         {
 
             LVL32_Managere.instance.bombsSafeCount++;

@@ -4,9 +4,11 @@ using UnityEngine;
 
 public class Lnew1_Success : MonoBehaviour
 {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
         {
             Lnew1_Manager.instance.bombsSafeCount++;
             GetComponent<BoxCollider>().enabled = false;

@@ -1,12 +1,15 @@
+using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 
 public class Lnew2_Success : MonoBehaviour {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 	
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Bomb1") 
+		if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject)) 
 		{
 			Lnew2_manager.instance.bombsSafeCount++;
 			GetComponent<BoxCollider>().enabled = false;

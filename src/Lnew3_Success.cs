@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class Lnew3_Success : MonoBehaviour {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 
 	void OnTriggerEnter (Collider other){
 
-        if (other.gameObject.tag == "Bomb1"){
+        if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject)){
             Lnew3_Manager.instance.bombsSafeCount++;
             GetComponent<BoxCollider>().enabled = false;
             StartCoroutine("wait");

@@ -4,10 +4,12 @@ using UnityEngine;
 
 public class Lnew4_Success : MonoBehaviour
 {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
         {
             Lnew4_Manager.instance.bombsSafeCount += 1;
             GetComponent<BoxCollider>().enabled = false;

@@ -4,6 +4,8 @@ using UnityEngine;
 
 public class Lnew5_Success : MonoBehaviour
 {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 	IEnumerator wait()
 	{
 		yield return new WaitForSeconds(0.5f);
@@ -11,7 +13,7 @@ public class Lnew5_Success : MonoBehaviour
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Bomb1")
+		if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
         {
 			Lnew5_Manager.instance.bombsSafeCount += 1;
 			GetComponent<BoxCollider>().enabled = false;

@@ -4,9 +4,11 @@ using UnityEngine;
 
 public class Lnew6_Success : MonoBehaviour
 {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 	private void OnTriggerEnter (Collider other)
 	{
-		if (other.gameObject.tag == "Bomb1")
+		if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
 		{
 		    Lnew6_Manager.instance.bombsSafeCount++;
             GetComponent<BoxCollider>().enabled = false;

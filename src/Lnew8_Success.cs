@@ -9,9 +9,11 @@ using UnityEngine;
 
 public class Lnew8_Success : MonoBehaviour
 {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
         {
             Lnew8_Manager.instance.bombsSafeCount ++;
             GetComponent<BoxCollider>().enabled = false;

@@ -1,11 +1,14 @@
+using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 
 public class Lvl26Success1 : MonoBehaviour {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 
 	void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Bomb1")
+        if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
         {
             Lvl26Manager.instance.bombsSafeCount++;
             GetComponent<BoxCollider>().enabled = false;

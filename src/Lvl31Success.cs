@@ -4,9 +4,11 @@ using UnityEngine;
 
 public class Lvl31Success : MonoBehaviour
 {
+    private HashSet<GameObject> countedBombs = new HashSet<GameObject>();
+
 	private void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.tag == "Bomb1")
+		if (other.gameObject.tag == "Bomb1" && countedBombs.Add(other.gameObject))
 		{
 			Lvl31Manager.instance.bombsSafeCount++;
 			GetComponent<BoxCollider>().enabled = false;

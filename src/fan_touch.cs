@@ -6,6 +6,7 @@ public class fan_touch : MonoBehaviour {
 	public Animator anim;
 	public static bool fanTouched;
 	public static bool fancep;
+	private bool propOpen;
 
 
 	// Update is called once per frame
@@ -20,7 +21,8 @@ public class fan_touch : MonoBehaviour {
 							anim.SetBool ("Ischair", true);
 							StartCoroutine ("Wait", 1);
 						}
-				if (hit.collider.CompareTag (propName) && fanTouched == true) {
+				if (hit.collider.CompareTag (propName) && propOpen) {
+					propOpen = false;
 					fanTouched = false;
 					fancep = false;
 					anim.SetBool ("Ischair", false);
@@ -34,6 +36,7 @@ public class fan_touch : MonoBehaviour {
 	IEnumerator Wait()
 	{
 		yield return new WaitForSeconds (.02f);
+		propOpen = true;
 		fanTouched = true;
 
 	}
@@ -41,6 +44,7 @@ public class fan_touch : MonoBehaviour {
 	{
 	
 				yield return new WaitForSeconds (.02f);
+				propOpen = false;
 				fanTouched = false;
 
 			}

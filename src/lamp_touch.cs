@@ -13,6 +13,7 @@ public class lamp_touch : MonoBehaviour {
     public Animator anim;
     public static bool lampTouched;
     public static bool forcep;
+    private bool propOpen;
 
     // Update is called once per frame
     void Update() {
@@ -30,7 +31,8 @@ public class lamp_touch : MonoBehaviour {
                             StartCoroutine("Wait", 1);
 
                         }
-                        if (hit.collider.CompareTag(propName) && lampTouched) {
+                        if (hit.collider.CompareTag(propName) && propOpen) {
+                            propOpen = false;
                             lampTouched = false;
                             forcep = false;
                             anim.SetBool("Islamp", false);
@@ -46,10 +48,12 @@ public class lamp_touch : MonoBehaviour {
 
     IEnumerator Wait() {
         yield return new WaitForSeconds(0.02f);
+        propOpen = true;
         lampTouched = true;
     }
     IEnumerator Wait2() {
         yield return new WaitForSeconds(0.02f);
+        propOpen = false;
         lampTouched = false;
     }
 }

@@ -170,6 +170,33 @@ public class LevelManagerTests : GameTest
     [Fact]
     public void IceLevel()
     {
+        (lvl10 manager, sucessIndicatorlvl10 exit1, sucessIndicator2 exit2) = Ice();
+        manager.startAfterGOverICEBOMB();
+        Host.Run(3.5f);
+        MoveTo<bomb1lvl10>(exit1);
+        Host.Run(4f);
+        MoveTo<bomb1Ice>(exit2);
+        Host.Run(1f);
+        Won(manager, "9_3stars", "lvl10Stars");
+    }
+
+    // After the blast, going to the background leaves the game-over panel alone, and a retry from it
+    // lifts the touch blocker and shows the timer again.
+    [Fact]
+    public void IceLevelRetriedFromGameOverPlaysAgain()
+    {
+        lvl10 manager = Ice().Item1;
+        Host.ApplicationPause(true);
+        Assert.True(manager.Gover.activeSelf && !manager.pauseMenu.activeSelf);
+        manager.Retry();
+        Host.Run(0.1f);
+        Assert.False(manager.touchDisabler.activeSelf);
+        Assert.True(manager.Timer.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    (lvl10, sucessIndicatorlvl10, sucessIndicator2) Ice()
+    {
         sucessIndicator2 exit2 = Trigger<sucessIndicator2>(new Vector3(9, 0, 0));
         sucessIndicatorlvl10 exit1 = Trigger<sucessIndicatorlvl10>(new Vector3(6, 0, 0));
         exit1.win2 = exit2.GetComponent<BoxCollider>();
@@ -188,12 +215,6 @@ public class LevelManagerTests : GameTest
         Play();
 
         Blast(manager.Gover, 20, () => lvl10.countdown, () => blastlvl10.hasExploded && blastIce.hasExploded);
-        manager.startAfterGOverICEBOMB();
-        Host.Run(3.5f);
-        MoveTo<bomb1lvl10>(exit1);
-        Host.Run(4f);
-        MoveTo<bomb1Ice>(exit2);
-        Host.Run(1f);
-        Won(manager, "9_3stars", "lvl10Stars");
+        return (manager, exit1, exit2);
     }
 }

@@ -122,6 +122,8 @@ public class SlipTests : GameTest
         chest1.ChestClick(); chest2.ChestClick(); chest3.ChestClick();
         Assert.False(chest3.GetComponent<Button>().interactable);
         Thread.Sleep(150);
+        Host.Frame();
+        Assert.True(chest1.GetComponent<Button>().interactable && chest2.GetComponent<Button>().interactable && chest3.GetComponent<Button>().interactable);
         SceneManager.LoadScene(0);
         Host.Frame();
         (chest1, chest2, chest3) = Chests();

@@ -69,11 +69,14 @@ public class ratingLib : MonoBehaviour
 
             if (rate16.lvl16)
             {
-                PlayerPrefs.SetInt("16_3stars", 0);
-                PlayerPrefs.SetInt("16_2stars", 1);
-                PlayerPrefs.SetInt("16_1stars", 0);
-
                 lvl17stars = PlayerPrefs.GetInt("lvl17Stars");
+                if (lvl17stars <= 2)
+                {
+                    PlayerPrefs.SetInt("16_3stars", 0);
+                    PlayerPrefs.SetInt("16_2stars", 1);
+                    PlayerPrefs.SetInt("16_1stars", 0);
+                }
+
                 if (lvl17stars < 2 && notcollected)
                 {
                     if (lvl17stars == 1)
@@ -99,11 +102,14 @@ public class ratingLib : MonoBehaviour
 
             if (rate16.lvl16)
             {
-                PlayerPrefs.SetInt("16_3stars", 0);
-                PlayerPrefs.SetInt("16_2stars", 0);
-                PlayerPrefs.SetInt("16_1stars", 1);
-
                 lvl17stars = PlayerPrefs.GetInt("lvl17Stars");
+                if (lvl17stars <= 1)
+                {
+                    PlayerPrefs.SetInt("16_3stars", 0);
+                    PlayerPrefs.SetInt("16_2stars", 0);
+                    PlayerPrefs.SetInt("16_1stars", 1);
+                }
+
                 if (lvl17stars < 1 && notcollected)
                 {
                     EventRewardsManager.StarCount++;

@@ -33,7 +33,7 @@ public class rotateCollectible: MonoBehaviour {
 	/// than the frame rate.
 	/// </summary>
 	void FixedUpdate () {
-		this.transform.Rotate(0, 1, 0 * rotateSpeed);
+		this.transform.Rotate(0, 1 * rotateSpeed, 0);
 	}
 	void OnTriggerEnter(Collider other)
 	{

@@ -7,7 +7,7 @@ public class rotate_Disco : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.Rotate(0,1 , 0f * rotateSpeed);
+        transform.Rotate(0, 1 * rotateSpeed, 0f);
 
     }
 }

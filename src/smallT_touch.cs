@@ -66,6 +66,7 @@ public class smallT_touch : MonoBehaviour
         {
 
             anim.enabled = false;
+            anim2.enabled = false;
 
         }
 
@@ -74,6 +75,7 @@ public class smallT_touch : MonoBehaviour
         {
 
             anim.enabled = true;
+            anim2.enabled = true;
 
         }
 

@@ -33,7 +33,7 @@ public class superMarketBlast : MonoBehaviour {
     }
     private void OnCollisionEnter(Collision collision)
     {
-        if(collision.gameObject.tag == "Bomb1")
+        if(collision.gameObject.tag == "Bomb1" && !hasExploded)
         {
             ExplodeBomb();
             fx = Instantiate(fx, transform.position, Quaternion.identity);

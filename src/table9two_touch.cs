@@ -59,12 +59,14 @@ public class table9two_touch : MonoBehaviour
 
         yield return new WaitForSeconds(0.01f);
         doorTouched = true;
+        shelf = true;
     }
     IEnumerator Wait2()
     {
 
         yield return new WaitForSeconds(0.01f);
         doorTouched = false;
+        shelf = false;
 
     }
 }

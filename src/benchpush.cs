@@ -22,6 +22,7 @@ public class benchpush : MonoBehaviour
                     if (raycasthit.collider.CompareTag("Bench"))
                     {
                         shelf = true;
+                        StopCoroutine("wait");
                         StartCoroutine("wait");
 
 

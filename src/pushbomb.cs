@@ -22,6 +22,7 @@ public class pushbomb : MonoBehaviour
 			if (Physics.Raycast(ray, out hitInfo) && hitInfo.collider.CompareTag("BookRack"))
 			{
 				shelf = true;
+				StopCoroutine("wait");
 				StartCoroutine("wait");
 			}
 		}

@@ -21,6 +21,7 @@ public class pushbomb2 : MonoBehaviour
 			if (Physics.Raycast(ray, out hitInfo) && hitInfo.collider.CompareTag("BookRack"))
 			{
 				shelf = true;
+				StopCoroutine("wait");
 				StartCoroutine("wait");
 			}
 		}

@@ -19,6 +19,7 @@ public class pushbomb8 : MonoBehaviour
 			if (Physics.Raycast(ray, out hitInfo) && hitInfo.collider.CompareTag("BookRack"))
 			{
 				shelf = true;
+				StopCoroutine("wait");
 				StartCoroutine("wait");
 			}
 		}

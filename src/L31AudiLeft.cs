@@ -2,7 +2,7 @@
  * Each frame Update casts a ray from where the first touch began; a hit on a collider tagged
  * Audi1Left sets ExitLeft and ExitRight true on two animators and starts coroutines for the sound,
  * the touched flag and an automatic close. The static doorTouched flag decides whether a later hit
- * runs the closing branch. Update also pauses anim while blast.hasHouseExploded is true, and Start
+ * runs the closing branch. Update also pauses both animators while blast.hasHouseExploded is true, and Start
  * clears that flag.
  */
 using System.Collections;
@@ -73,10 +73,12 @@ public class L31AudiLeft : MonoBehaviour
         if (blast.hasHouseExploded==true)
         {
             anim.enabled = false;
+            anim1.enabled = false;
         }
         else
         {
             anim.enabled = true;
+            anim1.enabled = true;
         }
     }
 

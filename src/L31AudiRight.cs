@@ -2,8 +2,8 @@
  * Every frame Update raycasts from the start of the first touch; a hit on a collider tagged
  * Audi2Left sets ExitLeft and ExitRight on anim and anim1, enables chairSfx and schedules Wait,
  * soundFx and AutoCloseAnim. A later hit while the static doorTouched flag is true clears those
- * bools, cancels the pending auto close and clears both flags through Wait2. After input, anim is
- * disabled whenever blast.hasHouseExploded is true; Start sets that flag false.
+ * bools, cancels the pending auto close and clears both flags through Wait2. After input, both animators
+ * are disabled whenever blast.hasHouseExploded is true; Start sets that flag false.
  */
 using System.Collections;
 using System.Collections.Generic;
@@ -72,10 +72,12 @@ public class L31AudiRight : MonoBehaviour
         if (blast.hasHouseExploded==true)
         {
             anim.enabled = false;
+            anim1.enabled = false;
         }
         else
         {
             anim.enabled = true;
+            anim1.enabled = true;
         }
     }
 

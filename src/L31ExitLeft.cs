@@ -2,7 +2,7 @@
  * Opens and shuts a pair of exit doors by touch. A hit on the collider tagged ExitLeft sets
  * ExitLeft on anim and ExitRight on anim1 together. The first new touch is raycast from the main
  * camera. Wait raises doorTouched 0.02 s after opening, so the next tap closes both doors;
- * otherwise AutoCloseAnim closes them after 4.5 s. The explosion flag switches off only anim.
+ * otherwise AutoCloseAnim closes them after 4.5 s. The explosion flag switches off both animators.
  */
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -73,14 +73,16 @@ public class L31ExitLeft : MonoBehaviour
                 }
             }
         }
-        // Only anim is enabled or disabled here. anim1 keeps running after the explosion.
+        // Both animators stop after the explosion.
         if (blast.hasHouseExploded)
         {
             anim.enabled = false;
+            anim1.enabled = false;
         }
         else
         {
             anim.enabled = true;
+            anim1.enabled = true;
         }
         
     }

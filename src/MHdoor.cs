@@ -63,10 +63,12 @@ public class MHdoor : MonoBehaviour
         if (blast.hasHouseExploded)
         {
             Ranim.enabled = false;
+            Lanim.enabled = false;
         }
         else
         {
             Ranim.enabled = true;
+            Lanim.enabled = true;
         }
 
     }

@@ -3,7 +3,7 @@
  * 0.5 s sound plays, screentouched is set at once and doorTouched 0.02 s later. A tap after that
  * closes them and clears both flags 0.02 s on; otherwise AutoCloseAnim closes them after 4.5 s,
  * clearing doorTouched but leaving screentouched set. Taps are ignored over UI or while a UI
- * object is selected. Start clears blast.hasHouseExploded, and Update keeps the first animator
+ * object is selected. Start clears blast.hasHouseExploded, and Update keeps both animators
  * disabled while that flag is set.
  */
 using System.Collections;
@@ -75,10 +75,12 @@ public class Sup_Door_Open : MonoBehaviour
 		if (blast.hasHouseExploded)
 		{
 			anim.enabled = false;
+			anim1.enabled = false;
 		}
 		else
 		{
 			anim.enabled = true;
+			anim1.enabled = true;
 		}
 	}
 

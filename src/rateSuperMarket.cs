@@ -75,9 +75,12 @@ public class rateSuperMarket : MonoBehaviour {
             if (rate19.lvl19)
             {
                 
-                PlayerPrefs.SetInt("19_3stars", 0);
-                PlayerPrefs.SetInt("19_2stars", 1);
-                PlayerPrefs.SetInt("19_1stars", 0);
+                if (PlayerPrefs.GetInt("lvl20Stars") <= 2)
+                {
+                    PlayerPrefs.SetInt("19_3stars", 0);
+                    PlayerPrefs.SetInt("19_2stars", 1);
+                    PlayerPrefs.SetInt("19_1stars", 0);
+                }
                 if (lvl20stars < 2 && notcollected==true)
                 {
 
@@ -107,9 +110,12 @@ public class rateSuperMarket : MonoBehaviour {
 
             if (rate19.lvl19)
             {
-                PlayerPrefs.SetInt("19_3stars", 0);
-                PlayerPrefs.SetInt("19_2stars", 0);
-                PlayerPrefs.SetInt("19_1stars", 1);
+                if (PlayerPrefs.GetInt("lvl20Stars") <= 1)
+                {
+                    PlayerPrefs.SetInt("19_3stars", 0);
+                    PlayerPrefs.SetInt("19_2stars", 0);
+                    PlayerPrefs.SetInt("19_1stars", 1);
+                }
                 if (lvl20stars < 1 && notcollected == true)
                 {
 

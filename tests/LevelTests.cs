@@ -43,7 +43,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void LibraryWonWithBothBombsSavedPaysItsStarsThroughItsOwnRating()
+    public void LibraryWonWithBothBombsSavedPaysItsStarsThroughItsOwnRatingAndALowerReplayKeepsThem()
     {
         CameraAndEvents();
         lvl9 manager = Make<lvl9>();
@@ -71,6 +71,18 @@ public class LevelTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("lvl17Stars"));
         Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
         Assert.Equal(1, Events("AddProgressionEvent(Complete)"));
+
+        manager.WINretryLib();
+        Host.Run(7f);
+        bombs = GameObject.FindGameObjectsWithTag("Bomb1");
+        Save(bombs[0], exit1);
+        Save(bombs[1], exit2);
+        Host.Run(1f);
+
+        Assert.True(manager.rl.welldonePanel.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("16_3stars"));
+        Assert.Equal(0, PlayerPrefs.GetInt("16_2stars"));
+        Assert.Equal(3, PlayerPrefs.GetInt("StarCount"));
         NoExceptions();
     }
 

@@ -113,7 +113,7 @@ public class DailyReward : MonoBehaviour
             // text reads "0h 06m 00s".
             ulong diff = ((ulong)DateTime.Now.Ticks - lastClick); // gets the ticks elapsed
             ulong m = diff / TimeSpan.TicksPerMillisecond;             // Transfers to milliseconds
-            float secondsLeft = (float)(MsToWait - m) / 1000.0f;    // how many seconds left
+            float secondsLeft = (MsToWait - m) / 1000.0f;    // how many seconds left
             string r = "";
             r += ((int)secondsLeft / 3600).ToString() + "h ";                   // More than 3600 seconds is an hour!
             // Whole hours are removed so the minutes stay below 60.
@@ -197,7 +197,7 @@ public class DailyReward : MonoBehaviour
         ulong diff = ((ulong)DateTime.Now.Ticks - lastClick);
         ulong m = diff / TimeSpan.TicksPerMillisecond;
 
-        float secondsLeft = (float)(MsToWait - m) / 1000.0f;
+        float secondsLeft = (MsToWait - m) / 1000.0f;
         //If Chest is ready
         if (secondsLeft < 0)
         {

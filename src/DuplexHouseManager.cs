@@ -736,42 +736,42 @@ public class DuplexHouseManager : MonoBehaviour {
             Iscreated1 = false;
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
                 // The watermelon bomb uses its own round length, set here as well as in Start.
                 delay = delayPUCHAKAYA;
             }
 
             else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
             {
-                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else
             {
-                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             StartCoroutine("waitfx");
             // The three duplicate drops start together, so their delays are measured from this
@@ -841,7 +841,7 @@ public class DuplexHouseManager : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
-            delay = (int)delayBlue;
+            delay = delayBlue;
         }
 
 
@@ -862,40 +862,40 @@ public class DuplexHouseManager : MonoBehaviour {
             Iscreated1 = false;
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
             {
-                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else
             {
-                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             StartCoroutine("waitfx");
             StartCoroutine("WaitToDropBomb2");
@@ -920,39 +920,39 @@ public class DuplexHouseManager : MonoBehaviour {
         StartCoroutine("offBsfx");
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
-            blueBombCloneDUP = Instantiate(blueBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            blueBombCloneDUP = Instantiate(blueBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("redBombselected") == 1)
         {
-            redBombCloneDUP = Instantiate(redBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            redBombCloneDUP = Instantiate(redBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
         {
-            yellowBombCloneDUP = Instantiate(yellowBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            yellowBombCloneDUP = Instantiate(yellowBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
         {
-            freeBomb2CloneDUP = Instantiate(freeBomb2DUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            freeBomb2CloneDUP = Instantiate(freeBomb2DUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
         {
-            singleTNTBombCloneDUP = Instantiate(singleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            singleTNTBombCloneDUP = Instantiate(singleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
         {
-            doubleTNTBombCloneDUP = Instantiate(doubleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            doubleTNTBombCloneDUP = Instantiate(doubleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
         {
-            waterMelonbombCloneDUP = Instantiate(watermelonBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            waterMelonbombCloneDUP = Instantiate(watermelonBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
         {
-            BondamBombCloneDUP = Instantiate(BondamBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            BondamBombCloneDUP = Instantiate(BondamBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else
         {
-            freeBombCloneDUP = Instantiate(freeBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            freeBombCloneDUP = Instantiate(freeBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
     }
 
@@ -969,39 +969,39 @@ public class DuplexHouseManager : MonoBehaviour {
         StartCoroutine("offBsfx");
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
-            blueBombCloneDUP2 = Instantiate(blueBombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            blueBombCloneDUP2 = Instantiate(blueBombDUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("redBombselected") == 1)
         {
-            redBombCloneDUP2 = Instantiate(redBombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            redBombCloneDUP2 = Instantiate(redBombDUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
         {
-            yellowBombCloneDUP2 = Instantiate(yellowBombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            yellowBombCloneDUP2 = Instantiate(yellowBombDUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
         {
-            freeBomb2CloneDUP2 = Instantiate(freeBomb2DUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            freeBomb2CloneDUP2 = Instantiate(freeBomb2DUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
         {
-            singleTNTBombCloneDUP2 = Instantiate(singleTNTbombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            singleTNTBombCloneDUP2 = Instantiate(singleTNTbombDUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
         {
-            doubleTNTBombCloneDUP2 = Instantiate(doubleTNTbombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            doubleTNTBombCloneDUP2 = Instantiate(doubleTNTbombDUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
         {
-            waterMelonbombCloneDUP2 = Instantiate(watermelonBombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            waterMelonbombCloneDUP2 = Instantiate(watermelonBombDUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
         {
-            BondamBombCloneDUP2 = Instantiate(BondamBombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            BondamBombCloneDUP2 = Instantiate(BondamBombDUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
         else
         {
-            freeBombCloneDUP2 = Instantiate(freeBombDUP2, bomb3Pos.position, bomb3Pos.rotation) as GameObject;
+            freeBombCloneDUP2 = Instantiate(freeBombDUP2, bomb3Pos.position, bomb3Pos.rotation);
         }
     }
 
@@ -1018,39 +1018,39 @@ public class DuplexHouseManager : MonoBehaviour {
         StartCoroutine("offBsfx");
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
-            blueBombCloneDUP3 = Instantiate(blueBombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            blueBombCloneDUP3 = Instantiate(blueBombDUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("redBombselected") == 1)
         {
-            redBombCloneDUP3 = Instantiate(redBombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            redBombCloneDUP3 = Instantiate(redBombDUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
         {
-            yellowBombCloneDUP3 = Instantiate(yellowBombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            yellowBombCloneDUP3 = Instantiate(yellowBombDUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
         {
-            freeBomb2CloneDUP3 = Instantiate(freeBomb2DUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            freeBomb2CloneDUP3 = Instantiate(freeBomb2DUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
         {
-            singleTNTBombCloneDUP3 = Instantiate(singleTNTbombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            singleTNTBombCloneDUP3 = Instantiate(singleTNTbombDUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
         {
-            doubleTNTBombCloneDUP3 = Instantiate(doubleTNTbombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            doubleTNTBombCloneDUP3 = Instantiate(doubleTNTbombDUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
         {
-            waterMelonbombCloneDUP3 = Instantiate(watermelonBombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            waterMelonbombCloneDUP3 = Instantiate(watermelonBombDUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
         {
-            BondamBombCloneDUP3 = Instantiate(BondamBombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            BondamBombCloneDUP3 = Instantiate(BondamBombDUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
         else
         {
-            freeBombCloneDUP3 = Instantiate(freeBombDUP3, bomb4Pos.position, bomb4Pos.rotation) as GameObject;
+            freeBombCloneDUP3 = Instantiate(freeBombDUP3, bomb4Pos.position, bomb4Pos.rotation);
         }
     }
 

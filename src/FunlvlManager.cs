@@ -105,7 +105,7 @@ public class FunlvlManager : MonoBehaviour {
         rotateCollectible.rikasCollected = PlayerPrefs.GetInt("RikaSaved");
 		StartCoroutine("WaitToDropBomb", 1);
 
-        countdown = (float)delay;
+        countdown = delay;
 
         AudioListener.volume = PlayerPrefs.GetFloat("masterVolume");
 
@@ -196,7 +196,7 @@ public class FunlvlManager : MonoBehaviour {
 		StartCoroutine ("wait");
         blastSfx.enabled = false;
 		Iscreated1 = false;
-            bomb1Clone = Instantiate (bomb1, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+            bomb1Clone = Instantiate (bomb1, bomb1Pos.position, bomb1Pos.rotation);
         BombSpot.SetActive(true);
         
     }

@@ -889,41 +889,41 @@ public class L5Manager : MonoBehaviour
             // no flag is 1, the free bomb is the default.
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = (GameObject)Instantiate(blueBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = (GameObject)Instantiate(redBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                redBombClone = Instantiate(redBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = (GameObject)Instantiate(yellowBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
             }
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = (GameObject)Instantiate(freeBomb2, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = (GameObject)Instantiate(singleTNTbomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = (GameObject)Instantiate(doubleTNTbomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
             }
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = (GameObject)Instantiate(watermelonBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
 
             }
             else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
             {
-                BondamBombClone = (GameObject)Instantiate(BondamBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
                 BB = true;
             }
             else
             {
-                freeBombClone = (GameObject)Instantiate(freeBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.transform.position, bomb1Pos.transform.rotation);
             }
             // The follower is enabled only after the new bomb exists.
             Bombfollow.enabled = true;

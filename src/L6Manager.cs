@@ -1081,51 +1081,51 @@ public class L6Manager : MonoBehaviour
                 // spawns.
                 if (PlayerPrefs.GetInt("blueBombselected") == 1)
                 {
-                    blueBombClone = (GameObject)Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
+                    blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
                 }
                 else if (PlayerPrefs.GetInt("redBombselected") == 1)
                 {
-                    redBombClone = (GameObject)Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
+                    redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
                 }
 
 
                 else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
                 {
-                    yellowBombClone = (GameObject)Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
+                    yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
                 }
 
                 else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
                 {
-                    freeBomb2Clone = (GameObject)Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
+                    freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
                 }
 
                 else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
                 {
-                    singleTNTBombClone = (GameObject)Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
+                    singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
                 }
 
                 else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
                 {
-                    doubleTNTBombClone = (GameObject)Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
+                    doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
                 }
 
 
                 else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
                 {
-                    waterMelonbombClone = (GameObject)Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
+                    waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
                 }
 
 
                 else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
                 {
-                    BondamBombClone = (GameObject)Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
+                    BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
 
                     BB = true;
                 }
 
                 else
                 {
-                    freeBombClone = (GameObject)Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
+                    freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
                 }
                 // Re-enabled here because every outcome path turns it off.
                 Bombfollow.enabled = true;

@@ -507,41 +507,41 @@ public class Librarymanager : MonoBehaviour
 
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
                 
             }
             else
             {
 
-                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             StartCoroutine("waitfx");
@@ -560,37 +560,37 @@ public class Librarymanager : MonoBehaviour
 
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
-            blueBombCloneDUP = Instantiate(blueBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            blueBombCloneDUP = Instantiate(blueBombDUP, bomb2Pos.position, bomb2Pos.rotation);
             delay += 3;
         }
         else if (PlayerPrefs.GetInt("redBombselected") == 1)
         {
-            redBombCloneDUP = Instantiate(redBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            redBombCloneDUP = Instantiate(redBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
         {
-            yellowBombCloneDUP = Instantiate(yellowBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            yellowBombCloneDUP = Instantiate(yellowBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
         {
-            freeBomb2CloneDUP = Instantiate(freeBomb2DUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            freeBomb2CloneDUP = Instantiate(freeBomb2DUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
         {
-            singleTNTBombCloneDUP = Instantiate(singleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            singleTNTBombCloneDUP = Instantiate(singleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
         {
-            doubleTNTBombCloneDUP = Instantiate(doubleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            doubleTNTBombCloneDUP = Instantiate(doubleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
         {
-            waterMelonbombCloneDUP = Instantiate(watermelonBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            waterMelonbombCloneDUP = Instantiate(watermelonBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else
         {
 
-            freeBombCloneDUP = Instantiate(freeBombDUP, bomb2Pos.position, bomb2Pos.rotation) as GameObject;
+            freeBombCloneDUP = Instantiate(freeBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
 
     }

@@ -29,7 +29,7 @@ public class Lvl27Blast : MonoBehaviour
 			{
 
 				ExplodeBomb();
-				fx=Instantiate(fx,transform.position,Quaternion.identity) as GameObject;
+				fx=Instantiate(fx,transform.position,Quaternion.identity);
 				Debug.Log("bomb and House exploded");
 			}
 
@@ -52,7 +52,7 @@ public class Lvl27Blast : MonoBehaviour
 		if (collision.gameObject.tag == "Bomb1")
 		{
 			ExplodeBomb();
-			fx=Instantiate(fx,transform.position,Quaternion.identity) as GameObject;
+			fx=Instantiate(fx,transform.position,Quaternion.identity);
 		}
 	}
 

@@ -459,47 +459,47 @@ public class Lvl27Manager : MonoBehaviour {
             Iscreated1 = false;
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
                 delay = delayBlue;
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
             
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
                
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
                
             }
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
                 delay = delayPUCHAKAYA;
             }
             else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
             {
-                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
                 BB = true;
                 
             }
             else
             {
-                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             StartCoroutine("waitfx");
         }
@@ -571,44 +571,44 @@ public class Lvl27Manager : MonoBehaviour {
             Iscreated1 = false;
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
             {
-                BondamBombClone =Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                BondamBombClone =Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
                 BB = true;
             }
             else
             {
-                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             StartCoroutine("waitfx");
         }

@@ -408,7 +408,7 @@ public class Lvl31Manager : MonoBehaviour
         }
         // Exact float match, true only right after countdown has been reset to delay. For example,
         // with delay 20, countdown set to 20.0 restores the black timer.
-        if (countdown == (float)delay)
+        if (countdown == delay)
         {
             imgBlack.enabled = true;
             imgRed.enabled = false;

@@ -31,7 +31,7 @@ public class ModernHouseRating : MonoBehaviour
 
 	private void Update()
 	{
-		if (ModernHouseSuccess.instance.bomb1sucess && PoolManager.countdown >= (float)this.awesomeRating)
+		if (ModernHouseSuccess.instance.bomb1sucess && PoolManager.countdown >= this.awesomeRating)
 		{
 			this.awesomePanel.SetActive(true);
 			if (rate18.lvl18)
@@ -63,7 +63,7 @@ public class ModernHouseRating : MonoBehaviour
 				}
 			}
 		}
-		if (ModernHouseSuccess.instance.bomb1sucess && PoolManager.countdown >= (float)this.welldoneRating && PoolManager.countdown < (float)this.awesomeRating)
+		if (ModernHouseSuccess.instance.bomb1sucess && PoolManager.countdown >= this.welldoneRating && PoolManager.countdown < this.awesomeRating)
 		{
 			this.welldonePanel.SetActive(true);
 			if (rate18.lvl18)
@@ -90,7 +90,7 @@ public class ModernHouseRating : MonoBehaviour
 				}
 			}
 		}
-		if (ModernHouseSuccess.instance.bomb1sucess && PoolManager.countdown < (float)this.welldoneRating)
+		if (ModernHouseSuccess.instance.bomb1sucess && PoolManager.countdown < this.welldoneRating)
 		{
 			this.nicePanel.SetActive(true);
 			if (rate18.lvl18)

@@ -96,7 +96,7 @@ public class ThreeBM2 : MonoBehaviour {
             bombStartFx.SetActive(true);
             HrespawnSFX.enabled = false;
             Iscreated1 = false;
-            bomb1Clone = Instantiate(bomb1, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+            bomb1Clone = Instantiate(bomb1, bomb1Pos.position, bomb1Pos.rotation);
         }
     }
 
@@ -110,7 +110,7 @@ public class ThreeBM2 : MonoBehaviour {
             bombStartFx.SetActive(true);
             HrespawnSFX.enabled = false;
             Iscreated1 = false;
-            bomb1Clone = Instantiate(bomb1, bomb1Pos.position, bomb1Pos.rotation) as GameObject;
+            bomb1Clone = Instantiate(bomb1, bomb1Pos.position, bomb1Pos.rotation);
         }    
     }
 

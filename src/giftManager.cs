@@ -39,7 +39,7 @@ public class giftManager : MonoBehaviour
 
         if (!Chestbutton.IsInteractable())
         {
-            if (((int)PlayerPrefs.GetInt("day1Collected")) != 1)
+            if (PlayerPrefs.GetInt("day1Collected") != 1)
             { 
                 if (IsChestReady())
                 {
@@ -48,7 +48,7 @@ public class giftManager : MonoBehaviour
                 else
                 {
                     var diff = ((ulong)System.DateTime.Now.Ticks - lastClick);
-                    var ms = diff / (ulong)System.TimeSpan.TicksPerMillisecond;
+                    var ms = diff / System.TimeSpan.TicksPerMillisecond;
 
                     var sMin = (MsToWait - ms) / 1000;//1000 = 1 sec 
 
@@ -89,7 +89,7 @@ public class giftManager : MonoBehaviour
     private bool IsChestReady()
     {
         var diff = ((ulong)System.DateTime.Now.Ticks - lastClick);
-        var ms = diff / (ulong)System.TimeSpan.TicksPerMillisecond;
+        var ms = diff / System.TimeSpan.TicksPerMillisecond;
 
         var sMin = (MsToWait - ms) / 1000;//1000 = 1 sec
         if (sMin < 0 && PlayerPrefs.GetInt("day1Collected") != 1)

@@ -731,7 +731,7 @@ public class Lvl26Manager : MonoBehaviour
             Iscreated1 = false;
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = (GameObject)Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
                 // Blue bombs run on their own base instead of the default delay.
                 delay = delayBlue;
 
@@ -739,41 +739,41 @@ public class Lvl26Manager : MonoBehaviour
 
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = (GameObject)Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = (GameObject)Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = (GameObject)Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = (GameObject)Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = (GameObject)Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = (GameObject)Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
                 delay = delayPUCHAKAYA;
 
             }
 
             else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
             {
-                BondamBombClone = (GameObject)Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
+                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             else
             {
-                freeBombClone = (GameObject)Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
            
@@ -878,45 +878,45 @@ public class Lvl26Manager : MonoBehaviour
             Iscreated1 = false;
             if (PlayerPrefs.GetInt("blueBombselected") == 1)
             {
-                blueBombClone = (GameObject)Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
+                blueBombClone = Instantiate(blueBomb, bomb1Pos.position, bomb1Pos.rotation);
 
             }
 
             else if (PlayerPrefs.GetInt("redBombselected") == 1)
             {
-                redBombClone = (GameObject)Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
+                redBombClone = Instantiate(redBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
             {
-                yellowBombClone = (GameObject)Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
+                yellowBombClone = Instantiate(yellowBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
             {
-                freeBomb2Clone = (GameObject)Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
+                freeBomb2Clone = Instantiate(freeBomb2, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
             {
-                singleTNTBombClone = (GameObject)Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
+                singleTNTBombClone = Instantiate(singleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
             {
-                doubleTNTBombClone = (GameObject)Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
+                doubleTNTBombClone = Instantiate(doubleTNTbomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
             {
-                waterMelonbombClone = (GameObject)Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
+                waterMelonbombClone = Instantiate(watermelonBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
             {
-                BondamBombClone = (GameObject)Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
+                BondamBombClone = Instantiate(BondamBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
 
             else
             {
-                freeBombClone = (GameObject)Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
+                freeBombClone = Instantiate(freeBomb, bomb1Pos.position, bomb1Pos.rotation);
             }
             StartCoroutine("waitfx");
             StartCoroutine("WaitToDropBomb2");
@@ -940,44 +940,44 @@ public class Lvl26Manager : MonoBehaviour
         bombStartFxDup1.SetActive(true);
         if (PlayerPrefs.GetInt("blueBombselected") == 1)
         {
-            blueBombCloneDUP = (GameObject)Instantiate(blueBombDUP, bomb2Pos.position, bomb2Pos.rotation);
+            blueBombCloneDUP = Instantiate(blueBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
 
         else if (PlayerPrefs.GetInt("redBombselected") == 1)
         {
-            redBombCloneDUP = (GameObject)Instantiate(redBombDUP, bomb2Pos.position, bomb2Pos.rotation);
+            redBombCloneDUP = Instantiate(redBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("yellowBombselected") == 1)
         {
-            yellowBombCloneDUP = (GameObject)Instantiate(yellowBombDUP, bomb2Pos.position, bomb2Pos.rotation);
+            yellowBombCloneDUP = Instantiate(yellowBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
 
         else if (PlayerPrefs.GetInt("freeBomb2selected") == 1)
         {
-            freeBomb2CloneDUP = (GameObject)Instantiate(freeBomb2DUP, bomb2Pos.position, bomb2Pos.rotation);
+            freeBomb2CloneDUP = Instantiate(freeBomb2DUP, bomb2Pos.position, bomb2Pos.rotation);
 
         }
         else if (PlayerPrefs.GetInt("singleTNTBombselected") == 1)
         {
-            singleTNTBombCloneDUP = (GameObject)Instantiate(singleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation);
+            singleTNTBombCloneDUP = Instantiate(singleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("doubleTNTBombselected") == 1)
         {
-            doubleTNTBombCloneDUP = (GameObject)Instantiate(doubleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation);
+            doubleTNTBombCloneDUP = Instantiate(doubleTNTbombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
         else if (PlayerPrefs.GetInt("WatermelonBombselected") == 1)
         {
-            waterMelonbombCloneDUP = (GameObject)Instantiate(watermelonBombDUP, bomb2Pos.position, bomb2Pos.rotation);
+            waterMelonbombCloneDUP = Instantiate(watermelonBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
 
         else if (PlayerPrefs.GetInt("BONDAMbombselected") == 1)
         {
-            BondamBombCloneDUP = (GameObject)Instantiate(BondamBombDUP, bomb2Pos.position, bomb2Pos.rotation);
+            BondamBombCloneDUP = Instantiate(BondamBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
 
         else
         {
-            freeBombCloneDUP = (GameObject)Instantiate(freeBombDUP, bomb2Pos.position, bomb2Pos.rotation);
+            freeBombCloneDUP = Instantiate(freeBombDUP, bomb2Pos.position, bomb2Pos.rotation);
         }
 
     }                        // handles second bomb spawn

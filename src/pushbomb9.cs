@@ -32,7 +32,7 @@ public class pushbomb9 : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Bomb1" && shelf)
 		{
-			collision.gameObject.GetComponent<Rigidbody>().AddForce(dir * (float)force);
+			collision.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
 			collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX;
 		}
 	}

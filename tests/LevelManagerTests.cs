@@ -1,5 +1,5 @@
-// The level managers written for the gaps: each level played to a blast when the countdown runs out,
-// continued after game over, and won, which its rating manager rates.
+// The managers of the classic, supermarket, modern house, last, three-bomb and ice levels: each level played
+// to a blast when the countdown runs out, continued after game over, and won, which its rating manager rates.
 using System;
 using StandIn;
 using UnityEngine;
@@ -163,7 +163,7 @@ public class LevelManagerTests : GameTest
         Assert.True(manager.won.activeSelf);
         Assert.True(manager.rm.awesomePanel.activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("lvl14Stars"));
-        // caseCheck.cs:11 also counts for lvl9, which this level has not (a first-commit line left alone).
+        // caseCheck.cs:11 also counts for lvl9, which this level has not.
         Assert.All(Host.Exceptions, e => Assert.Contains("caseCheck.OnTriggerEnter", e.StackTrace));
     }
 

@@ -1,4 +1,4 @@
-// L10 duplex house, L11 level 22, L19 cinema, M8 gift chests: the jobs whose results the first commit got wrong.
+// L10 duplex house, L11 level 22, L19 cinema, M8 gift chests: what a win or a chest pays, and when it pays nothing more.
 using System;
 using System.Threading;
 using StandIn;
@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class SlipTests : GameTest
+public class PayoutTests : GameTest
 {
     [Fact]
     public void DuplexHouseWonWithFourBombsSavedPaysItsStarsAndItsWinRetryStartsAgain()

@@ -254,8 +254,7 @@ public class Lvl27Manager : MonoBehaviour {
 
              
             bombStartFx.SetActive(false);
-            GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-            foreach (GameObject gameObject in gameObjects) Destroy(gameObject);
+            foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1")) Destroy(bomb);
             HrespawnSFX.enabled = true;
             GetComponent<AudioSource>().enabled = true;
             Lvl27Bomb.instance.onGround = false;
@@ -387,8 +386,7 @@ public class Lvl27Manager : MonoBehaviour {
         Lvl27Blast.hasExploded = false;
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBombGO");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject gameObject in gameObjects) Destroy(gameObject);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1")) Destroy(bomb);
         bombsSafeCount = 0;
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;
         Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
@@ -405,8 +403,7 @@ public class Lvl27Manager : MonoBehaviour {
     }
     public void startAfterDETECTED()
     {
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject gameObject in gameObjects) Destroy(gameObject);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1")) Destroy(bomb);
 
         RedZ1.inRedZone = false;
 
@@ -707,8 +704,7 @@ public class Lvl27Manager : MonoBehaviour {
     {
         StopCoroutine("WaitToDropBombGO");
         Ads_Punish.blastedTimes++;
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject gameObject in gameObjects) Destroy(gameObject);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1")) Destroy(bomb);
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
         ThirdEye.SetActive(true);
@@ -729,8 +725,7 @@ public class Lvl27Manager : MonoBehaviour {
         
         StopCoroutine("WaitToDropBombGO");
         StopCoroutine("WIN_delay");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject gameObject in gameObjects) Destroy(gameObject);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1")) Destroy(bomb);
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
         ThirdEye.SetActive(true);

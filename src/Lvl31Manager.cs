@@ -584,8 +584,7 @@ public class Lvl31Manager : MonoBehaviour
         // drops.
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in array)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             UnityEngine.Object.Destroy(obj);
         }
@@ -613,8 +612,7 @@ public class Lvl31Manager : MonoBehaviour
         redZone1.inRedZone = false;
         StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in array)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             UnityEngine.Object.Destroy(obj);
         }
@@ -638,8 +636,7 @@ public class Lvl31Manager : MonoBehaviour
         // clears.
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in array)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             UnityEngine.Object.Destroy(obj);
         }
@@ -664,8 +661,7 @@ public class Lvl31Manager : MonoBehaviour
         StopCoroutine("waitGO");
         redZone1.inRedZone = false;
         StopCoroutine("WaitToDropBomb");
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in array)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             UnityEngine.Object.Destroy(obj);
         }
@@ -694,8 +690,7 @@ public class Lvl31Manager : MonoBehaviour
         retryB.SetActive(value: true);
         ThirdEye.SetActive(value: true);
         AdB.SetActive(value: true);
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in array)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             UnityEngine.Object.Destroy(obj);
         }
@@ -722,8 +717,7 @@ public class Lvl31Manager : MonoBehaviour
         retryB.SetActive(value: true);
         ThirdEye.SetActive(value: true);
         AdB.SetActive(value: true);
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in array)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             UnityEngine.Object.Destroy(obj);
         }
@@ -742,8 +736,7 @@ public class Lvl31Manager : MonoBehaviour
         // appear over the new round.
         StopCoroutine("WaitToDropBomb");
         StopCoroutine("WIN_delay");
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in array)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             UnityEngine.Object.Destroy(obj);
         }
@@ -777,8 +770,7 @@ public class Lvl31Manager : MonoBehaviour
         retryB.SetActive(value: true);
         ThirdEye.SetActive(value: true);
         AdB.SetActive(value: true);
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in array)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             UnityEngine.Object.Destroy(obj);
         }

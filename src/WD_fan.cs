@@ -7,8 +7,7 @@ public class WD_fan : MonoBehaviour
     public RigidbodyConstraints wayToBlock;
     private void OnTriggerEnter(Collider other)
     {
-        bool a = true;
-        if (other.gameObject.tag =="Bomb1" & fan12.forcep == a)
+        if (other.gameObject.tag =="Bomb1" & fan12.forcep == true)
         {
             other.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
             other.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;

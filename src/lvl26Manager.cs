@@ -408,11 +408,9 @@ public class Lvl26Manager : MonoBehaviour
             AdB.SetActive(false);
             hintMenu.SetActive(false);
 
-            GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-            foreach (GameObject i in b)
+            foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
             {
-                Destroy(i);
+                Destroy(bomb);
             }
 
             StopCoroutine("WaitToDropBombGO");
@@ -619,11 +617,9 @@ public class Lvl26Manager : MonoBehaviour
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBombGO");
         StopCoroutine("WaitToDropBomb2");
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject i in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(i);
+            Destroy(bomb);
         }
 
         bombsSafeCount = 0;
@@ -655,11 +651,9 @@ public class Lvl26Manager : MonoBehaviour
 
         StopCoroutine("waitDetected");
         StopCoroutine("WaitToDropBombGO");
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject i in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(i);
+            Destroy(bomb);
         }
 
         bombsSafeCount = 0;
@@ -1114,11 +1108,9 @@ public class Lvl26Manager : MonoBehaviour
 
         Ads_Punish.blastedTimes += 1;
 
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject i in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(i);
+            Destroy(bomb);
         }
 
 
@@ -1150,11 +1142,9 @@ public class Lvl26Manager : MonoBehaviour
         StopCoroutine("WaitToDropBomb2");
         StopCoroutine("WIN_delay");
 
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject i in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(i);
+            Destroy(bomb);
         }
 
         pauseMenuB.SetActive(true);

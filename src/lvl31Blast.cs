@@ -52,10 +52,9 @@ public class lvl31Blast : MonoBehaviour
         CameraShake.shakeDuration = 0.15f;
         hasExploded = true;
 
-        GameObject[] colliders = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject col in colliders)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(col.gameObject);
+            Destroy(bomb.gameObject);
 
         }
 

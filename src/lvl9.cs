@@ -590,11 +590,9 @@ public class lvl9 : MonoBehaviour
         StopCoroutine("WaitToDropBomb2");
 
         // Clears every object tagged Bomb1 so the new drop starts on an empty field.
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject granada in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(granada);
+            Destroy(bomb);
         }
 
         pauseMenuB.SetActive(true);
@@ -636,11 +634,9 @@ public class lvl9 : MonoBehaviour
         StopCoroutine("WaitToDropBomb");
         StopCoroutine("WaitToDropBomb2");
 
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject granada in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(granada);
+            Destroy(bomb);
         }
 
         pauseMenuB.SetActive(true);
@@ -676,11 +672,9 @@ public class lvl9 : MonoBehaviour
         BombSpot.SetActive(false);
         BombSpot1.SetActive(false);
 
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-         
-        foreach (GameObject granada in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(granada);
+            Destroy(bomb);
         }
 
         ratingManagerLvl9.instance.welldonePanel.SetActive(false);
@@ -713,11 +707,9 @@ public class lvl9 : MonoBehaviour
         BombSpot.SetActive(false);
         BombSpot1.SetActive(false);
 
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject granada in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(granada);
+            Destroy(bomb);
         }
         
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;
@@ -744,11 +736,9 @@ public class lvl9 : MonoBehaviour
         ThirdEye.SetActive(true);
         AdB.SetActive(true);
 
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject granada in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(granada);
+            Destroy(bomb);
         }
 
         ratingManagerLvl9.instance.welldonePanel.SetActive(false);
@@ -780,11 +770,9 @@ public class lvl9 : MonoBehaviour
         ThirdEye.SetActive(true);
         AdB.SetActive(true);
 
-        GameObject[] b = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject granada in b)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(granada);
+            Destroy(bomb);
         }
 
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;

@@ -56,9 +56,7 @@ public class lvl9Blast : MonoBehaviour
         CameraShake.shakeDuration = 0.15f;
 
         hasExploded = true;
-        GameObject[] gameobjects;
-        gameobjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject current in gameobjects)
+        foreach (GameObject current in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(current);
         }

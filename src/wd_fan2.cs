@@ -7,8 +7,7 @@ public class wd_fan2 : MonoBehaviour
     public RigidbodyConstraints wayToBlock;
     private void OnTriggerEnter(Collider other)
     {
-        bool a = true;
-        if (other.gameObject.tag == "Bomb1" & fan13.forcep == a)
+        if (other.gameObject.tag == "Bomb1" & fan13.forcep == true)
         {
             other.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
             other.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;

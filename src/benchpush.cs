@@ -6,7 +6,7 @@ public class benchpush : MonoBehaviour
 {
     public static int force = 13;
 
-    private bool shelf;
+    private bool bench;
     public Vector3 dir;
 
     void Update()
@@ -21,7 +21,7 @@ public class benchpush : MonoBehaviour
                 {
                     if (raycasthit.collider.CompareTag("Bench"))
                     {
-                        shelf = true;
+                        bench = true;
                         StopCoroutine("wait");
                         StartCoroutine("wait");
 
@@ -39,7 +39,7 @@ public class benchpush : MonoBehaviour
     }
     private void OnCollisionEnter(Collision collision)
     {
-        if (collision.gameObject.tag == "Bomb1" && shelf == true)
+        if (collision.gameObject.tag == "Bomb1" && bench == true)
         {
             collision.gameObject.GetComponent<Rigidbody>().AddForce(dir * force);
             collision.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
@@ -51,7 +51,7 @@ public class benchpush : MonoBehaviour
     IEnumerator wait()
     {
         yield return new WaitForSeconds(1.5f);
-        shelf = false;
+        bench = false;
     }
 
 

@@ -79,9 +79,9 @@ public class blastlvl3 : MonoBehaviour
         hasHouseExploded = true;
 
         Collider[] colliders = Physics.OverlapSphere(transform.position, blastRadius);
-        foreach (Collider nearByObjects in colliders)
+        foreach (Collider nearbyObject in colliders)
         {
-            Rigidbody rb = nearByObjects.GetComponent<Rigidbody>();
+            Rigidbody rb = nearbyObject.GetComponent<Rigidbody>();
 
            if (rb != null) rb.isKinematic = false;
             door.enabled = false;

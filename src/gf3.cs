@@ -50,17 +50,17 @@ public class gf3 : MonoBehaviour
                     var diff = ((ulong)System.DateTime.Now.Ticks - lastClick);
                     var ms = diff / System.TimeSpan.TicksPerMillisecond;
 
-                    var sMin = (MsToWait - ms) / 1000;//1000 = 1 sec 
+                    var secondsLeft = (MsToWait - ms) / 1000;//1000 = 1 sec 
 
 
                     string str = string.Empty;
-                    str += ((int)sMin / 3600).ToString() + "h ";
-                    sMin -= ((int)(sMin / 3600) * 3600);
+                    str += ((int)secondsLeft / 3600).ToString() + "h ";
+                    secondsLeft -= ((int)(secondsLeft / 3600) * 3600);
 
 
 
-                    str += ((int)sMin / 60).ToString("00") + "m ";
-                    str += (sMin % 60).ToString("00") + "s ";
+                    str += ((int)secondsLeft / 60).ToString("00") + "m ";
+                    str += (secondsLeft % 60).ToString("00") + "s ";
 
 
 
@@ -91,8 +91,8 @@ public class gf3 : MonoBehaviour
         var diff = ((ulong)System.DateTime.Now.Ticks - lastClick);
         var ms = diff / System.TimeSpan.TicksPerMillisecond;
 
-        var sMin = (MsToWait - ms) / 1000;//1000 = 1 sec
-        if (sMin < 0 && PlayerPrefs.GetInt("day3Collected") != 1)
+        var secondsLeft = (MsToWait - ms) / 1000;//1000 = 1 sec
+        if (secondsLeft < 0 && PlayerPrefs.GetInt("day3Collected") != 1)
         {
             PlayerPrefs.SetInt("day3Collected", 1);
             ChestTimer.text = "Collected";

@@ -942,8 +942,8 @@ public class lvl10 : MonoBehaviour
 
 		GameObject[] bomb1s = GameObject.FindGameObjectsWithTag("Bomb1");
         Ads_Punish.blastedTimes += 1;
-		foreach (GameObject l2bomb in bomb1s)
-			Destroy (l2bomb);
+		foreach (GameObject bomb in bomb1s)
+			Destroy (bomb);
 
 		pauseMenu.SetActive(true);
         retryB.SetActive(true);
@@ -998,8 +998,8 @@ public class lvl10 : MonoBehaviour
 
 		GameObject[] bomb1s = GameObject.FindGameObjectsWithTag("Bomb1");
         Ads_Punish.blastedTimes += 1;
-		foreach (GameObject l2bomb in bomb1s)
-			Destroy (l2bomb);
+		foreach (GameObject bomb in bomb1s)
+			Destroy (bomb);
 
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;
         Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
@@ -1044,8 +1044,8 @@ public class lvl10 : MonoBehaviour
         level2Ice.instance.StopCoroutine("WaitToDropBomb");
 
 		GameObject[] bomb1s = GameObject.FindGameObjectsWithTag("Bomb1");
-		foreach (GameObject l2bomb in bomb1s)
-			Destroy (l2bomb);
+		foreach (GameObject bomb in bomb1s)
+			Destroy (bomb);
 
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;
         Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
@@ -1092,8 +1092,8 @@ public class lvl10 : MonoBehaviour
         level2Ice.instance.StopCoroutine("WaitToDropBomb");
 
 		GameObject[] bomb1s = GameObject.FindGameObjectsWithTag("Bomb1");
-		foreach (GameObject l2bomb in bomb1s)
-			Destroy (l2bomb);
+		foreach (GameObject bomb in bomb1s)
+			Destroy (bomb);
 
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;
         Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();

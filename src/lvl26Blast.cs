@@ -77,9 +77,9 @@ public class lvl26Blast : MonoBehaviour
 
         // Every object tagged Bomb1 is destroyed, not just the one that hit.
         GameObject[] allbombs = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject bombs in allbombs)
+        foreach (GameObject bomb in allbombs)
         {
-            Destroy(bombs);
+            Destroy(bomb);
         }
     }
 

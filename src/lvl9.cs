@@ -18,7 +18,7 @@ using UnityEngine.UI;
 public class lvl9 : MonoBehaviour
 {
     /// <summary>
-    /// Only ever assigned false in the code shown, so the drop block in WaitToDropBomb runs on
+    /// Only ever assigned false, so the drop block in WaitToDropBomb runs on
     /// every call.
     /// </summary>
     bool Iscreated1;

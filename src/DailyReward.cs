@@ -152,7 +152,7 @@ public class DailyReward : MonoBehaviour
 
         // On the fifth claim the count returns to zero. Clearing "4Complete" disables the button
         // on the next frame, and ChestClick stores the start of the ten-minute wait.
-        if (DailyRTimeswatched >= 5)
+        if (DailyRTimeswatched >= DailyRLimit)
         {
             DailyRTimeswatched = 0;
             count.text = DailyRTimeswatched + "/" + "5";

@@ -213,10 +213,9 @@ public class Bonus3Manager : MonoBehaviour {
         winHandled = false;
         failHandled = false;
         Bonus3Success.instance.bomb1sucess = false;
-        GameObject[] spawnedBall = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject shell in spawnedBall)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(shell);
+            Destroy(bomb);
         }
 
         B3Blast.hasExploded = false;
@@ -239,10 +238,9 @@ public class Bonus3Manager : MonoBehaviour {
         StopCoroutine("WaitToDropBomb");
         StopCoroutine("waitGO");
         Bonus3Success.instance.bomb1sucess = false;
-        GameObject[] spawnedBall = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject shell in spawnedBall)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(shell);
+            Destroy(bomb);
         }
 
         B3Blast.hasExploded = false;

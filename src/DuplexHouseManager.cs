@@ -674,10 +674,9 @@ public class DuplexHouseManager : MonoBehaviour {
         StopCoroutine("WaitToDropBomb2");
         StopCoroutine("WaitToDropBomb3");
         StopCoroutine("WaitToDropBomb4");
-        var a = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (var B in a)
+        foreach (var bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(B);
+            Destroy(bomb);
         }
 
         bombsSafeCount = 0;
@@ -1190,10 +1189,9 @@ public class DuplexHouseManager : MonoBehaviour {
         StopCoroutine("WaitToDropBomb3");
         StopCoroutine("WaitToDropBomb4");
         Ads_Punish.blastedTimes += 1;
-        var a = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (var B in a)
+        foreach (var bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(B);
+            Destroy(bomb);
         }
 
         DHbomb1.instance.onGround = false;
@@ -1232,10 +1230,9 @@ public class DuplexHouseManager : MonoBehaviour {
         StopCoroutine("WaitToDropBomb3");
         StopCoroutine("WaitToDropBomb4");
 
-        var a = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (var B in a)
+        foreach (var bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(B);
+            Destroy(bomb);
         }
 
         pauseMenuB.SetActive(true);

@@ -215,10 +215,9 @@ public void restartGO()
         winSent = false;
         failSent = false;
 
-        GameObject[] BombPlacesToDestroy = GameObject.FindGameObjectsWithTag("Bomb1");
-            foreach (var BombPlaces in BombPlacesToDestroy)
+        foreach (var bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
             {
-                Destroy(BombPlaces);
+                Destroy(bomb);
             }
 
        
@@ -242,10 +241,9 @@ public void WinrestartGO()
             sucessIndicator.instance.bomb1sucess = false;
             winSent = false;
             failSent = false;
-            GameObject[] BombPlacesToDestroy = GameObject.FindGameObjectsWithTag("Bomb1");
-            foreach (var BombPlaces in BombPlacesToDestroy)
+            foreach (var bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
             {
-                Destroy(BombPlaces);
+                Destroy(bomb);
             }
 		
 		

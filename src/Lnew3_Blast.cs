@@ -40,9 +40,7 @@ public class Lnew3_Blast : MonoBehaviour
 
         hasExploded = true;
 
-        GameObject[] stuffs = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject t in stuffs)
+        foreach (GameObject t in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(t);
         }

@@ -381,9 +381,9 @@ public class Lnew3_Manager : MonoBehaviour
 
         GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
 
-        foreach (GameObject enemy in bombs)
+        foreach (GameObject bomb in bombs)
         {
-            Destroy(enemy);
+            Destroy(bomb);
         }
 
         bombsSafeCount = 0;
@@ -409,9 +409,9 @@ public class Lnew3_Manager : MonoBehaviour
 
         GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
 
-        foreach (GameObject enemy in bombs)
+        foreach (GameObject bomb in bombs)
         {
-            Destroy(enemy);
+            Destroy(bomb);
         }
         bombsSafeCount = 0;
         Detected.SetActive(false);
@@ -759,9 +759,9 @@ public class Lnew3_Manager : MonoBehaviour
 
         GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
 
-        foreach (GameObject enemy in bombs)
+        foreach (GameObject bomb in bombs)
         {
-            Destroy(enemy);
+            Destroy(bomb);
         }
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
@@ -789,9 +789,9 @@ public class Lnew3_Manager : MonoBehaviour
 
         GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
 
-        foreach (GameObject enemy in bombs)
+        foreach (GameObject bomb in bombs)
         {
-            Destroy(enemy);
+            Destroy(bomb);
         }
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);

@@ -97,8 +97,8 @@ public class Lnew3_PowerManager : MonoBehaviour {
 	/// </summary>
     public void ActivateThirdEye(){
 
-		foreach (GameObject GameElements in gameElements) {
-			GameElements.SetActive (true);
+		foreach (GameObject element in gameElements) {
+			element.SetActive (true);
 		}
 
         hintB.SetActive(false);

@@ -397,8 +397,8 @@ rikaC.text =" "+rotateCollectible.rikasCollected;
 			StopCoroutine("waitGO");
 			StopCoroutine("WaitToDropBombGO");
 			GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
-			foreach(GameObject bz in bombs)
-			Destroy(bz);
+			foreach(GameObject bomb in bombs)
+			Destroy(bomb);
 			bombsSafeCount =0;
 			GOver.SetActive(false);
 
@@ -431,8 +431,8 @@ rikaC.text =" "+rotateCollectible.rikasCollected;
 			StopCoroutine("waitDetected");
 			StopCoroutine("WaitToDropBombGO");
 			GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
-			foreach(GameObject bzx in bombs)
-			Destroy(bzx);
+			foreach(GameObject bomb in bombs)
+			Destroy(bomb);
 			bombsSafeCount =0;
 
 			Detected.SetActive(false);
@@ -548,8 +548,8 @@ rikaC.text =" "+rotateCollectible.rikasCollected;
 			Ads_Punish.blastedTimes++;
 		  
 			GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
-			foreach(GameObject bzz in bombs)
-			Destroy(bzz);
+			foreach(GameObject bomb in bombs)
+			Destroy(bomb);
 		
 			pauseMenuB.SetActive(true);
 			retryB.SetActive(true); 
@@ -579,8 +579,8 @@ rikaC.text =" "+rotateCollectible.rikasCollected;
 			StopCoroutine("WaitToDropBombGO");
 			StopCoroutine("WIN_delay");
 			GameObject[] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
-			foreach(GameObject bzz in bombs)
-			Destroy(bzz);
+			foreach(GameObject bomb in bombs)
+			Destroy(bomb);
 		
 			pauseMenuB.SetActive(true);
 			retryB.SetActive(true);

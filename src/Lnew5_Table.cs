@@ -24,10 +24,10 @@ public class Lnew5_Table : MonoBehaviour
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
                 Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
-                RaycastHit val;
-                if (Physics.Raycast(ray, out val))
+                RaycastHit hit;
+                if (Physics.Raycast(ray, out hit))
                 {
-                    if (val.collider.CompareTag("table2"))
+                    if (hit.collider.CompareTag("table2"))
                     {
                         if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId) || EventSystem.current.currentSelectedGameObject != null)
                         {
@@ -40,7 +40,7 @@ public class Lnew5_Table : MonoBehaviour
                         StartCoroutine("Wait", 1);
                         StartCoroutine("AutoCloseAnim");
                     }
-                    if (val.collider.CompareTag("table2") && doorTouched)
+                    if (hit.collider.CompareTag("table2") && doorTouched)
                     {
                         StopCoroutine("AutoCloseAnim");
                         doorTouched = false;

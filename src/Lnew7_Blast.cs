@@ -23,7 +23,7 @@ using UnityEngine;
             if ((Lnew7_Manager.countdown<=0) && !hasExploded.Equals(true) && Lnew7_Manager.instance.bombsSafeCount != 6)
             {
                 GameObject[] bombObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-                foreach (GameObject bMb in bombObjects)
+                foreach (GameObject bomb in bombObjects)
                 {
                     ExplodeBomb();
                     Instantiate(this.fx, this.transform.position, Quaternion.identity);
@@ -55,9 +55,9 @@ using UnityEngine;
             CameraShake.shakeDuration = 0.15f;
             hasExploded = true;
             GameObject[] bombObjects1 = GameObject.FindGameObjectsWithTag("Bomb1");
-            foreach (GameObject bMb1 in bombObjects1)
+            foreach (GameObject bomb in bombObjects1)
             {
-                Destroy(bMb1);
+                Destroy(bomb);
             }
 
         }

@@ -390,8 +390,7 @@ public class Lnew7_Manager : MonoBehaviour
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBombGO");
 
-        GameObject[] destroy1 = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject g in destroy1)
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(g);
         }
@@ -416,8 +415,7 @@ public class Lnew7_Manager : MonoBehaviour
         StopCoroutine("waitDetected");
         StopCoroutine("WaitToDropBombGO");
 
-        GameObject[] destroy1 = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject g in destroy1)
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(g);
         }
@@ -724,8 +722,7 @@ public class Lnew7_Manager : MonoBehaviour
         StopCoroutine("WaitToDropBombGO");
         Ads_Punish.blastedTimes++;
 
-        GameObject[] destroy1 = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject g in destroy1)
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(g);
         }
@@ -750,8 +747,7 @@ public class Lnew7_Manager : MonoBehaviour
         StopCoroutine("WaitToDropBombGO");
         StopCoroutine("WIN_delay");
 
-        GameObject[] destroy1 = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject g in destroy1)
+        foreach (GameObject g in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(g);
         }

@@ -23,7 +23,7 @@ public class Lnew8_Blast : MonoBehaviour
 		if (Lnew8_Manager.countdown <= 0.0 && !hasExploded && Lnew8_Manager.instance.bombsSafeCount !=6)
 		{
 			GameObject [] bombs = GameObject.FindGameObjectsWithTag("Bomb1");
-			foreach (GameObject bom in  bombs)
+			foreach (GameObject bomb in  bombs)
 			{
 				ExplodeBomb();
 				Instantiate(fx, this.transform.position, Quaternion.identity);
@@ -49,10 +49,9 @@ public class Lnew8_Blast : MonoBehaviour
 		CameraShake.shakeAmount = 0.4f;
 		CameraShake.shakeDuration = 0.15f;
 		hasExploded = true;
-		GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-		foreach (GameObject bom in bomb)
+		foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
 		{
-    		Destroy(bom);
+    		Destroy(bomb);
 		}
 		 
 	}

@@ -397,8 +397,7 @@ public class L24Manager : MonoBehaviour
         // then shows the Detected panel after one second.
         if (L24RedZone1.inRedZone)
         {
-            GameObject[] allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-            foreach (GameObject go in allObjects)
+            foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
             {
                 Destroy(go);
             }
@@ -616,9 +615,7 @@ public class L24Manager : MonoBehaviour
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
 
-        GameObject[] allObjects;
-        allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject go in allObjects)
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(go);
         }
@@ -668,9 +665,7 @@ public class L24Manager : MonoBehaviour
         StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
 
-        GameObject[] allObjects;
-        allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject go in allObjects)
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(go);
         }
@@ -709,9 +704,7 @@ public class L24Manager : MonoBehaviour
         StopCoroutine("WaitToDropBomb");
 
 
-        GameObject[] allObjects;
-        allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject go in allObjects)
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(go);
         }
@@ -750,9 +743,7 @@ public class L24Manager : MonoBehaviour
         StopCoroutine("WaitToDropBomb");
 
 
-        GameObject[] allObjects;
-        allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject go in allObjects)
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(go);
         }
@@ -804,9 +795,7 @@ public class L24Manager : MonoBehaviour
 
         AdB.SetActive(true);
 
-        GameObject[] allObjects;
-        allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject go in allObjects)
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(go);
         }
@@ -860,9 +849,7 @@ public class L24Manager : MonoBehaviour
 
         AdB.SetActive(true);
 
-        GameObject[] allObjects;
-        allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject go in allObjects)
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(go);
         }
@@ -913,9 +900,7 @@ public class L24Manager : MonoBehaviour
 
         AdB.SetActive(true);
 
-        GameObject[] allObjects;
-        allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject go in allObjects)
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(go);
         }
@@ -960,9 +945,7 @@ public class L24Manager : MonoBehaviour
 
         AdB.SetActive(true);
 
-        GameObject[] allObjects;
-        allObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject go in allObjects)
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(go);
         }

@@ -51,9 +51,7 @@ public class L5Blast : MonoBehaviour
 
         hasExploded = true;
 
-        GameObject[] stuffs = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject t in stuffs)
+        foreach (GameObject t in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(t);
         }

@@ -516,9 +516,7 @@ public class L5Manager : MonoBehaviour
     {
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject gameObj in gameObjects)
+        foreach (GameObject gameObj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(gameObj);
         }
@@ -545,9 +543,7 @@ public class L5Manager : MonoBehaviour
     {
         StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject gameObj in gameObjects)
+        foreach (GameObject gameObj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(gameObj);
         }
@@ -575,9 +571,7 @@ public class L5Manager : MonoBehaviour
     {
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject gameObj in gameObjects)
+        foreach (GameObject gameObj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(gameObj);
         }
@@ -603,9 +597,7 @@ public class L5Manager : MonoBehaviour
     {
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject gameObj in gameObjects)
+        foreach (GameObject gameObj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(gameObj);
         }
@@ -639,9 +631,7 @@ public class L5Manager : MonoBehaviour
         retryB.SetActive(true);
         ThirdEye.SetActive(true);
         AdB.SetActive(true);
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject gameObj in gameObjects)
+        foreach (GameObject gameObj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(gameObj);
         }
@@ -669,9 +659,7 @@ public class L5Manager : MonoBehaviour
         retryB.SetActive(true);
         ThirdEye.SetActive(true);
         AdB.SetActive(true);
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject gameObj in gameObjects)
+        foreach (GameObject gameObj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(gameObj);
         }
@@ -695,9 +683,7 @@ public class L5Manager : MonoBehaviour
         StopCoroutine("WaitToDropBomb");
         StopCoroutine("WIN_delay");
              
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject gameObj in gameObjects)
+        foreach (GameObject gameObj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(gameObj);
         }
@@ -735,9 +721,7 @@ public class L5Manager : MonoBehaviour
         retryB.SetActive(true);
         ThirdEye.SetActive(true);
         AdB.SetActive(true);
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject gameObj in gameObjects)
+        foreach (GameObject gameObj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(gameObj);
         }

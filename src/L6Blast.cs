@@ -51,11 +51,9 @@ public class L6Blast : MonoBehaviour
     	CameraShake.shakeDuration = 0.15f;
 
     	hasExploded = true;
-		GameObject[]explode = GameObject.FindGameObjectsWithTag("Bomb1");
-
-		foreach(GameObject boom in explode)
+		foreach(GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
 		{
-			Destroy(boom);
+			Destroy(bomb);
 		}
 
     }

@@ -63,9 +63,7 @@ public class Level22Blast : MonoBehaviour
 
         hasExploded = true;
 
-        GameObject[] easy = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject obj in easy)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(obj);
         }

@@ -690,8 +690,7 @@ public class Level22Manager : MonoBehaviour
         StopCoroutine("WaitToDropBomb4");
         StopCoroutine("WaitToDropBomb5");
         StopCoroutine("WaitToDropBomb6");
-        GameObject[] objects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in objects)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(obj);
         }
@@ -1324,8 +1323,7 @@ public class Level22Manager : MonoBehaviour
         StopCoroutine("WaitToDropBomb6");
         // Counts retries for Ads_Punish. Start resets the count on each level load.
         Ads_Punish.blastedTimes += 1;
-        GameObject[] objects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in objects)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(obj);
         }
@@ -1359,8 +1357,7 @@ public class Level22Manager : MonoBehaviour
         StopCoroutine("WaitToDropBomb4");
         StopCoroutine("WaitToDropBomb5");
         StopCoroutine("WaitToDropBomb6");
-        GameObject[] objects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in objects)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(obj);
         }

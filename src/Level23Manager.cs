@@ -385,10 +385,8 @@ public class Level23Manager : MonoBehaviour
         // before showing the Detected screen, so no new bomb spawns behind it.
         if (L23SredZone.inRedZone == true)
         {
-            GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-            foreach (GameObject enemy in go)
-                Destroy(enemy);
+            foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+                Destroy(bomb);
 
 
             pauseMenuB.SetActive(false);
@@ -593,10 +591,8 @@ public class Level23Manager : MonoBehaviour
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject enemy in go)
-            Destroy(enemy);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+            Destroy(bomb);
 
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
@@ -632,10 +628,8 @@ public class Level23Manager : MonoBehaviour
         StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject enemy in go)
-            Destroy(enemy);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+            Destroy(bomb);
 
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
@@ -663,10 +657,8 @@ public class Level23Manager : MonoBehaviour
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject enemy in go)
-            Destroy(enemy);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+            Destroy(bomb);
 
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
@@ -694,10 +686,8 @@ public class Level23Manager : MonoBehaviour
         StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject enemy in go)
-            Destroy(enemy);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+            Destroy(bomb);
 
         pauseMenuB.SetActive(true);
         retryB.SetActive(true);
@@ -735,10 +725,8 @@ public class Level23Manager : MonoBehaviour
         BombSpot.SetActive(false);
         BombSpot1.SetActive(false);
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject enemy in go)
-            Destroy(enemy);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+            Destroy(bomb);
         Lvl23RatingManager.instance.welldonePanel.SetActive(false);
         Lvl23RatingManager.instance.awesomePanel.SetActive(false);
         Lvl23RatingManager.instance.nicePanel.SetActive(false);
@@ -769,10 +757,8 @@ public class Level23Manager : MonoBehaviour
         BombSpot1.SetActive(false);
 
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject enemy in go)
-            Destroy(enemy);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+            Destroy(bomb);
 
         bombsSafeCount = 0;
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;
@@ -799,10 +785,8 @@ public class Level23Manager : MonoBehaviour
         retryB.SetActive(true);
         AdB.SetActive(true);
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject enemy in go)
-            Destroy(enemy);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+            Destroy(bomb);
         Lvl23RatingManager.instance.welldonePanel.SetActive(false);
         Lvl23RatingManager.instance.awesomePanel.SetActive(false);
         Lvl23RatingManager.instance.nicePanel.SetActive(false);
@@ -841,10 +825,8 @@ public class Level23Manager : MonoBehaviour
         retryB.SetActive(true);
         AdB.SetActive(true);
 
-        GameObject[] go = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject enemy in go)
-            Destroy(enemy);
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
+            Destroy(bomb);
 
         bombsSafeCount = 0;
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;

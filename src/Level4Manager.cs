@@ -544,8 +544,7 @@ public class Level4Manager : MonoBehaviour
         L24Cam.retryClicked = true;
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject oneBomb in TDB)
+        foreach (GameObject oneBomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(oneBomb);
         }
@@ -571,8 +570,7 @@ public class Level4Manager : MonoBehaviour
         L24Cam.retryClicked = true;
         StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject oneBomb in TDB)
+        foreach (GameObject oneBomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(oneBomb);
         }
@@ -596,8 +594,7 @@ public class Level4Manager : MonoBehaviour
     {
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject oneBomb in TDB)
+        foreach (GameObject oneBomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(oneBomb);
         }
@@ -623,8 +620,7 @@ public class Level4Manager : MonoBehaviour
         StopCoroutine("waitGO");
         StopCoroutine("waitGODetected");
         StopCoroutine("WaitToDropBomb");
-        GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject oneBomb in TDB)
+        foreach (GameObject oneBomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(oneBomb);
         }
@@ -659,8 +655,7 @@ public class Level4Manager : MonoBehaviour
         AdB.SetActive(true);
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;
         Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
-        GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject oneBomb in TDB)
+        foreach (GameObject oneBomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(oneBomb);
         }
@@ -687,8 +682,7 @@ public class Level4Manager : MonoBehaviour
         AdB.SetActive(true);
         Bomb_Count_Display.Instance.Bomb_Count = Bomb_Count_Display.Instance.OriginalCount;
         Bomb_Count_Display.Instance.NumberOfBombs.text = Bomb_Count_Display.Instance.Bomb_Count.ToString();
-        GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject oneBomb in TDB)
+        foreach (GameObject oneBomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(oneBomb);
         }
@@ -705,8 +699,7 @@ public class Level4Manager : MonoBehaviour
     {
         StopCoroutine("WaitToDropBomb");
         StopCoroutine("WIN_delay");
-        GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject oneBomb in TDB)
+        foreach (GameObject oneBomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(oneBomb);
         }
@@ -740,8 +733,7 @@ public class Level4Manager : MonoBehaviour
         retryB.SetActive(true);
         ThirdEye.SetActive(true);
         AdB.SetActive(true);
-        GameObject[] TDB = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject oneBomb in TDB)
+        foreach (GameObject oneBomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(oneBomb);
         }

@@ -321,8 +321,7 @@ public class Librarymanager : MonoBehaviour
         StopCoroutine("WaitToDropBomb");
         StopCoroutine("WaitToDropBomb2");
 
-        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject bombCL in bomb)
+        foreach (GameObject bombCL in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(bombCL);
         }
@@ -357,8 +356,7 @@ public class Librarymanager : MonoBehaviour
         retryB.SetActive(true);
         AdB.SetActive(true);
 
-        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject bombCL in bomb)
+        foreach (GameObject bombCL in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(bombCL);
         }
@@ -391,8 +389,7 @@ public class Librarymanager : MonoBehaviour
         retryB.SetActive(true);
         AdB.SetActive(true);
 
-        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject bombCL in bomb)
+        foreach (GameObject bombCL in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(bombCL);
         }

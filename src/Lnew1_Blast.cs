@@ -25,8 +25,7 @@ public class Lnew1_Blast : MonoBehaviour
 
         if (((Lnew1_Manager.countdown <= 0f) && (!hasExploded) && (Lnew1_Manager.instance.bombsSafeCount != 6)))
         {
-            GameObject[] brokenObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-            if (brokenObjects.Length > 0)
+            if (GameObject.FindGameObjectsWithTag("Bomb1").Length > 0)
             {
                 ExplodeBomb();
                 Instantiate(fx, transform.position, Quaternion.identity);
@@ -58,8 +57,7 @@ public class Lnew1_Blast : MonoBehaviour
         CameraShake.shakeAmount = 0.4f;
         CameraShake.shakeDuration = 0.15f;
         hasExploded = true;
-        GameObject[] brokenObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in brokenObjects)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(obj);
         }

@@ -398,12 +398,10 @@ public class Lnew1_Manager : MonoBehaviour
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBombGO");
 
-        GameObject[] g = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject a in g)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
 
-            Destroy(a);
+            Destroy(bomb);
         }
 
         bombsSafeCount = 0;
@@ -428,12 +426,10 @@ public class Lnew1_Manager : MonoBehaviour
         StopCoroutine("waitDetected");
         StopCoroutine("WaitToDropBombGO");
 
-        GameObject[] g = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject a in g)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
 
-            Destroy(a);
+            Destroy(bomb);
         }
 
         bombsSafeCount = 0;
@@ -771,11 +767,9 @@ else
 
         Ads_Punish.blastedTimes++;
 
-        GameObject[] g = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject a in g)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(a);
+            Destroy(bomb);
 
         }
         pauseMenuB.SetActive(true);
@@ -805,11 +799,9 @@ else
     {
         StopCoroutine("WaitToDropBombGO");
         StopCoroutine("WIN_delay");
-        GameObject[] g = GameObject.FindGameObjectsWithTag("Bomb1");
-
-        foreach (GameObject a in g)
+        foreach (GameObject bomb in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
-            Destroy(a);
+            Destroy(bomb);
 
         }
         pauseMenuB.SetActive(true);

@@ -310,7 +310,7 @@ public class Lnew1_Manager : MonoBehaviour
 
             if (Social.localUser.authenticated)
             {
-                Social.ReportProgress("ACHIEVEMENT_ID_PLACEHOLDER", (double)100.0f, (bool success) =>
+                Social.ReportProgress("ACHIEVEMENT_ID_PLACEHOLDER", 100.0f, (bool success) =>
                 {
                 });
             }

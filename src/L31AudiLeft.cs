@@ -32,9 +32,9 @@ public class L31AudiLeft : MonoBehaviour
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began) //Touch Phase(begin) function
             {
-                Ray GetTouch0 = Camera.main.ScreenPointToRay(Input.GetTouch(0).position); //Camera function
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position); //Camera function
                 RaycastHit hit;
-                if (Physics.Raycast(GetTouch0, out hit)) //Raycast for hitting the object
+                if (Physics.Raycast(ray, out hit)) //Raycast for hitting the object
                 {
                     if (hit.collider.CompareTag("Audi1Left")) //tag for an object
                     {

@@ -33,9 +33,9 @@ public class L31AudiRight : MonoBehaviour
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began) //Phase function
             {
-                Ray GetTouch0 = Camera.main.ScreenPointToRay(Input.GetTouch(0).position); //Camera Function
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position); //Camera Function
                 RaycastHit hit;
-                if (Physics.Raycast(GetTouch0, out hit)) //Raycast for hitting the object
+                if (Physics.Raycast(ray, out hit)) //Raycast for hitting the object
                 {
                     if (hit.collider.CompareTag("Audi2Left")) //tag for an object
                     {

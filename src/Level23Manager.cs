@@ -20,7 +20,7 @@ public class Level23Manager : MonoBehaviour
 {
 
     /// <summary>
-    /// Guards the spawn block in WaitToDropBomb; nothing shown sets it to true, so that block runs
+    /// Guards the spawn block in WaitToDropBomb; nothing sets it to true, so that block runs
     /// on every drop.
     /// </summary>
     bool Iscreated1;

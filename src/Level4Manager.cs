@@ -21,7 +21,7 @@ public class Level4Manager : MonoBehaviour
 
     public BombSpot_follow bombFollow;
     /// <summary>
-    /// WaitToDropBomb spawns a bomb only while this is false, and the shown code only ever sets it
+    /// WaitToDropBomb spawns a bomb only while this is false, and the code only ever sets it
     /// to false.
     /// </summary>
     bool Iscreated1;

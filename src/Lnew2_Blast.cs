@@ -21,8 +21,7 @@ public class Lnew2_Blast : MonoBehaviour
     {
         if (Lnew2_manager.countdown <= 0 && hasExploded == false && Lnew2_manager.instance.bombsSafeCount!= 6)
         {
-            GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-            foreach (GameObject obj in bomb)
+            foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
             {
                 ExplodeBomb();
                 Instantiate(fx, transform.position, Quaternion.identity);
@@ -55,8 +54,7 @@ public class Lnew2_Blast : MonoBehaviour
         CameraShake.shakeAmount = 0.4f;
         CameraShake.shakeDuration = 0.15f;
         hasExploded = true;
-        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-             foreach (GameObject obj in bomb)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
                   Destroy(obj);
       
     }

@@ -349,8 +349,7 @@ public class Lnew5_Manager : MonoBehaviour
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBombGO");
 
-        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject b in bomb)
+        foreach (GameObject b in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(b);
         }
@@ -373,8 +372,7 @@ public class Lnew5_Manager : MonoBehaviour
         StopCoroutine("waitDetected");
         StopCoroutine("WaitToDropBombGO");
 
-        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject b in bomb)
+        foreach (GameObject b in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(b);
         }
@@ -688,8 +686,7 @@ public class Lnew5_Manager : MonoBehaviour
         StopCoroutine("WaitToDropBombGO");
         Ads_Punish.blastedTimes += 1;
 
-        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject b in bomb)
+        foreach (GameObject b in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(b);
         }
@@ -714,8 +711,7 @@ public class Lnew5_Manager : MonoBehaviour
     {
         StopCoroutine("WaitToDropBombGO");
         StopCoroutine("WIN_delay");
-        GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject b in bomb)
+        foreach (GameObject b in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(b);
         }

@@ -23,8 +23,7 @@ public class Lnew6_Blast : MonoBehaviour
 	{
 		if (Lnew6_Manager.countdown <= 0 && hasExploded == false && Lnew6_Manager.instance.bombsSafeCount != 6)
 		{
-			GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-			foreach (GameObject target in gameObjects)
+			foreach (GameObject target in GameObject.FindGameObjectsWithTag("Bomb1"))
 			{
 				ExplodeBomb();
 				Instantiate(fx, transform.position, Quaternion.identity);
@@ -55,8 +54,7 @@ public class Lnew6_Blast : MonoBehaviour
 		CameraShake.shakeAmount = 0.4f;
 		CameraShake.shakeDuration = 0.15f;
 		hasExploded = true;
-		GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-		foreach (GameObject target in gameObjects)
+		foreach (GameObject target in GameObject.FindGameObjectsWithTag("Bomb1"))
 		{
 			Destroy(target);
 		}

@@ -382,8 +382,7 @@ public class Lnew6_Manager : MonoBehaviour
         Lnew6_Blast.hasExploded = false;
         StopCoroutine("waitGO");
         StopCoroutine("WaitToDropBombGO");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (var item in gameObjects)
+        foreach (var item in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(item);
         }
@@ -408,8 +407,7 @@ public class Lnew6_Manager : MonoBehaviour
     {
         StopCoroutine("waitDetected");
         StopCoroutine("WaitToDropBombGO");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (var item in gameObjects)
+        foreach (var item in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(item);
         }
@@ -721,8 +719,7 @@ public class Lnew6_Manager : MonoBehaviour
     {
         StopCoroutine("WaitToDropBombGO");
         Ads_Punish.blastedTimes++;
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (var item in gameObjects)
+        foreach (var item in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(item);
         }
@@ -750,8 +747,7 @@ public class Lnew6_Manager : MonoBehaviour
     {
         StopCoroutine("WaitToDropBombGO");
         StopCoroutine("WIN_delay");
-        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (var item in gameObjects)
+        foreach (var item in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(item);
         }

@@ -49,8 +49,7 @@ public class Lvl24Blast : MonoBehaviour
         CameraShake.shakeDuration = 0.15f;
         hasExploded = true;
 
-        GameObject[] objs = GameObject.FindGameObjectsWithTag("Bomb1");
-        foreach (GameObject obj in objs)
+        foreach (GameObject obj in GameObject.FindGameObjectsWithTag("Bomb1"))
         {
             Destroy(obj);
         }

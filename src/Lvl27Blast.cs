@@ -62,8 +62,7 @@ public class Lvl27Blast : MonoBehaviour
         CameraShake.shakeAmount = .4f;
         CameraShake.shakeDuration = .15f;
 		hasExploded = true;
-		GameObject[] bomb = GameObject.FindGameObjectsWithTag("Bomb1");
-		foreach (GameObject item in bomb)
+		foreach (GameObject item in GameObject.FindGameObjectsWithTag("Bomb1"))
 		{
 			Destroy(item);
 		}

@@ -42,14 +42,15 @@ public class DHlamp3 : MonoBehaviour
                         StartCoroutine("Wait2", 1);
                     }
 
-                    if (Input.touchCount > 0)
-                    {
-                        if (Input.GetTouch(0).phase == TouchPhase.Ended)
-                        {
-                            StartCoroutine("WaitScreen");
-                        }
-                    }
                 }
+            }
+        }
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+                StartCoroutine("WaitScreen");
             }
         }
     }

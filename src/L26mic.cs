@@ -39,21 +39,22 @@ public class L26mic : MonoBehaviour
                     }
                 }
 
-                if (Input.touchCount > 0)
+            }
 
-                {
+        }
 
-                    if (Input.GetTouch(0).phase == TouchPhase.Ended)
+        if (Input.touchCount > 0)
 
-                    {
+        {
+
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+
+            {
 
 
-                        StartCoroutine("WaitScreen");
+                StartCoroutine("WaitScreen");
 
 
-                    }
-
-                }
             }
 
         }

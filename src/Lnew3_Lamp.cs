@@ -37,10 +37,11 @@ public class Lnew3_Lamp : MonoBehaviour
 				}
 			}
 
-			if (Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Ended) 
-			{
-				StartCoroutine ("WaitScreen");
-			}
+		}
+
+		if (Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Ended) 
+		{
+			StartCoroutine ("WaitScreen");
 		}
 	}
 	IEnumerator Wait2 ()

@@ -37,12 +37,12 @@ public class Lnew3_RACK : MonoBehaviour
 				}
 			}
 
-			if (Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Ended) 
-			{
-				StartCoroutine ("WaitScreen");
-			}
 		}
 
+		if (Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Ended) 
+		{
+			StartCoroutine ("WaitScreen");
+		}
 	}
 	IEnumerator Wait2 ()
 	{

@@ -47,19 +47,20 @@ public class PUB_C2 : MonoBehaviour
                         Character.enabled = true;
                         Sight.SetActive(false);
                     }
-                    if (Input.touchCount > 0)
-
-                    {
-                        if (Input.GetTouch(0).phase == TouchPhase.Ended)
-                        {
-
-                            StartCoroutine("WaitScreen");
-                        }
-
-                    }
 
                 }
             }
+        }
+
+        if (Input.touchCount > 0)
+
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+
+                StartCoroutine("WaitScreen");
+            }
+
         }
     }
     IEnumerator Wait2()

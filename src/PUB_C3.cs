@@ -48,19 +48,20 @@ public class PUB_C3 : MonoBehaviour
                         Sight.SetActive(false);
                     }
 
-                    if (Input.touchCount > 0)
-
-                    {
-                        if (Input.GetTouch(0).phase == TouchPhase.Ended)
-                        {
-
-                            StartCoroutine("WaitScreen");
-                        }
-
-                    }
 
                 }
             }
+        }
+
+        if (Input.touchCount > 0)
+
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+
+                StartCoroutine("WaitScreen");
+            }
+
         }
     }
     IEnumerator Wait2()

@@ -47,14 +47,15 @@ public class Skel_touch : MonoBehaviour
 
                     }
                 }
-                if (Input.touchCount > 0)
-                {
-                    if (Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        StartCoroutine("WaitScreen");
+            }
+        }
 
-                    }
-                }
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+                StartCoroutine("WaitScreen");
+
             }
         }
     }

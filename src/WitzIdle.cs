@@ -37,17 +37,18 @@ public class WitzIdle : MonoBehaviour
                         StartCoroutine("Wait2", 1);
                         RedZone.SetActive(false);
                     }
-                    if (Input.touchCount > 0)
-                    {
-                        if (Input.GetTouch(0).phase == TouchPhase.Ended)
-                        {
-                            StartCoroutine("WaitScreen");
-                        }
-                    }
                 }
 
             }
 
+        }
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+                StartCoroutine("WaitScreen");
+            }
         }
     }
 

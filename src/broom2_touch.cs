@@ -61,14 +61,15 @@ public class broom2_touch : MonoBehaviour
 
 
 
-                if (Input.touchCount > 0)
-                {
-                    if (Input.GetTouch(0).phase == TouchPhase.Ended)
-                    {
-                        StartCoroutine("WaitScreen");
-                      
-                    }
-                }
+
+            }
+        }
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+                StartCoroutine("WaitScreen");
 
             }
         }

@@ -40,17 +40,18 @@ public class witchfly : MonoBehaviour
                         Character.enabled = true;
                         Sight.SetActive(false);
                     }
-                    if (Input.touchCount > 0)
-                    {
-                        if (Input.GetTouch(0).phase == TouchPhase.Ended)
-                        {
-                            StartCoroutine("WaitScreen");
-                        }
-                    }
                 }
 
             }
 
+        }
+
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Ended)
+            {
+                StartCoroutine("WaitScreen");
+            }
         }
     }
 

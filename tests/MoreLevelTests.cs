@@ -54,8 +54,17 @@ public class MoreLevelTests : GameTest
         manager.won.AddComponent<UnlockLevel_32>().LvlUnlckdname = "Level33";
         manager.freeBomb = BombPrefab(typeof(L32Bomb), typeof(L32Blast));
         manager.freeBombDUP = BombPrefab(typeof(L32Bomb_Dup), typeof(L32Blast));
+        CameraAndEvents();
+        Make<PUB_C1>();
+        Obj("guest", "human2").AddComponent<BoxCollider>().transform.position = new Vector3(-20, 0, 0);
         Play();
         Host.Run(2f);
+        // A tap on a guest holds its flags until half a second after the finger lifts.
+        Tap(-20, 0);
+        Assert.True(PUB_C1.screentouched);
+        Host.Touch(new Vector2(-20, 0), TouchPhase.Ended);
+        Host.Run(0.6f);
+        Assert.False(PUB_C1.screentouched);
         RollThrough(Live("Bomb1"), exit);
         Host.Run(2f);
         Assert.False(manager.won.activeSelf);

@@ -912,15 +912,3 @@ public class Librarymanager : MonoBehaviour
 
     }
 }
-
-
-
-
-public class LibraryTimemanager : MonoBehaviour
-{
-    public Text timerText;
-    private void Update()
-    {
-        timerText.text = "" + Mathf.Round(Librarymanager.countdown);
-    }
-}

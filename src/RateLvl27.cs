@@ -43,18 +43,3 @@ public class RateLvl27 : MonoBehaviour
     }
 
 }
-
-public class UnlockLvl27 : MonoBehaviour
-{
-
-    public string LvlUnlckdname;
-
-    // Use this for initialization
-    void Start()
-    {
-        GameAnalytics.NewProgressionEvent(GAProgressionStatus.Complete, LvlUnlckdname);
-
-        PlayerPrefs.SetInt(LvlUnlckdname, 1);
-        PlayerPrefs.Save();
-    }
-}
